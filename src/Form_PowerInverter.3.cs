@@ -211,15 +211,15 @@ namespace PQA
         private void Current_TabItemChanged()
         {
             int index = 0;
-            if (checkBoxX1.Checked)
+            if (checkBoxX4.Checked)
             {
                 index = 0;
             }
-            else if (checkBoxX2.Checked)
+            else if (checkBoxX5.Checked)
             {
                 index = 1;
             }
-            else if (checkBoxX3.Checked)
+            else if (checkBoxX6.Checked)
             {
                 index = 2;
             }
@@ -249,7 +249,7 @@ namespace PQA
                 Arction.WinForms.Charting.Titles.AxisTitle yTitle = yAxis.Title;
                 yTitle.Font = new System.Drawing.Font(new System.Drawing.FontFamily("Times"), 10, System.Drawing.FontStyle.Bold);
                 yTitle.Shadow.Style = Arction.WinForms.Charting.TextShadowStyle.NoShadow;
-                yTitle.Text = "U(V)"; // 设置纵坐标轴的标题
+                yTitle.Text = "I(A)"; // 设置纵坐标轴的标题
                 yTitle.Color = System.Drawing.Color.Black;
                 yAxis.LabelsColor = System.Drawing.Color.Black;
                 yAxis.MajorGrid.Color = System.Drawing.Color.DarkGray;

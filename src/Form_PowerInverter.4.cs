@@ -25,6 +25,11 @@ namespace PQA
         #endregion
         public delegate void UpdateMain();
         private delegate void funHandle(int nValue);
-        
+
+        /// <summary>Tells the main window, through updateMain, that the charts are drawn.</summary>
+        private void actionDrawOk()
+        {
+            updateMain?.Invoke();
+        }
     }
 }

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Rendering;
 
 
 namespace PQA
