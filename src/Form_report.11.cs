@@ -5,14 +5,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 using Arction.WinForms.Charting.Views; //LightningChart Ultimate
-using Arction.WinForms.Charting.ViewsXY;
 using Arction.WinForms.Charting.SeriesXY;
-using TeeChart;
 using DateTime = System.DateTime;
 using System.IO.IsolatedStorage;
 using Arction.WinForms.Charting.Axes;
-using Arction.WinForms.Charting.Annotations;
-using Arction.WinForms.Charting.Series3D;
 using DevComponents.DotNetBar.SuperGrid;
 namespace PQA
 {

@@ -4,17 +4,12 @@ using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.AdvTree;
-using DevComponents.DotNetBar.Charts;
 using DevComponents.DotNetBar;
 using System.Runtime.InteropServices;
 using DevComponents.DotNetBar.SuperGrid;
 using System.IO;
 using ZedGraph;
-using Graph;
 using DevComponents.Editors;
-using DevComponents.SuperGrid;
-using DevComponents.SuperGrid.Style;
 
 namespace PQA
 {

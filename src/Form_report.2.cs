@@ -7,14 +7,10 @@ using System.Threading;
 using System.Windows.Forms;
 
 using Aspose.Words;
-using Aspose.Words.Drawing;
-using ControlLib;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.Editors;
-using DevComponents.Editors.Enumerations;
-using DevComponents.DotNetBar.SuperGrid.Style;
 using Color = System.Drawing.Color;
 using ComboBox = System.Windows.Forms.ComboBox;
 using DataGridViewComboBoxCell = System.Windows.Forms.DataGridViewComboBoxCell;
@@ -815,11 +811,18 @@ namespace PQA
                     flag--;
                     return;
                 }
-                Thread thrMXLReal;
-                thrMXLReal = new Thread(ThreadFunXML);
-                thrMXLReal.IsBackground = true;
-                thrMXLReal.Start();
+                SaveReport(strSaveFileName);
             }
+        }
+
+        /// <summary>Writes the report to fileName, as Save as does once its dialog has a name.</summary>
+        public void SaveReport(string fileName)
+        {
+            strSaveFileName = fileName;
+            Thread thrMXLReal;
+            thrMXLReal = new Thread(ThreadFunXML);
+            thrMXLReal.IsBackground = true;
+            thrMXLReal.Start();
         }
         private void buttonCancel_Click(object sender, EventArgs e)
         {

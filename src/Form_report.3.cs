@@ -1,6 +1,5 @@
 namespace PQA
 {
-    using AppLanguages;
     using DevComponents.DotNetBar;
     using DevComponents.DotNetBar.Controls;
     using DevComponents.DotNetBar.SuperGrid;

@@ -2,14 +2,10 @@ using System.Windows.Forms;
 using Arction.WinForms.Charting;
 using Arction.WinForms.Charting.Axes;
 using Aspose.Words;
-using Aspose.Words.Tables;
 using Arction.WinForms.Charting.SeriesXY;
 using System.IO;
 using DevComponents.DotNetBar.Controls;
-using Arction.WinForms.Charting.PositionConfig;
 using Arction.WinForms.Charting.Views.ViewXY;
-using Arction.WinForms.Charting.Markers;
-using Arction.WinForms.Charting.Shapes;
 
 namespace PQA
 {

@@ -9,25 +9,19 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
 
-using DevComponents.DotNetBar.SuperGrid.Style;
 using DevComponents.DotNetBar.Controls;
 
 using Arction.WinForms.Charting;
 using Arction.WinForms.Charting.Axes;
-using Arction.WinForms.Charting.Configuration;
-using Arction.WinForms.Charting.ImageExport;
-using Arction.WinForms.Charting.Annotations;
 using Arction.WinForms.Charting.Views.ViewXY;
 
 using ZedGraph;
 
-using PQAccess;
 
 using System.Web;
 using System.IO;
 using System.Management;
 
-using Wordprocessing2006;
 
 using System.Linq;
 using DocumentFormat.OpenXml;
@@ -387,7 +381,8 @@ namespace PQA
                             {
                                 pictureBox1.Image = (System.Drawing.Image)zedGraphControl1.GetImage();
                                 strPicPath = Form_main.strDir + "\\" + num1.ToString() + ".bmp";
-                                pictureBox1.Image.Save(strPicPath);
+                                // Saved through a file stream, so that the path maps as the other files' do under Mono.
+                                using (FileStream fs = File.Create(strPicPath)) pictureBox1.Image.Save(fs, System.Drawing.Imaging.ImageFormat.Png);
                                 num1++;
                             }
                         }

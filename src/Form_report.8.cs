@@ -6,7 +6,6 @@ using DevComponents.DotNetBar;
 using Arction.WinForms.Charting;
 using DevComponents.DotNetBar.SuperGrid;
 using System.Net.Mail;
-using DevComponents.DotNetBar.Rendering;
 using Aspose.Words;
 
 namespace PQA

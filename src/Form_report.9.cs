@@ -7,14 +7,9 @@ using System.Windows.Forms;
 using ZedGraph;
 using System.Drawing.Drawing2D;
 using Aspose.Words;
-using DevComponents.DotNetBar.SuperGrid.Style;
-using PQA.Tools;
 using System.Xml.Serialization;
 using System.Data.SqlClient;
-using PQA.Deploy;
-using PQA.Model.DeviceModel;
 using DevComponents.DotNetBar;
-using PQA.Domain.BLL;
 using System.Media;
 
 namespace PQA
@@ -1349,7 +1344,7 @@ namespace PQA
             this.zedGraphControl1.IsShowPointValues = true;
             // 在内存中创建 Graphics 对象   
             Graphics g = this.zedGraphControl1.CreateGraphics();
-            myMaster.SetLayout(g, PaneLayout.ExplicitCol);
+            myMaster.SetLayout(g, PaneLayout.SingleColumn);
             zedGraphControl1.AxisChange();
             return true;
         }

@@ -11,16 +11,13 @@ using DevComponents.DotNetBar.SuperGrid;
 using Aspose.Words;
 
 using DocumentFormat.OpenXml.Packaging;
-using DocumentFormat.OpenXml.Spreadsheet;
 
 
 using ZedGraph;
 using System.Drawing.Imaging;
 
 using Arction.WinForms.Charting;
-using Arction.WinForms.Charting.LineSeries;
 using Arction.WinForms.Charting.Axes;
-using Arction.WinForms.Charting.Fonts;
 using Arction.WinForms.Charting.SeriesXY;
 
 namespace PQA

@@ -1769,12 +1769,6 @@ namespace PQA
             }
             else if (flag == 2) // Report File 생성
             {
-                // The criteria are saved only when a report is started. Going back or closing
-                // keeps the previous INI values.
-                ini.WriteString("Report2", "CurrentUnbalance", textBoxX1.Text);
-                ini.WriteString("Report2", "PowerFactor", textBoxX2.Text);
-                ini.WriteString("Report2", "Remark", textBoxX3.Text);
-
                 System.DateTime currentTime = System.DateTime.Now;
                 DateTime dt;
                 string str;
@@ -1832,10 +1826,23 @@ namespace PQA
                     return;
                 }
 
-                // IsBackground lets the process exit even if this thread is still writing.
-                Thread newThread = new Thread(ThreadFun) { IsBackground = true };
-                newThread.Start();
+                SaveReport(strSaveFileName);
             }
+        }
+
+        /// <summary>Writes the report to fileName, as the save dialog does once it has a name.</summary>
+        public void SaveReport(string fileName)
+        {
+            strSaveFileName = fileName;
+            // The criteria are saved only when a report is started. Going back, cancelling or
+            // closing keeps the previous INI values.
+            ini.WriteString("Report2", "CurrentUnbalance", textBoxX1.Text);
+            ini.WriteString("Report2", "PowerFactor", textBoxX2.Text);
+            ini.WriteString("Report2", "Remark", textBoxX3.Text);
+
+            // IsBackground lets the process exit even if this thread is still writing.
+            Thread newThread = new Thread(ThreadFun) { IsBackground = true };
+            newThread.Start();
         }
 
         /// <summary>

@@ -54,7 +54,8 @@ namespace PQA
         public static Drawing CreateDrawing(string imagePath, MainDocumentPart part, long cx = 0, long cy = 0)
         {
             ImagePart imagePart = part.AddImagePart(ImagePartType.Png);
-            using (var image = System.Drawing.Image.FromFile(imagePath))
+            using (var file = File.OpenRead(imagePath))
+            using (var image = System.Drawing.Image.FromStream(file))
             using (var png = new MemoryStream())
             {
                 if (cx == 0)
