@@ -72,11 +72,10 @@ namespace PQA
 
             lightningChartUltimate1.Parent = groupPanel3;
 
-            // File.Copy without overwrite throws IOException if strSaveFileName already exists, so
-            // the target path must not exist yet.
+            // The save dialog has already asked before an existing file is replaced.
             string strTem = Application.StartupPath + "\\logger_template.docx";
             if (File.Exists(strTem))
-                File.Copy(strTem, strSaveFileName);
+                File.Copy(strTem, strSaveFileName, true);
             else
             {
                 // Without a template nothing is written: the form is closed on the UI thread and
@@ -424,17 +423,17 @@ namespace PQA
                     }
                 }
 
-                //进度条
-                Object[] parameters1 = new Object[] { 100 };
-                //调用进度条
-                Invoke(new funHandle(myHandle), parameters1);
-
-                //========关闭窗口、进度条===========================
-                Invoke(new OnClose(DoClose), new object[] { });
                 // Save writes the appended pages into the copied file, and leaving the using block
-                // closes it.
+                // closes it, before the progress ends and the window closes.
                 wordDocument.MainDocumentPart.Document.Save();
             }
+            //进度条
+            Object[] parameters1 = new Object[] { 100 };
+            //调用进度条
+            Invoke(new funHandle(myHandle), parameters1);
+
+            //========关闭窗口、进度条===========================
+            Invoke(new OnClose(DoClose), new object[] { });
         }
     }
 }

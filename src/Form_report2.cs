@@ -1149,8 +1149,10 @@ namespace PQA
                             listDtTS_RMS.Add(EventStartDate);
 
                             // The Unbalance TS body after the timestamp is 10 floats with no
-                            // per-channel loop. Only the 7th, the last of these seven reads, is
+                            // per-channel loop: Upos, Uneg, Un%, Uzero, Uz%, Ipos, Ineg, In%,
+                            // Izero, Iz%. Only the 8th, In%, the last of these eight reads, is
                             // summed into fSumN_RMS.
+                            fsData.Read(bBuf_4byte, 0, 4);
                             fsData.Read(bBuf_4byte, 0, 4);
                             fsData.Read(bBuf_4byte, 0, 4);
                             fsData.Read(bBuf_4byte, 0, 4);
@@ -1161,7 +1163,6 @@ namespace PQA
 
                             fSumN_RMS += BitConverter.ToSingle(bBuf_4byte, 0);
 
-                            fsData.Read(bBuf_4byte, 0, 4);
                             fsData.Read(bBuf_4byte, 0, 4);
                             fsData.Read(bBuf_4byte, 0, 4);
                         }
@@ -1364,9 +1365,10 @@ namespace PQA
 
                             listDtTS_RMS.Add(EventStartDate);
 
-                            // The first of these eight reads is the extra event field. The summed
-                            // value is therefore the same 7th float as in the plain Unbalance TS
-                            // record.
+                            // The first of these nine reads is the extra event field. The summed
+                            // value is therefore the same 8th float, In%, as in the plain
+                            // Unbalance TS record.
+                            fsData.Read(bBuf_4byte, 0, 4);
                             fsData.Read(bBuf_4byte, 0, 4);
                             fsData.Read(bBuf_4byte, 0, 4);
                             fsData.Read(bBuf_4byte, 0, 4);
@@ -1378,7 +1380,6 @@ namespace PQA
 
                             fSumN_RMS += BitConverter.ToSingle(bBuf_4byte, 0);
 
-                            fsData.Read(bBuf_4byte, 0, 4);
                             fsData.Read(bBuf_4byte, 0, 4);
                             fsData.Read(bBuf_4byte, 0, 4);
                         }
