@@ -28,6 +28,7 @@ namespace PQA
         private static readonly (string name, string text, Func<string, Form> open)[] views =
         {
             ("inverter", "Open power inverter folder...", path => new Form_PowerInverter(path)),
+            ("pqa2", "Open recording folder...", path => new Form_pqa2Folder(path)),
         };
 
         private readonly ToolStripMenuItem menuYZoomIn;

@@ -13,19 +13,13 @@ using Arction.WinForms.Charting;
 using Arction.WinForms.Charting.Axes;
 using Arction.WinForms.Charting.Views;
 using Arction.WinForms.Charting.Views.ViewXY;
-using Arction.WinForms.Charting.ToolPanels;
-using Arction.WinForms.Charting.LightningChartUltimateAPI;
 using Arction.WinForms.Charting.SeriesXY;
-using Arction.WinForms.Charting.Tools;
 
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.AdvTree;
 
 using DevComponents.DotNetBar.SuperGrid;
-using DevComponents.DotNetBar.SuperGrid.Style;
 
-using PQ;
 
 
 namespace PQA

@@ -11,17 +11,10 @@ using Arction.WinForms.Charting.Views;
 using Arction.WinForms.Charting.SeriesXY;
 using Arction.WinForms.Charting.Views.ViewXY;
 
-using Aspose.Words;
-using Aspose.Words.Drawing;
-using Aspose.Words.Layout;
 
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.SuperGrid;
-using DevComponents.DotNetBar.SuperGrid.Style;
-using DevComponents.Editors.DateTimeAdv;
-using DevComponents.DotNetBar.Metro;
-using DevComponents.Editors;
 
 namespace PQA
 {

@@ -6,10 +6,6 @@ using Arction.WinForms.Charting.Views;
 using Arction.WinForms.Charting.Axes;
 using Arction.WinForms.Charting.SeriesXY;
 using Arction.WinForms.Charting.Annotations;
-using Arction.WinForms.Charting.Markers;
-using DevComponents.SuperGrid;
-using DevComponents.SuperGrid.Style;
-using DevComponents.SuperGrid.Layout;
 using System.Security.Cryptography;
 
 namespace PQA

@@ -2,8 +2,6 @@ using System;
 using System.IO;
 
 
-using Aspose.Words;
-using Aspose.Words.Reporting;
 
 using System.Collections.Generic;
 
@@ -12,17 +10,11 @@ using System.Net.Sockets;
 using System.Management;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using DevComponents.AdvTree;
 using System.Security.Cryptography;
 using System.Linq;
 
 using Arction.WinForms.Charting;
 using Arction.WinForms.Charting.Axes;
-using Arction.WinForms.Charting.ConstantLines;
-using Arction.WinForms.Charting.LineSeries;
-using Arction.WinForms.Charting.Markers;
-using Arction.WinForms.Charting.Views.LineSeriesView;
-using Arction.WinForms.Charting.Views.ViewPie;
 using Arction.WinForms.Charting.Views;
 using Arction.WinForms.Charting.Views.ViewXY;
 

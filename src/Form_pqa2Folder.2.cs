@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
 using System.IO;
-using DevComponents.Editors;
 using DevComponents.DotNetBar;
 using Microsoft.Win32;
 using System.Drawing;
@@ -11,7 +10,6 @@ using System.Drawing.Drawing2D;
 using Arction.WinForms.Charting;
 using Arction.WinForms.Charting.Axes;
 using Arction.WinForms.Charting.Annotations;
-using Arction.WinForms.Charting.LineStyles;
 using System.Threading;
 using Arction.WinForms.Charting.Views;
 using Arction.WinForms.Charting.Views.ViewXY;
@@ -24,7 +22,7 @@ namespace PQA
         /// <summary>
         /// Parameterless delegate type with the same signature as UpdateState.
         /// </summary>
-        delegate void UpdateMain();
+        public delegate void UpdateMain();
 
         private void UpdateState()
         {
@@ -329,7 +327,7 @@ namespace PQA
             Freq_TabItemChanged();
             // The form was hidden during Load, so it first appears here, already populated.
             this.Show();
-            at();
+            at?.Invoke();
         }
 
         private void Form_pqa2Folder_Load(object sender, EventArgs e)

@@ -584,7 +584,7 @@ namespace PQA
                                     fs.Read(usec, 0, 4);
                                     curEventTrend.phase = BitConverter.ToInt32(usec, 0);
                                     fs.Read(usec, 0, 4);
-                                    curEventTrend.type = (PQA.data_struct.EVENT_TYPE)BitConverter.ToInt32(usec, 0);
+                                    curEventTrend.type = (data_struct.EVENT_TYPE)BitConverter.ToInt32(usec, 0);
                                     fs.Read(usec, 0, 4);
                                     int isEnd = BitConverter.ToInt32(usec, 0);
                                     curEventTrend.isEnd = Convert.ToBoolean(isEnd);

@@ -4,10 +4,8 @@ using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using Arction.WinForms.Charting.Axes;
-using Arction.WinForms.Charting.LineSeries;
 using Arction.WinForms.Charting;
 using PQA;
-using Arction.WinForms.Charting.ToolTips;
 using DevComponents.DotNetBar.SuperGrid;
 namespace PQA
 {

@@ -6,14 +6,10 @@ using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using ZedGraph;
-using DevComponents.Editors;
 
 using Arction.WinForms.Charting;
-using TeeChart;
 using Arction.WinForms.Charting.Axes;
 using Arction.WinForms.Charting.SeriesXY;
-using Arction.WinForms.Charting.ViewXY;
-using Aspose.Words;
 
 namespace PQA
 {

@@ -13,29 +13,6 @@ namespace PQA
 {
     public partial class Form_pqa2Folder : Form
     {
-        #region 数据
-        public bool bShow12 = false;
-        private CheckBoxX checkBoxX2;
-        private ComboBoxEx comboBoxEx_V;
-        private CheckBoxX checkBoxX1;
-        private CheckBoxX checkBoxX3;
-        private CheckBoxX checkBoxX4;
-        private ComboBoxEx comboBoxEx_IInHarm;
-        private CheckBoxX checkBoxX26;
-        private CheckBoxX checkBoxX27;
-        private CheckBoxX checkBoxX28;
-        private CheckBoxX checkBoxX29;
-        private CheckBoxX checkBoxX30;
-        private CheckBoxX checkBoxX35;
-        private CheckBoxX checkBoxX36;
-        private CheckBoxX checkBoxX37;
-        private CheckBoxX checkBoxX49;
-        private CheckBoxX checkBoxX50;
-        private CheckBoxX checkBoxX72;
-        private CheckBoxX checkBoxX73;
-        private CheckBoxX checkBoxX74;
-        public string strFolderPath;
-        #endregion
         #region I谐波，要手动处理comboBox
         /// <summary> 三相I谐波选择 </summary>
         private void IInHarmChoose()

@@ -5,26 +5,18 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Xml.Serialization;
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Charts;
 using Arction.WinForms.Charting;
 using Arction.WinForms.Charting.Axes;
 using Arction.WinForms.Charting.SeriesXY;
-using Arction.WinForms.Charting.ViewXY;
-using Arction.WinForms.Charting.LabelsAndMarkers;
 using PQCommunication;
-using DevComponents.Charts;
 using ZedGraph;
 using System.Management;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.SuperGrid;
-using DevComponents.DotNetBar.SuperGrid.Style;
-using DevComponents.DotNetBar.Editors;
-using DevComponents.DotNetBar.Rendering;
 using PQCommunication.DataBase;
 using System.Data.OleDb;
 using System.ComponentModel;
 using System.Xml.Linq;
-using System.Data;
 
 namespace PQA
 {
@@ -89,11 +81,14 @@ namespace PQA
             public List<System.DateTime> dtListVInHarm;
             public List<SignalVoltage> listIInHarm;
             public List<System.DateTime> dtListIInHarm;
+
+            public string strInst, strSetup, strStartTime, strEndTime, strVoltEndTime, strFreq10EndTime;
+            public System.DateTime dtStartTime, dtEndTime;
         }
         /// <summary>
-        /// Stays null until a folder has been read into it.
+        /// What ThreadFun reads from the folder's text records.
         /// </summary>
-        public pqa2Data pqa2data;
+        public pqa2Data pqa2data = new pqa2Data();
         private int nIndexEvent;
         private int nIndexWave;
         public bool bSA2100;
@@ -104,24 +99,6 @@ namespace PQA
         public bool bShow12;
 
         public UpdareBRun updateBRun;
-        /// <summary>
-        /// Value type. A List&lt;DataStruct&gt; indexer hands back a copy, so an entry's avg, max,
-        /// min, cp95 or range can only be changed by writing a whole new DataStruct back at that
-        /// index.
-        /// </summary>
-        public struct DataStruct
-        {
-            /// <summary>
-            /// A copied DataStruct shares this array with the original. Writing into Data through
-            /// any copy changes the samples seen by all of them.
-            /// </summary>
-            public float[] Data;
-            public float avg;
-            public float max;
-            public float min;
-            public float cp95;
-            public float range;
-        }
         private List<EventTrend> listEventTrend = new List<EventTrend>();
         private List<WaveTransient> listWaveTransient = new List<WaveTransient>();
         private List<EventWave> listEventWave = new List<EventWave>();
