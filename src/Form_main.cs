@@ -46,6 +46,7 @@ namespace PQA
 
             Text = "PQA";
             IsMdiContainer = true;
+            Size = new Size(1200, 800);
             WindowState = FormWindowState.Maximized;
             MenuStrip menu = new MenuStrip();
             ToolStripMenuItem file = new ToolStripMenuItem("File");
