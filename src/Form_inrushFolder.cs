@@ -573,7 +573,7 @@ namespace PQA
                     superTabItem_EventWave.Visible = false;
                 }              
             }
-            updateMain();
+            updateMain?.Invoke();
         }
 
         /// <summary>
@@ -916,21 +916,21 @@ namespace PQA
                     // is shown as "2m 5.300s".
                     if (duration.Days > 0)
                     {
-                        row[4].Value = duration.Days + "d " + duration.Hours + "h " + duration.Minutes + "m " + duration.Seconds + "." + duration.Milliseconds + "s";
+                        row[4].Value = duration.Days + "d " + duration.Hours + "h " + duration.Minutes + "m " + duration.Seconds + "." + duration.Milliseconds.ToString("000") + "s";
                     }
                     else
                         if (duration.Hours > 0)
                         {
-                            row[4].Value = duration.Hours + "h " + duration.Minutes + "m " + duration.Seconds + "." + duration.Milliseconds + "s";
+                            row[4].Value = duration.Hours + "h " + duration.Minutes + "m " + duration.Seconds + "." + duration.Milliseconds.ToString("000") + "s";
                         }
                         else
                             if (duration.Minutes > 0)
                             {
-                                row[4].Value = duration.Minutes + "m " + duration.Seconds + "." + duration.Milliseconds + "s";
+                                row[4].Value = duration.Minutes + "m " + duration.Seconds + "." + duration.Milliseconds.ToString("000") + "s";
                             }
                             else
                             {
-                                row[4].Value = duration.Seconds + "." + duration.Milliseconds + "s";
+                                row[4].Value = duration.Seconds + "." + duration.Milliseconds.ToString("000") + "s";
                             }
 
 
@@ -1463,10 +1463,12 @@ namespace PQA
 
 
         /// <summary>
-        /// Redraws the current event's part 1 trend, which resets zoom and pan through ZoomToFit.
+        /// Redraws the shown capture, or else the current event's part 1 trend, which resets zoom
+        /// and pan through ZoomToFit.
         /// </summary>
         public void Adaptive()
         {
+            if (superTabControl2.SelectedTab == superTabItem_EventWave) { EventWaveChoose(nIndexEventWave); return; }
             EventChoose();
         }
         #endregion

@@ -28,6 +28,8 @@ namespace PQA
         private static readonly (string name, string text, Func<string, Form> open)[] views =
         {
             ("inverter", "Open power inverter folder...", path => new Form_PowerInverter(path)),
+            ("inrush", "Open inrush folder...", path => new Form_inrushFolder(path)),
+            ("transient", "Open transient folder...", path => new Form_transientFolder(path)),
         };
 
         private readonly ToolStripMenuItem menuYZoomIn;

@@ -666,9 +666,9 @@ namespace PQA
 						item3.nChl = (BitConverter.ToInt32(array, 0) >> 24);
 						// The mask 65520 keeps bits 4 to 15 of the same word.
 						item3.nOffset = (BitConverter.ToInt32(array, 0) & 65520);
-						// The channel indexes chlFactorU when plotting, so values outside 0..3
-						// drop the record.
-						if (item3.nChl < 0 || item3.nChl >= this.chlFactorU.Length)
+						// The channel is 1-based (1 to 4, as Form_pqa2Folder reads it); less one it
+						// indexes chlFactorU when plotting, so other values drop the record.
+						if (item3.nChl < 1 || item3.nChl > this.chlFactorU.Length)
 						{
 							continue;
 						}
@@ -754,9 +754,7 @@ namespace PQA
 					this.Transient_TabItemChanged();
 				}
 			}
-			// The main form's handler is called without a null check, so a subscriber has to be
-			// attached before the form loads.
-			this.updateMain();
+			this.updateMain?.Invoke();
 		}
 
 		/// <summary>
@@ -1088,8 +1086,7 @@ namespace PQA
 					DateTime dateTime2 = Convert.ToDateTime(this.listEventTrend[i].endTime, dateTimeFormatInfo);
 					TimeSpan timeSpan = dateTime2 - dateTime;
 					// Duration shows only the largest non-zero unit and below, e.g. 0 days 1 h 2
-					// min 3.45 s gives "1h 2m 3.450s" with milliseconds written as a plain
-					// integer.
+					// min 3.45 s gives "1h 2m 3.450s", milliseconds in three digits.
 					if (timeSpan.Days > 0)
 					{
 						gridRow[4].Value = string.Concat(new string[]
@@ -1102,7 +1099,7 @@ namespace PQA
 							"m ",
 							timeSpan.Seconds.ToString(),
 							".",
-							timeSpan.Milliseconds.ToString(),
+							timeSpan.Milliseconds.ToString("000"),
 							"s"
 						});
 					}
@@ -1116,7 +1113,7 @@ namespace PQA
 							"m ",
 							timeSpan.Seconds.ToString(),
 							".",
-							timeSpan.Milliseconds.ToString(),
+							timeSpan.Milliseconds.ToString("000"),
 							"s"
 						});
 					}
@@ -1128,13 +1125,13 @@ namespace PQA
 							"m ",
 							timeSpan.Seconds.ToString(),
 							".",
-							timeSpan.Milliseconds.ToString(),
+							timeSpan.Milliseconds.ToString("000"),
 							"s"
 						});
 					}
 					else
 					{
-						gridRow[4].Value = timeSpan.Seconds.ToString() + "." + timeSpan.Milliseconds.ToString() + "s";
+						gridRow[4].Value = timeSpan.Seconds.ToString() + "." + timeSpan.Milliseconds.ToString("000") + "s";
 					}
 				}
 				gridRow[5].Value = this.listEventTrend[i].level.ToString("F3") + " " + text;
@@ -1621,7 +1618,7 @@ namespace PQA
 			float[] array = new float[600];
 			for (int i = 0; i < 600; i++)
 			{
-				array[i] = (float)this.listWaveTransient[n].wave[i] * this.chlFactorU[this.listWaveTransient[n].nChl];
+				array[i] = (float)this.listWaveTransient[n].wave[i] * this.chlFactorU[this.listWaveTransient[n].nChl - 1];
 			}
 			// Transients are plotted at a fixed 20480 Hz, so 600 samples span 600000 / 20480 ≈
 			// 29.3 ms.
@@ -1658,8 +1655,7 @@ namespace PQA
 			sampleDataSeries.LineStyle.Color = Color.Red;
 			sampleDataSeries.LineStyle.Width = 2f;
 			sampleDataSeries.Title.Visible = false;
-			// The title uses the raw channel number from the record, so channel 0 is shown as
-			// "L0".
+			// The title uses the channel number from the record, so channel 1 is shown as "L1".
 			sampleDataSeries.Title.Text = "L" + this.listWaveTransient[n].nChl.ToString();
 			sampleDataSeries.Title.Color = sampleDataSeries.LineStyle.Color;
 			sampleDataSeries.ShowInLegendBox = true;
