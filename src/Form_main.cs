@@ -30,6 +30,16 @@ namespace PQA
             ("inverter", "Open power inverter folder...", path => new Form_PowerInverter(path)),
         };
 
+        /// <summary>The standard checks: their name on the command line, menu text and Form_GOST type.</summary>
+        private static readonly (string name, string text, int type)[] checks =
+        {
+            ("gost1", "GOST, type 1...", 1),
+            ("gost2", "GOST, type 2...", 2),
+            ("gost3", "GOST, type 3...", 3),
+            ("gost4", "GOST, type 4...", 4),
+            ("en50160", "EN 50160...", 0),
+        };
+
         private readonly ToolStripMenuItem menuYZoomIn;
         private readonly ToolStripMenuItem menuYZoomOut;
 
@@ -56,6 +66,12 @@ namespace PQA
             }
             file.DropDownItems.Add(new ToolStripSeparator());
             file.DropDownItems.Add("Exit", null, (s, e) => Close());
+            ToolStripMenuItem check = new ToolStripMenuItem("Standard check");
+            foreach (var entry in checks)
+            {
+                string name = entry.name;
+                check.DropDownItems.Add(entry.text, null, (s, e) => OpenFile(name));
+            }
             ToolStripMenuItem view = new ToolStripMenuItem("View");
             view.DropDownItems.Add("X zoom in", null, (s, e) => CallActiveView("XZoomIn"));
             view.DropDownItems.Add("X zoom out", null, (s, e) => CallActiveView("XZoomOut"));
@@ -66,6 +82,7 @@ namespace PQA
             view.DropDownItems.Add("Adaptive", null, (s, e) => CallActiveView("Adaptive"));
             view.DropDownItems.Add("Print", null, (s, e) => CallActiveView("Print"));
             menu.Items.Add(file);
+            menu.Items.Add(check);
             menu.Items.Add(view);
             MainMenuStrip = menu;
             Controls.Add(menu);
@@ -93,9 +110,36 @@ namespace PQA
             }
         }
 
+        /// <summary>Asks for one recording file, then opens the view (a standard check) on it.</summary>
+        private void OpenFile(string view)
+        {
+            using (OpenFileDialog dlg = new OpenFileDialog { Filter = "Recording (*.pqa2)|*.pqa2" })
+            {
+                if (dlg.ShowDialog(this) == DialogResult.OK)
+                {
+                    OpenView(view, dlg.FileName);
+                }
+            }
+        }
+
+        /// <summary>Checks one recording file against a standard: Form_GOST of that type on a Form_pqa2 holding the file.</summary>
+        private Form OpenCheck(int type, string path)
+        {
+            Form form = new Form_GOST(new Form_pqa2(path), type);
+            form.MdiParent = this;
+            form.WindowState = FormWindowState.Maximized;
+            form.Show();
+            return form;
+        }
+
         /// <summary>Opens the named view on path as a child window, behind a new progress dialog.</summary>
         public Form OpenView(string view, string path)
         {
+            int check = Array.FindIndex(checks, c => c.name == view);
+            if (check >= 0)
+            {
+                return OpenCheck(checks[check].type, path);
+            }
             var entry = Array.Find(views, v => v.name == view);
             if (entry.open == null)
             {
