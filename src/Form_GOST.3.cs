@@ -31,11 +31,11 @@ namespace PQA
             en50160Value.fFreqMin = freq[0];
             en50160Value.fFreqMax = freq[count - 1];
             // Rank of the 99.5th percentile, for example 1000 samples give 995, so fFreq995 is
-            // freq[994] and fFreq5 is freq[4]. Up to 100 samples round to index == count, which
-            // makes the fFreq5 index negative, so more than 100 samples are needed.
+            // freq[994] and fFreq5 is freq[4]. Up to 100 samples round to index == count; Math.Max
+            // then keeps the fFreq5 index at 0.
             int index = (int)Math.Round((double)count * 0.995);
             en50160Value.fFreq995 = freq[index - 1];
-            en50160Value.fFreq5 = freq[count - index - 1];
+            en50160Value.fFreq5 = freq[Math.Max(count - index - 1, 0)];
             GridRow dataSource = this.superGridControl1.PrimaryGrid.NewRow();
             nominal = Form_GOST.fFreq;
             lowerPercent = -1f;

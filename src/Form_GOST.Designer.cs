@@ -321,6 +321,7 @@ namespace PQA
 			gridRow[0].Value = "Global";
 			this.superGridControl1.PrimaryGrid.Rows.Add(gridRow);
 
+            nExcluded = 0;
             DealData();
 			DealDataToGrid();
 			DrawBarGraph();

@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.IO;
 using System.Windows.Forms;
 
 namespace Steema.TeeChart
@@ -116,7 +117,10 @@ namespace Steema.TeeChart.Export
                 {
                     g.Clear(Color.White);
                 }
-                bitmap.Save(fileName, ImageFormat.Bmp);
+                using (FileStream file = File.Create(fileName))
+                {
+                    bitmap.Save(file, ImageFormat.Bmp);
+                }
             }
         }
     }
