@@ -49,7 +49,7 @@ namespace DevComponents.DotNetBar.SuperGrid
     /// <summary>A row: one cell for each column of its panel.</summary>
     public partial class GridRow : GridElement
     {
-        public GridRow(int cells)
+        internal GridRow(int cells)
         {
             for (int i = 0; i < cells; i++)
             {
