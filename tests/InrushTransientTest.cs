@@ -77,7 +77,7 @@ namespace PQA.Tests
         static LightningChartUltimate Chart(Form form) => TestData.Field<LightningChartUltimate>(form, "lightningChartUltimate1");
         static float[] Samples(Form form, int series) => Chart(form).ViewXY.SampleDataSeries[series].SamplesSingle;
         static float[] Seq(float first, int n, float step = 1) => Enumerable.Range(0, n).Select(k => first + step * k).ToArray();
-        static object[] Cells(GridRow row) => Enumerable.Range(0, 6).Select(i => row[i].Value).ToArray();
+        static object[] Cells(GridElement row) => Enumerable.Range(0, 6).Select(i => ((GridRow)row)[i].Value).ToArray();
 
         [Fact]
         public void Inrush_ListTrendPartsWavesAndReadout()
@@ -86,7 +86,7 @@ namespace PQA.Tests
             var rows = TestData.Field<SuperGridControl>(form, "superGridControl1").PrimaryGrid.Rows;
             Assert.Equal(2, rows.Count);
             Assert.Equal(new object[] { "Inrush", "L1", "2023/11/14 22:13:20.000", "2023/11/14 22:13:25.005", "5.005s", "123.400 A" }, Cells(rows[0]));
-            Assert.Equal("L2", rows[1][1].Value);
+            Assert.Equal("L2", ((GridRow)rows[1])[1].Value);
 
             Show(form, "superTabItem_Trend");
             Assert.Equal(Seq(230, 5), Samples(form, 0));    // U_L1

@@ -131,128 +131,13 @@ namespace DevComponents.DotNetBar.Controls
 
 namespace DevComponents.DotNetBar.SuperGrid
 {
-    public enum ColumnSortMode { None, Single, Multiple }
-    public enum ColumnAutoSizeMode { None, Fill }
-
     public partial class FilterExprColors
     {
         public Color SysFunction { get; set; }
     }
 
-    /// <summary>A grid whose primary panel's columns and rows are shown in a DataGridView.</summary>
     public partial class SuperGridControl : Control
     {
-        internal readonly DataGridView View = new DataGridView
-        {
-            Dock = DockStyle.Fill,
-            ReadOnly = true,
-            AllowUserToAddRows = false,
-            AllowUserToDeleteRows = false,
-            RowHeadersVisible = false,
-        };
-
-        public SuperGridControl()
-        {
-            PrimaryGrid = new GridPanel(this);
-            Controls.Add(View);
-        }
-
-        public GridPanel PrimaryGrid { get; }
         public FilterExprColors FilterExprColors { get; } = new FilterExprColors();
-    }
-
-    public partial class GridColumn
-    {
-        public string Name { get; set; } = "";
-        public string HeaderText { get; set; } = "";
-        public ColumnSortMode ColumnSortMode { get; set; } = ColumnSortMode.Single;
-    }
-
-    public partial class GridCell
-    {
-        internal GridRow Row;
-        internal int Index;
-        private object value;
-
-        public object Value
-        {
-            get => value;
-            set
-            {
-                this.value = value;
-                if (Row.ViewRow != null) Row.ViewRow.Cells[Index].Value = value;
-            }
-        }
-    }
-
-    /// <summary>A row of cells, one a column of the panel that made it.</summary>
-    public partial class GridRow
-    {
-        private readonly GridCell[] cells;
-        internal DataGridViewRow ViewRow;
-
-        internal GridRow(int count)
-        {
-            cells = new GridCell[count];
-            for (int i = 0; i < count; i++) cells[i] = new GridCell { Row = this, Index = i };
-        }
-
-        public GridCell this[int index] => cells[index];
-        internal object[] Values() => Array.ConvertAll(cells, c => c.Value);
-    }
-
-    public partial class GridColumnCollection : List<GridColumn>
-    {
-        private readonly SuperGridControl grid;
-        internal GridColumnCollection(SuperGridControl grid) { this.grid = grid; }
-
-        public new void Add(GridColumn column)
-        {
-            base.Add(column);
-            DataGridViewColumn col = new DataGridViewTextBoxColumn { Name = column.Name, HeaderText = column.HeaderText };
-            col.SortMode = column.ColumnSortMode == ColumnSortMode.None ? DataGridViewColumnSortMode.NotSortable : DataGridViewColumnSortMode.Automatic;
-            grid.View.Columns.Add(col);
-        }
-    }
-
-    public partial class GridRowCollection : List<GridRow>
-    {
-        private readonly SuperGridControl grid;
-        internal GridRowCollection(SuperGridControl grid) { this.grid = grid; }
-
-        public new void Add(GridRow row)
-        {
-            base.Add(row);
-            row.ViewRow = grid.View.Rows[grid.View.Rows.Add(row.Values())];
-        }
-    }
-
-    /// <summary>The grid's table: its columns, its rows, and how the columns share the width.</summary>
-    public partial class GridPanel
-    {
-        private readonly SuperGridControl grid;
-        private ColumnAutoSizeMode autoSize;
-
-        internal GridPanel(SuperGridControl grid)
-        {
-            this.grid = grid;
-            Columns = new GridColumnCollection(grid);
-            Rows = new GridRowCollection(grid);
-        }
-
-        public GridColumnCollection Columns { get; }
-        public GridRowCollection Rows { get; }
-
-        public ColumnAutoSizeMode ColumnAutoSizeMode
-        {
-            get => autoSize;
-            set
-            {
-                autoSize = value;
-                grid.View.AutoSizeColumnsMode = value == ColumnAutoSizeMode.Fill ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
-            }
-        }
-
-        public GridRow NewRow() => new GridRow(Columns.Count);
     }
 }
