@@ -642,7 +642,7 @@ namespace PQA
             lightningChartUltimate1.ViewXY.ZoomByFactor(pCenter, 2, true, false, true);
             // The new X range is stored so that the next redraw of this tab keeps it. On the Trend
             // tab it is not stored.
-            if ((superTabControl1.SelectedTab != superTabItem_Trend))
+            if ((superTabControl1.SelectedTab != superTabItem_Event))
             {
                 xMin = lightningChartUltimate1.ViewXY.XAxes[0].Minimum;
                 xMax = lightningChartUltimate1.ViewXY.XAxes[0].Maximum;
@@ -654,7 +654,7 @@ namespace PQA
             lightningChartUltimate1.ViewXY.ZoomByFactor(pCenter, 0.5, true, false, true);
             // The new X range is stored so that the next redraw of this tab keeps it. On the Trend
             // tab it is not stored.
-            if ((superTabControl1.SelectedTab != superTabItem_Trend))
+            if ((superTabControl1.SelectedTab != superTabItem_Event))
             {
                 xMin = lightningChartUltimate1.ViewXY.XAxes[0].Minimum;
                 xMax = lightningChartUltimate1.ViewXY.XAxes[0].Maximum;
@@ -755,7 +755,7 @@ namespace PQA
                 FlickerChoose();
             }
             
-            else if (superTabControl2.SelectedTab == superTabItem_Trend)
+            else if (superTabControl1.SelectedTab == superTabItem_Event && superTabControl2.SelectedTab == superTabItem_Trend)
             {
                 EventChoose();
             }

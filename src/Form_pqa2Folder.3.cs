@@ -856,7 +856,8 @@ namespace PQA
                                 listEventWave.Add(eventWave);
                             }
                             //Signaling
-                            else if (dataType == 0xA1000038 || dataType == 0xA2000038)
+                            else if (dataType == 0xA1000038 || dataType == 0xA2000038 ||
+                                dataType == 0xA100006D || dataType == 0xA10000AD || dataType == 0xA200006D || dataType == 0xA20000AD)
                             {
                                 bSignaling = true;
                                 listDS_Signal.Add(dataStruct);
@@ -1226,6 +1227,7 @@ namespace PQA
                                 {
                                     Time = Time.AddHours(Form_main.dTimeZone);
                                 }
+                                fs.Read(usec, 0, 4);
                                 if (dateTimeList.Count < dtAvgCommonList.Count)
                                 {
                                     if (Time == dtAvgCommonList[iCurread])

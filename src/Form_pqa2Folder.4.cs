@@ -22,7 +22,7 @@ namespace PQA
             double[] yValue = new double[8];
             double xValue = 0, yvalue = 0;
             int index;
-            double min = yValue[0];
+            double min = double.MaxValue;
             int minIndex = 0;
             double[] majorTicks = lightningChartUltimate1.ViewXY.YAxes[0].GetMajorTicks();
             double height = this.lightningChartUltimate1.Height;

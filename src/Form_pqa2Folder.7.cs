@@ -421,13 +421,13 @@ namespace PQA
                     // 0 d, 0 h, 5 m, 7 s and 250 ms give "5m 7.250s". Once days are shown, hours
                     // are printed too, even when they are 0, e.g. "1d 0h 3m 4.500s".
                     if (tss.Days > 0)
-                        gridRow[4].Value = tss.Days + "d " + tss.Hours + "h " + tss.Minutes + "m " + tss.Seconds + "." + tss.Milliseconds + "s";
+                        gridRow[4].Value = tss.Days + "d " + tss.Hours + "h " + tss.Minutes + "m " + tss.Seconds + "." + tss.Milliseconds.ToString("000") + "s";
                     else if (tss.Hours > 0)
-                        gridRow[4].Value = tss.Hours + "h " + tss.Minutes + "m " + tss.Seconds + "." + tss.Milliseconds + "s";
+                        gridRow[4].Value = tss.Hours + "h " + tss.Minutes + "m " + tss.Seconds + "." + tss.Milliseconds.ToString("000") + "s";
                     else if (tss.Minutes > 0)
-                        gridRow[4].Value = tss.Minutes + "m " + tss.Seconds + "." + tss.Milliseconds + "s";
+                        gridRow[4].Value = tss.Minutes + "m " + tss.Seconds + "." + tss.Milliseconds.ToString("000") + "s";
                     else
-                        gridRow[4].Value = tss.Seconds + "." + tss.Milliseconds + "s";
+                        gridRow[4].Value = tss.Seconds + "." + tss.Milliseconds.ToString("000") + "s";
 
                 }
                 gridRow[5].Value = listEventTrend[i].level.ToString("F3") + " " + str_value;

@@ -328,8 +328,8 @@ namespace PQA
                 {
                     xMin = axisX1.DateTimeToAxisValue(timeMax[0].AddSeconds(-10));
                     xMax = axisX1.DateTimeToAxisValue(timeMax[count - 1].AddSeconds(10));
-                    xMaxInitial = xMin;
-                    xMinInitial = xMax;
+                    xMinInitial = xMin;
+                    xMaxInitial = xMax;
                 }
 
                 // Without auto-scrolling, the X range stays where SetRange puts it.
@@ -592,9 +592,9 @@ namespace PQA
                 flag += 1;
             }
             string strPathNameFreq;
-            // Indexes 0 to 50 read the 1-50 file and 51 upward read the 51-100 file. The index is
+            // Indexes 0 to 49 read the 1-50 file and 50 upward read the 51-100 file. The index is
             // passed through unchanged to DealPHarmonic.
-            if (i <= 50)
+            if (i < 50)
             {
                 strPathNameFreq = strFolderPath + "\\P Harmonic(1-50).pqa2";
                 DealPHarmonic(strPathNameFreq, i, j, flag);

@@ -6,7 +6,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Printing;
 using System.Windows.Forms;
 using Arction.WinForms.Charting.Annotations;
 using Arction.WinForms.Charting.Axes;
@@ -71,14 +70,14 @@ namespace Arction.WinForms.Charting
 
     public partial class LightningChartUltimate : Control
     {
-        /// <summary>Shows the print preview of the chart as it stands on screen.</summary>
+        /// <summary>Shows the chart as it stands on screen in a "Print preview" window.</summary>
         public void PrintPreview()
         {
             Bitmap image = new Bitmap(Math.Max(1, Width), Math.Max(1, Height));
             DrawToBitmap(image, new Rectangle(0, 0, image.Width, image.Height));
-            PrintDocument document = new PrintDocument();
-            document.PrintPage += (s, e) => e.Graphics.DrawImage(image, e.MarginBounds.Location);
-            new PrintPreviewDialog { Document = document }.Show(FindForm());
+            Form preview = new Form { Text = "Print preview", ClientSize = image.Size };
+            preview.Controls.Add(new PictureBox { Image = image, Dock = DockStyle.Fill });
+            preview.Show();
         }
     }
 }
