@@ -241,6 +241,14 @@ namespace PQA
             superTabControl1.SelectedTab = superTabItem_Freq;
             superTabControl1.SelectedTabChanged += superTabControl1_SelectedTabChanged;
 
+            // Each control is named after its field, the name the language file keeps its text under.
+            foreach (System.Reflection.FieldInfo field in GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
+            {
+                if (field.GetValue(this) is Control control)
+                {
+                    control.Name = field.Name;
+                }
+            }
             Name = "Form_pqa2Folder";
             Text = "Recording";
             ClientSize = new Size(1000, 650);
