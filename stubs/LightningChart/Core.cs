@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using Arction.WinForms.Charting.Annotations;
 using Arction.WinForms.Charting.Axes;
 using Arction.WinForms.Charting.SeriesXY;
 using Arction.WinForms.Charting.Titles;
@@ -18,14 +19,31 @@ namespace Arction.WinForms.Charting
     public enum FontsRenderingQuality { High, UseClearType }
     public enum YAxisAutoPlacement { AllLeft, Manual }
     public enum XAxisAutoPlacement { AllBottom, Manual }
-    public enum LegendBoxPositionXY { GraphTopCenter, LeftBottom, RightBottom }
-    public enum MouseOverHighlight { None, Blink, Toggle, Enhanced }
+    public enum LegendBoxPositionXY { GraphTopCenter, LeftBottom, RightBottom, RightTop }
+    public enum MouseOverHighlight { None, Blink, Toggle, Enhanced, Series, Fading, LineThick, RemoveOthers, LineColorInvert }
     public enum MouseButtonAction { None, Zoom, Pan }
     public enum MouseWheelZooming { Off, None }
     public enum AxisValueType { Number, DateTime }
-    public enum LinePattern { Solid, Dot, DotRound2, DashLargeGap }
-    public enum TextShadowStyle { Off, NoShadow }
-    public enum SampleFormat { SingleFloat, FloatingPoint32 }
+    public enum LinePattern { Solid, Dot, DotRound2, DashLargeGap, DotDot, DotDotDotSpaced }
+    public enum TextShadowStyle { Off, NoShadow, None = Off }
+    public enum SampleFormat { SingleFloat, FloatingPoint32, DoubleFloat, Single = SingleFloat }
+    public enum CoordinateSystem { AxisValues, Absolute, RelativeCoordinatesToTarget, ScreenCoordinates }
+    public enum AnnotationStyle { Rectangle, PointLine, None }
+    public enum XAxisScrollMode { None, Scrolling }
+    public enum YAxesLayout { Layered, Stacked, LeftRight }
+
+    public struct PointFloatXY
+    {
+        public float X;
+        public float Y;
+        public PointFloatXY(float x, float y) { X = x; Y = y; }
+    }
+
+    public partial class PointDoubleXY
+    {
+        public double X { get; set; }
+        public double Y { get; set; }
+    }
 
     public struct PointInt
     {
@@ -128,6 +146,7 @@ namespace Arction.WinForms.Charting.Views.ViewXY
         public bool AutoAdjustMargins { get; set; } = true;
         public YAxisAutoPlacement YAxisAutoPlacement { get; set; }
         public XAxisAutoPlacement XAxisAutoPlacement { get; set; }
+        public YAxesLayout YAxesLayout { get; set; }
     }
 
     public partial class LegendBoxXY
@@ -178,6 +197,8 @@ namespace Arction.WinForms.Charting.Views.ViewXY
         public List<AxisX> XAxes { get; } = new List<AxisX>();
         public List<AxisY> YAxes { get; } = new List<AxisY>();
         public List<SampleDataSeries> SampleDataSeries { get; } = new List<SampleDataSeries>();
+        public List<PointLineSeries> PointLineSeries { get; } = new List<PointLineSeries>();
+        public List<AnnotationXY> Annotations { get; } = new List<AnnotationXY>();
 
         /// <summary>The plot rectangle in pixels: the control less the margins.</summary>
         internal Rectangle GraphArea
@@ -266,9 +287,13 @@ namespace Arction.WinForms.Charting.Axes
 
         public void SetRange(double min, double max)
         {
+            bool changed = min != Minimum || max != Maximum;
             Minimum = min;
             Maximum = max;
+            if (changed) OnRangeSet(min, max);
         }
+
+        internal virtual void OnRangeSet(double min, double max) { }
 
         internal void ZoomAbout(double center, double factor)
         {
@@ -323,6 +348,11 @@ namespace Arction.WinForms.Charting.Axes
         }
 
         public double CoordToValue(int coord) { return CoordToAxisValue(coord); }
+
+        public XAxisScrollMode ScrollMode { get; set; }
+        public bool AutoDivSpacing { get; set; } = true;
+        public double MajorDiv { get; set; } = 5;
+        public bool KeepDivCountOnRangeChange { get; set; }
     }
 
     public partial class AxisY : AxisBase
@@ -341,6 +371,24 @@ namespace Arction.WinForms.Charting.Axes
         {
             value = CoordToAxisValue(coord);
             return true;
+        }
+
+        /// <summary>Values of the labelled grid lines: a 1, 2 or 5 step giving 4 to 10 of them.</summary>
+        public double[] GetMajorTicks()
+        {
+            double span = Maximum - Minimum;
+            if (!(span > 0) || double.IsInfinity(span))
+            {
+                return new double[] { Minimum };
+            }
+            double step = Math.Pow(10, Math.Floor(Math.Log10(span / 4)));
+            step *= span / step >= 40 ? 10 : span / step >= 20 ? 5 : span / step >= 8 ? 2 : 1;
+            List<double> ticks = new List<double>();
+            for (double v = Math.Ceiling(Minimum / step) * step; v <= Maximum + step * 1e-9; v += step)
+            {
+                ticks.Add(v);
+            }
+            return ticks.ToArray();
         }
     }
 }
@@ -378,5 +426,59 @@ namespace Arction.WinForms.Charting.SeriesXY
         {
             for (int i = 0; i < PointCount; i++) yield return SamplesSingle[i];
         }
+
+        private int? assignedYAxis;
+
+        /// <summary>The index of the series' Y axis in the view.</summary>
+        public int AssignYAxisIndex
+        {
+            get => assignedYAxis ?? View.YAxes.IndexOf(YAxis);
+            set => assignedYAxis = value;
+        }
+
+        /// <summary>The sample nearest to the pixel column x: its X and Y values and index.</summary>
+        public bool SolveNearestSampleByCoord(int x, int y, out double xValue, out double yValue, out int index)
+        {
+            xValue = yValue = 0;
+            index = -1;
+            if (PointCount == 0)
+            {
+                return false;
+            }
+            double position = (XAxis.CoordToValue(x) - FirstSampleTimeStamp) * SamplingFrequency;
+            index = (int)Math.Max(0, Math.Min(PointCount - 1, Math.Round(position)));
+            xValue = FirstSampleTimeStamp + index / SamplingFrequency;
+            yValue = SamplesSingle[index];
+            return true;
+        }
+    }
+
+    public partial class PointLineSeries { }
+}
+
+namespace Arction.WinForms.Charting.Annotations
+{
+    /// <summary>A text box pointing at a place on the chart; kept, not drawn.</summary>
+    public partial class AnnotationXY
+    {
+        public AnnotationXY(ViewXY owner, AxisX axisX, AxisY axisY)
+        {
+            AssignYAxisIndex = owner.YAxes.IndexOf(axisY);
+        }
+
+        public CoordinateSystem LocationCoordinateSystem { get; set; }
+        public AnnotationStyle Style { get; set; }
+        public LineStyle BorderLineStyle { get; } = new LineStyle();
+        public bool BorderVisible { get; set; } = true;
+        public bool MouseInteraction { get; set; } = true;
+        public bool Visible { get; set; } = true;
+        public PointFloatXY LocationRelativeOffset { get; set; }
+        public Fill Fill { get; set; } = new Fill();
+        public bool ClipInsideGraph { get; set; } = true;
+        public bool RenderBehindAxes { get; set; }
+        public bool KeepVisible { get; set; }
+        public int AssignYAxisIndex { get; set; }
+        public PointDoubleXY TargetAxisValues { get; } = new PointDoubleXY();
+        public string Text { get; set; } = "";
     }
 }
