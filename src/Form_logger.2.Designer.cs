@@ -5,27 +5,16 @@ namespace PQA
     using System.Drawing;
     using DevComponents.DotNetBar;
     using DevComponents.DotNetBar.Controls;
-    using DevComponents.DotNetBar.SuperGrid;
-    using DevComponents.Editors;
-    using DevComponents.Editors.DateTimeAdv;
     using Arction.WinForms.Charting;
     using Arction.WinForms.Charting.Views;
-    using Arction.WinForms.Charting.ImageExport;
     using Arction.WinForms.Charting.Axes;
     using Arction.WinForms.Charting.SeriesXY;
 
-    using com.lanvitra.pqa;
     using System.Net.Sockets;
-    using Arction.WinForms.Charting.LabelsAxis;
     using DevComponents.DotNetBar.Rendering;
-    using DcSkin;
-    using DB;
     using Steema.TeeChart;
     using Arction.WinForms.Charting.Annotations;
-    using Steema.TeeChart.Styles;
-    using Steema.TeeChart.Tools;
     using Steema.TeeChart.Drawing;
-    using VncSharp;
     public partial class Form_logger : Form
     {
         private void InitializeComponentPart2()

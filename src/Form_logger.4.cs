@@ -1,11 +1,9 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using DevComponents.DotNetBar.SuperGrid;
 using Arction.WinForms.Charting;
 using Arction.WinForms.Charting.Axes;
 using Arction.WinForms.Charting.SeriesXY;
-using Arction.WinForms.Charting.LineStyles;
 using Arction.WinForms.Charting.Views.ViewXY;
 
 

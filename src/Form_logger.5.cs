@@ -2,18 +2,10 @@ namespace PQA
 {
     using Arction.WinForms.Charting;
     using Arction.WinForms.Charting.Axes;
-    using Arction.WinForms.Charting.ColorBandAreas;
-    using Arction.WinForms.Charting.MarkerStyles;
     using Arction.WinForms.Charting.SeriesXY;
-    using Arction.WinForms.Charting.StockSeries;
-    using Arction.WinForms.Charting.Tools;
     using Arction.WinForms.Charting.Views.ViewXY;
     using DevComponents.DotNetBar;
     using DevComponents.DotNetBar.Controls;
-    using DevComponents.DotNetBar.Metro;
-    using DevComponents.DotNetBar.Schedule;
-    using DevComponents.DotNetBar.SuperGrid;
-    using DevComponents.DotNetBar.SuperGrid.Style;
     using System;
     using System.IO;
     using System.Linq;

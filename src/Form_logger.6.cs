@@ -5,26 +5,16 @@ using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.DotNetBar.Data;
 using DevComponents.DotNetBar.Rendering;
-using DevComponents.DotNetBar.SuperGrid;
 using Microsoft.Win32;
 using System.IO;
 using System.Xml.Serialization;
 using Arction.WinForms.Charting;
 using Arction.WinForms.Charting.Annotations;
 using Arction.WinForms.Charting.Axes;
-using Arction.WinForms.Charting.Fills;
 using Arction.WinForms.Charting.SeriesXY;
-using Arction.WinForms.Charting.Tools;
-using Arction.WinForms.Charting.LayoutManager;
-using Arction.WinForms.Charting.LayoutManager.Graphics;
 using Arction.WinForms.Charting.Titles;
 using Arction.WinForms.Charting.Views;
-using Arction.WinForms.Charting.Views.ViewTern;
-using Arction.WinForms.Charting.Views.ViewPolar;
-using Arction.WinForms.Charting.Views.ViewLogarithmic;
-using Arction.WinForms.Charting.Views.View3D;
 
 namespace PQA
 {

@@ -1,10 +1,5 @@
-using Aspose.Words;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Rendering;
-using DevComponents.DotNetBar.SuperGrid;
-using DevComponents.DotNetBar.SuperGrid.Style;
-using DevComponents.Editors;
-using PQA_View.PMY;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;

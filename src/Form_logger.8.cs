@@ -6,17 +6,11 @@ using System.Windows.Forms;
 
 using System.Drawing.Drawing2D;
 
-using Arction.WinForms.Charting.ViewXY;
 using Arction.WinForms.Charting.Axes;
-using Arction.WinForms.Charting.Series;
 using Arction.WinForms.Charting.SeriesXY;
 using Arction.WinForms.Charting.Views;
 using Arction.WinForms.Charting.Views.ViewXY;
-using Arction.WinForms.Charting.LegendBoxes;
-using Arction.WinForms.Charting.Views.ViewPie;
-using DevComponents.DotNetBar.SuperGrid;
 
-using Track;
 
 namespace PQA
 {

@@ -3,15 +3,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 using Steema.TeeChart;
-using Steema.TeeChart.Functions;
-using Steema.TeeChart.Styles;
-using Aspose.Words;
-using Aspose.Words.Drawing;
-using Aspose.Words.Tables;
 using Arction.WinForms.Charting;
 using Arction.WinForms.Charting.Annotations;
 using Arction.WinForms.Charting.Axes;
-using Arction.WinForms.Charting.LineSeries;
 using Arction.WinForms.Charting.SeriesXY;
 using Arction.WinForms.Charting.Views;
 using System.Drawing.Imaging;
@@ -33,6 +27,7 @@ namespace PQA
         public bool b2300;       //是否计算2300
         public string folderPath;//文件夹路径
 
+        private delegate void funHandle(int nValue);
         private funHandle myHandle = null;          //创建委托，修改语言提示
         private DevComponents.DotNetBar.SuperTabItem selectItem = null;
         private bool bNewEnergy;

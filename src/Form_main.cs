@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -23,11 +24,15 @@ namespace PQA
         /// <summary>When true, times are shifted by dTimeZone hours instead of the local zone.</summary>
         public static bool bSetTimezone = false;
         public static double dTimeZone = 0;
+        /// <summary>The logger recording being opened: its file names without .csv, and its first and last time.</summary>
+        public string[] aryFileName;
+        public DateTime startTime, endTime;
 
         /// <summary>Each view: its name on the command line, its menu text and how it opens a folder.</summary>
         private static readonly (string name, string text, Func<string, Form> open)[] views =
         {
             ("inverter", "Open power inverter folder...", path => new Form_PowerInverter(path)),
+            ("logger", "Open logger folder...", path => main.OpenLogger(path)),
         };
 
         private readonly ToolStripMenuItem menuYZoomIn;
@@ -109,6 +114,31 @@ namespace PQA
             form.WindowState = FormWindowState.Maximized;
             form.Show();
             return form;
+        }
+
+        /// <summary>
+        /// Fills aryFileName, startTime and endTime from a folder of logger CSV files, then makes the
+        /// logger view on it: b23 when the rows hold two columns (energy files always do). THD names
+        /// come first, since Form_logger lists UTHD/ITHD only when they precede the harmonics.
+        /// </summary>
+        private Form OpenLogger(string path)
+        {
+            string[] files = Directory.GetFiles(path, "*.csv").OrderBy(f => f, StringComparer.Ordinal).ToArray();
+            bool b23 = false;
+            startTime = DateTime.MaxValue;
+            endTime = DateTime.MinValue;
+            foreach (string file in files)
+            {
+                string[] rows = File.ReadAllLines(file).Where(r => r.Length > 0).ToArray();
+                if (rows.Length == 0) continue;
+                string[] first = rows[0].Split(',');
+                b23 |= first.Length == 2 && !Path.GetFileName(file).StartsWith("Energy");
+                DateTime t0 = DateTime.Parse(first[0]), t1 = DateTime.Parse(rows[rows.Length - 1].Split(',')[0]);
+                if (t0 < startTime) startTime = t0;
+                if (t1 > endTime) endTime = t1;
+            }
+            aryFileName = files.Select(Path.GetFileNameWithoutExtension).OrderBy(n => !n.Contains("THD")).ToArray();
+            return new Form_logger(this, b23, path.TrimEnd('\\', '/') + Path.DirectorySeparatorChar);
         }
 
         /// <summary>Calls the public method of that name on the active view, where it has one.</summary>
