@@ -45,15 +45,9 @@ namespace PQA
 
             for (int iSeries = 0; iSeries < lightningChartUltimate1.ViewXY.SampleDataSeries.Count; iSeries++)
             {
-                if (nChannel == 1 && (iSeries % 2) == 0)
-                    continue;
-                if (nChannel == 0 && (iSeries % 2) == 1)
-                    continue;
-
                 lightningChartUltimate1.ViewXY.SampleDataSeries[iSeries].SolveNearestSampleByCoord(e.X, e.Y, out xV, out yVs[iSeries], out nearestSampleIndex);
-                // With nChannel at 0 only even-indexed series are compared and annotation 0 is
-                // used; with 1 only odd-indexed series and annotation 1. Using <= means a later
-                // series wins a tie.
+                // Every series is compared and annotation 0 is used. Using <= means a later series
+                // wins a tie.
                 if (Math.Abs(yVs[iSeries] - yV) <= Math.Abs(tempyV - yV))
                 {
                     tempyV = yVs[iSeries];
@@ -100,7 +94,7 @@ namespace PQA
             curAnnotation.LocationRelativeOffset = new PointFloatXY(0, 40);
             curAnnotation.TargetAxisValues.X = xV;
             curAnnotation.TargetAxisValues.Y = tempyV;
-            curAnnotation.Text = lightningChartUltimate1.ViewXY.XAxes[0].AxisValueToDateTime(xV).ToString("yyyy/MM/dd HH:mm:ss") + " " + yV.ToString("0.000");
+            curAnnotation.Text = lightningChartUltimate1.ViewXY.XAxes[0].AxisValueToDateTime(xV).ToString("yyyy/MM/dd HH:mm:ss") + " " + tempyV.ToString("0.000");
             curAnnotation.Visible = true;
             lightningChartUltimate1.EndUpdate();
 

@@ -376,8 +376,8 @@ namespace PQA
                 {
                     xMin = xAxis1.DateTimeToAxisValue(datetime[0]);
                     xMax = xAxis1.DateTimeToAxisValue(datetime[datetime.Count() - 1]);
-                    xMaxInitial = xMin;
-                    xMinInitial = xMax;
+                    xMinInitial = xMin;
+                    xMaxInitial = xMax;
                 }
                 // This overrides the Minimum/Maximum set from the data above whenever an earlier X
                 // range was stored.

@@ -473,8 +473,8 @@ namespace PQA
             {
                 xMin = axisX.DateTimeToAxisValue(dateList[0]);
                 xMax = axisX.DateTimeToAxisValue(dateList[dateList.Count() - 1]);
-                xMaxInitial = xMin;
-                xMinInitial = xMax;
+                xMinInitial = xMin;
+                xMaxInitial = xMax;
             }
             axisX.SetRange(xMin, xMax);
 

@@ -51,15 +51,22 @@ namespace Arction.WinForms.Charting
 
     public partial class LightningChartUltimate
     {
-        /// <summary>Shows a print preview of the chart as drawn on screen.</summary>
+        /// <summary>
+        /// Shows a print preview of the chart as drawn on screen: the print preview dialog where a
+        /// printer is installed, else the page image in a plain window.
+        /// </summary>
         public void PrintPreview()
         {
             using (var bitmap = new Bitmap(Math.Max(1, Width), Math.Max(1, Height)))
             using (var document = new PrintDocument())
-            using (var dialog = new PrintPreviewDialog { Document = document })
+            using (Form dialog = PrinterSettings.InstalledPrinters.Count > 0 ? new PrintPreviewDialog { Document = document } : new Form { Text = "Print preview" })
             {
                 DrawToBitmap(bitmap, new Rectangle(0, 0, bitmap.Width, bitmap.Height));
                 document.PrintPage += (s, e) => e.Graphics.DrawImage(bitmap, e.MarginBounds.Location);
+                if (!(dialog is PrintPreviewDialog))
+                {
+                    dialog.Controls.Add(new PictureBox { Dock = DockStyle.Fill, Image = bitmap, SizeMode = PictureBoxSizeMode.Zoom, BackColor = Color.White });
+                }
                 dialog.ShowDialog(FindForm());
             }
         }
