@@ -119,7 +119,8 @@ namespace PQA
         /// <summary>
         /// Fills aryFileName, startTime and endTime from a folder of logger CSV files, then makes the
         /// logger view on it: b23 when the rows hold two columns (energy files always do). THD names
-        /// come first, since Form_logger lists UTHD/ITHD only when they precede the harmonics.
+        /// come first, since Form_logger lists UTHD/ITHD only when they precede the harmonics. The
+        /// view drives no progress, so the dialog closes once the folder is read.
         /// </summary>
         private Form OpenLogger(string path)
         {
@@ -138,6 +139,7 @@ namespace PQA
                 if (t1 > endTime) endTime = t1;
             }
             aryFileName = files.Select(Path.GetFileNameWithoutExtension).OrderBy(n => !n.Contains("THD")).ToArray();
+            progressForm.SetProgressValue(100);
             return new Form_logger(this, b23, path.TrimEnd('\\', '/') + Path.DirectorySeparatorChar);
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Arction.WinForms.Charting;
@@ -20,9 +21,8 @@ namespace PQA.Tests
 
         static float[] Col(float b, float d = 0) => Enumerable.Range(0, 5).Select(i => b + i + d).ToArray();
 
-        static Form_logger Open()
+        static void Recording(string dir)
         {
-            string dir = TestData.NewFolder();
             Csv(dir, "VRMS(V) L1", 230);
             Csv(dir, "VRMS(V) L2", 240);
             Csv(dir, "IRMS(A) L1", 5);
@@ -35,12 +35,19 @@ namespace PQA.Tests
             Csv(dir, "VInterHarmonic L1 1'th", 7);
             Csv(dir, "VInterHarmonic L1 2'th", 8);
             Csv(dir, "EnergyP(kWh) L1", 100, true);
+        }
+
+        /// <summary>File, Open logger folder on the files that write puts in a new folder.</summary>
+        static Form_logger Open(Action<string> write = null)
+        {
+            string dir = TestData.NewFolder();
+            (write ?? Recording)(dir);
             var form = (Form_logger)TestData.NewMain().OpenView("logger", dir);
             TestData.WaitFor(() => Series(form).Count > 0);
             return form;
         }
 
-        static System.Collections.Generic.List<Arction.WinForms.Charting.SeriesXY.SampleDataSeries> Series(Form_logger form)
+        static List<Arction.WinForms.Charting.SeriesXY.SampleDataSeries> Series(Form_logger form)
             => TestData.Field<LightningChartUltimate>(form, "lightningChartUltimate1").ViewXY.SampleDataSeries;
 
         static float[] Samples(Form_logger form, int series) => Series(form)[series].SamplesSingle;
@@ -60,6 +67,15 @@ namespace PQA.Tests
             Assert.Equal(new object[] { "UTHD", "U harm 1", "U harm 2" }, TestData.Field<ComboBoxEx>(form, "comboBoxEx6").Items.Cast<object>());
             Assert.Equal(new object[] { "U interharm 0", "U interharm 1" }, TestData.Field<ComboBoxEx>(form, "comboBoxEx8").Items.Cast<object>());
             Assert.Equal(new object[] { "E(P)" }, TestData.Field<ComboBoxEx>(form, "comboBoxEx10").Items.Cast<object>());
+            Assert.False(Form_main.progressForm.Visible);
+        }
+
+        [Fact]
+        public void TwoColumnRows_OpenInB23ModeWithTheAvgCurve()
+        {
+            Form_logger form = Open(dir => Csv(dir, "VRMS(V) L1", 230, true));
+            Assert.True(form.b2300);
+            Assert.Equal(Col(230), Assert.Single(Series(form)).SamplesSingle);
         }
 
         [Fact]
