@@ -437,7 +437,7 @@ namespace PQA
 
             series.LineStyle.Width = 2.0f;
             series.Title.Visible = false;
-            series.Title.Text = "Enengy";
+            series.Title.Text = "Energy";
             series.Title.Color = series.LineStyle.Color;
             series.ShowInLegendBox = true;
             series.MouseInteraction = false;
