@@ -152,19 +152,19 @@ namespace PQA
             // 
             // expandablePanel1: the phase of tab 5
             // 
-            this.checkBoxX1.CheckBoxStyle = DevComponents.DotNetBar.Controls.eCheckBoxStyle.RadioButton;
+            this.checkBoxX1.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
             this.checkBoxX1.Checked = true;
             this.checkBoxX1.Location = new System.Drawing.Point(10, 10);
             this.checkBoxX1.Name = "checkBoxX1";
             this.checkBoxX1.Text = "L1";
             this.groupPanel1.Controls.Add(this.checkBoxX1);
-            this.checkBoxX2.CheckBoxStyle = DevComponents.DotNetBar.Controls.eCheckBoxStyle.RadioButton;
+            this.checkBoxX2.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
             this.checkBoxX2.Checked = false;
             this.checkBoxX2.Location = new System.Drawing.Point(10, 40);
             this.checkBoxX2.Name = "checkBoxX2";
             this.checkBoxX2.Text = "L2";
             this.groupPanel1.Controls.Add(this.checkBoxX2);
-            this.checkBoxX3.CheckBoxStyle = DevComponents.DotNetBar.Controls.eCheckBoxStyle.RadioButton;
+            this.checkBoxX3.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
             this.checkBoxX3.Checked = false;
             this.checkBoxX3.Location = new System.Drawing.Point(10, 70);
             this.checkBoxX3.Name = "checkBoxX3";
@@ -181,19 +181,19 @@ namespace PQA
             // 
             // expandablePanel2: the phase of tab 6
             // 
-            this.checkBoxX4.CheckBoxStyle = DevComponents.DotNetBar.Controls.eCheckBoxStyle.RadioButton;
+            this.checkBoxX4.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
             this.checkBoxX4.Checked = true;
             this.checkBoxX4.Location = new System.Drawing.Point(10, 10);
             this.checkBoxX4.Name = "checkBoxX4";
             this.checkBoxX4.Text = "L1";
             this.groupPanel2.Controls.Add(this.checkBoxX4);
-            this.checkBoxX5.CheckBoxStyle = DevComponents.DotNetBar.Controls.eCheckBoxStyle.RadioButton;
+            this.checkBoxX5.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
             this.checkBoxX5.Checked = false;
             this.checkBoxX5.Location = new System.Drawing.Point(10, 40);
             this.checkBoxX5.Name = "checkBoxX5";
             this.checkBoxX5.Text = "L2";
             this.groupPanel2.Controls.Add(this.checkBoxX5);
-            this.checkBoxX6.CheckBoxStyle = DevComponents.DotNetBar.Controls.eCheckBoxStyle.RadioButton;
+            this.checkBoxX6.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
             this.checkBoxX6.Checked = false;
             this.checkBoxX6.Location = new System.Drawing.Point(10, 70);
             this.checkBoxX6.Name = "checkBoxX6";

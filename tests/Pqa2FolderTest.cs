@@ -258,8 +258,7 @@ namespace PQA.Tests
             Assert.Equal(new[] { min, max }, new[] { x.Minimum, x.Maximum });
             Form_main.main.CallActiveView("MoveLine");
             Assert.Equal(MouseButtonAction.Zoom, Chart(form).ViewXY.ZoomPanOptions.LeftMouseButtonAction);
-            Form_main.main.CallActiveView("Print");
-            Assert.Contains(System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>(), f => f.Text == "Print preview");
+            Assert.True(TestData.CancelModal(() => Form_main.main.CallActiveView("Print")));
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using PQA;
@@ -72,6 +73,25 @@ namespace PQA.Tests
         public static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        /// <summary>Runs action, cancelling each modal dialog it shows; true when one was shown.</summary>
+        public static bool CancelModal(Action action)
+        {
+            bool shown = false;
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form dialog in new List<Form>(Application.OpenForms.Cast<Form>()).FindAll(d => d.Modal && d.Visible))
+                {
+                    shown = true;
+                    dialog.DialogResult = DialogResult.Cancel;
+                }
+            };
+            timer.Start();
+            action();
+            timer.Stop();
+            return shown;
         }
 
         /// <summary>Pumps the message loop until done() or the time runs out.</summary>

@@ -15,6 +15,7 @@ namespace DevComponents.DotNetBar
     {
         public string Name { get; set; } = "";
         public virtual string Text { get; set; } = "";
+        public virtual bool Visible { get; set; } = true;
     }
 
     public partial class PanelEx : Panel { }
@@ -27,6 +28,8 @@ namespace DevComponents.DotNetBar
     public partial class ButtonX : Button { }
 
     public partial class LabelX : Label { }
+
+    public enum eCheckBoxStyle { CheckBox, RadioButton }
 
     public class SuperTabStripSelectedTabChangedEventArgs : EventArgs
     {
@@ -55,7 +58,7 @@ namespace DevComponents.DotNetBar
             set { text = value; Owner?.RebuildStrip(); }
         }
 
-        public bool Visible
+        public override bool Visible
         {
             get => visible;
             set { visible = value; Owner?.RebuildStrip(); }
@@ -205,6 +208,4 @@ namespace DevComponents.DotNetBar.Controls
             base.OnCheckedChanged(e);
         }
     }
-
-    public enum eCheckBoxStyle { CheckBox, RadioButton }
 }

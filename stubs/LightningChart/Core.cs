@@ -16,10 +16,10 @@ namespace Arction.WinForms.Charting
 {
     public enum GradientFill { Solid, Linear }
     public enum RectFillStyle { ColorOnly, Window }
-    public enum FontsRenderingQuality { High, UseClearType }
+    public enum FontsRenderingQuality { High, UseClearType, TwoTimesSupersampled }
     public enum YAxisAutoPlacement { AllLeft, Manual }
     public enum XAxisAutoPlacement { AllBottom, Manual }
-    public enum LegendBoxPositionXY { GraphTopCenter, LeftBottom, RightBottom, RightTop }
+    public enum LegendBoxPositionXY { GraphTopCenter, LeftBottom, RightBottom, RightTop, TopRight }
     public enum MouseOverHighlight { None, Blink, Toggle, Enhanced, Series, Fading, LineThick, RemoveOthers, LineColorInvert }
     public enum MouseButtonAction { None, Zoom, Pan }
     public enum MouseWheelZooming { Off, None }
@@ -28,9 +28,9 @@ namespace Arction.WinForms.Charting
     public enum TextShadowStyle { Off, NoShadow, None = Off }
     public enum SampleFormat { SingleFloat, FloatingPoint32, DoubleFloat, Single = SingleFloat }
     public enum CoordinateSystem { AxisValues, Absolute, RelativeCoordinatesToTarget, ScreenCoordinates }
-    public enum AnnotationStyle { Rectangle, PointLine, None }
-    public enum XAxisScrollMode { None, Scrolling }
-    public enum YAxesLayout { Layered, Stacked, LeftRight }
+    public enum AnnotationStyle { Rectangle, PointLine, None, RoundedCallout }
+    public enum XAxisScrollMode { None, Scrolling, Sweeping }
+    public enum YAxesLayout { Layered, Stacked, LeftRight, Segmented }
 
     public struct PointFloatXY
     {
@@ -292,8 +292,6 @@ namespace Arction.WinForms.Charting.Axes
             Maximum = max;
             if (changed) OnRangeSet(min, max);
         }
-
-        internal virtual void OnRangeSet(double min, double max) { }
 
         internal void ZoomAbout(double center, double factor)
         {

@@ -1,9 +1,6 @@
-// Stand-in for Steema TeeChart (a chart renderer, which can't be had here). It is not the library:
-// a Control that keeps what Form_GOST sets (bar series and their points, aspect, axes, legend),
-// draws no more than its background, and exports an image of that background at the size asked.
-// Only the members that Form_GOST calls are here; classes are partial so that each view's file can
-// add its own. The first block (TChart's Aspect, Axes, Legend and background, Axis.Labels,
-// Legend.Visible) repeats members that Form_logger's Core.cs also declares.
+// Stand-in for Steema TeeChart (see Core.cs): the members that Form_GOST calls beyond Core.cs. It
+// keeps the bar series and their points, and exports an image of the chart's background at the
+// size asked.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Drawing;
@@ -13,34 +10,6 @@ using System.Windows.Forms;
 
 namespace Steema.TeeChart
 {
-    public partial class TChart : Control
-    {
-        public Aspect Aspect { get; } = new Aspect();
-        public Axes Axes { get; } = new Axes();
-        public Legend Legend { get; } = new Legend();
-
-        protected override void OnPaintBackground(PaintEventArgs pevent)
-        {
-            pevent.Graphics.FillRectangle(Brushes.White, ClientRectangle);
-        }
-    }
-
-    public partial class Axes
-    {
-        public Axis Left { get; } = new Axis();
-        public Axis Bottom { get; } = new Axis();
-    }
-
-    public partial class Axis
-    {
-        public AxisLabels Labels { get; } = new AxisLabels();
-    }
-
-    public partial class Legend
-    {
-        public bool Visible { get; set; } = true;
-    }
-
     /// <summary>The chart's series, and its export, which draws the chart's background.</summary>
     public partial class TChart
     {
