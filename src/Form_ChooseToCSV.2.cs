@@ -27,7 +27,8 @@ namespace PQA
 
             MethodInvoker mi = new MethodInvoker(this.ShowProgressBar);
             // BeginInvoke only posts the call, so the export starts without waiting for the bar to
-            // appear.
+            // appear. The handle is set first: the progress calls queue behind ShowProgressBar.
+            myHandle = new funHandle(progressForm.SetProgressValue);
             this.BeginInvoke(mi);
 
             UInt32 byMsgType;
@@ -1315,6 +1316,11 @@ namespace PQA
                             }
                         }
                         #endregion
+                    }
+                    // The last instant's row has no later timestamp to close it.
+                    if (sbCommonData.Length > 0)
+                    {
+                        swCommon.WriteLine(sbCommonData);
                     }
                 }
                 catch (Exception e)

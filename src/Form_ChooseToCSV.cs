@@ -22,9 +22,18 @@ namespace PQA
         /// </summary>
         private Form_progress progressForm = new Form_progress(); 
         /// <summary>
-        /// Assigned in ShowProgressBar. It stays null until the progress form has been shown once.
+        /// Assigned by ThreadFun before it posts ShowProgressBar, so its first progress call never
+        /// finds it null.
         /// </summary>
         private funHandle myHandle;
+        private delegate void funHandle(int nValue);
+
+        /// <summary>One harmonic order of one channel: its RMS value and its phase angle.</summary>
+        private struct structHarm
+        {
+            public float rms;
+            public float angle;
+        }
 
         private System.ComponentModel.IContainer components;
         private DevComponents.DotNetBar.PanelEx panelEx1;
@@ -436,24 +445,26 @@ namespace PQA
             // its previous value.
             if (dlg.ShowDialog() == DialogResult.OK)
             {
-                // A folder the browser returned may no longer exist, for example if it was removed
-                // meanwhile. Conversion stops here instead of failing later in the worker.
-                if (!Directory.Exists(dlg.SelectedPath))
-                {
-                    MessageBox.Show("Please confirm whether the target folder exists.");
-                    return;
-                }
-                else
-                {
-                    // strSavePath is set only for a folder that exists. The worker thread started
-                    // below reads this field.
-                    strSavePath = dlg.SelectedPath;
+                ConvertToFolder(dlg.SelectedPath);
+            }
+        }
 
-                }
+        /// <summary>Writes the CSV files of the ticked quantities into the folder chosen in the browser.</summary>
+        public void ConvertToFolder(string strSelectedPath)
+        {
+            // A folder the browser returned may no longer exist, for example if it was removed
+            // meanwhile. Conversion stops here instead of failing later in the worker.
+            if (!Directory.Exists(strSelectedPath))
+            {
+                MessageBox.Show("Please confirm whether the target folder exists.");
+                return;
             }
             else
             {
-                return;
+                // strSavePath is set only for a folder that exists. The worker thread started
+                // below reads this field.
+                strSavePath = strSelectedPath;
+
             }
 
             // Conversion runs off the UI thread so the dialog stays responsive during a long
@@ -464,6 +475,11 @@ namespace PQA
             myThread.IsBackground = true;
 
             myThread.Start();
+        }
+
+        private void buttonCancel_Click(object sender, EventArgs e)
+        {
+            Close();
         }
 
         /// <summary>

@@ -27,7 +27,9 @@ namespace PQA
             Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
 
             // BeginInvoke queues the progress display on the UI thread and does not wait for it.
+            // The handle is set first: the progress calls queue behind ShowProgressBar.
             MethodInvoker h = new MethodInvoker(ShowProgressBar);
+            myHandle = new funHandle(progressForm.SetProgressValue);
             this.BeginInvoke(h);
 
             string strPath_excel = Application.StartupPath + "\\ExcelTemplate.xlsx";

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
@@ -31,6 +32,8 @@ namespace PQA
         
         private Form_progress progressForm = new Form_progress();
         funHandle myHandle;
+        private delegate void OnClose();
+        private delegate void funHandle(int nValue);
 
         private System.ComponentModel.IContainer components;
         private DevComponents.DotNetBar.PanelEx panelEx1;
@@ -241,26 +244,32 @@ namespace PQA
                     {
                         ini.WriteString("DirectoryPath", "SaveFilePath", strSaveFilePath);
                     }
-
-                    strLocation = textBoxX1.Text;
-                    strLine = textBoxX4.Text;
-                    strDate = textBoxX6.Text;
-                    strCompany = textBoxX2.Text;
-                    strCondition = textBoxX3.Text;
-
-                    // Non-numeric text throws a FormatException here, because the check above
-                    // tests only for empty fields.
-                    NominalVoltage = Convert.ToSingle(textBoxX7.Text);
-                    minCapacity = Convert.ToSingle(textBoxX8.Text);
-                    userCapacity = Convert.ToSingle(textBoxX12.Text);
-                    equipmentCapacity = Convert.ToSingle(textBoxX13.Text);
-                    Thread threadopenxml = new Thread(new ThreadStart(TheadFunOpenXML));
-                    // A background thread does not keep the process alive once the dialog and the
-                    // main form close.
-                    threadopenxml.IsBackground = true;
-                    threadopenxml.Start();
+                    CreateReport(savedialog.FileName);
                 }
             }
+        }
+
+        /// <summary>Writes the workbook to the file chosen in the save dialog.</summary>
+        public void CreateReport(string strFileName)
+        {
+            strSaveFileName = strFileName;
+            strLocation = textBoxX1.Text;
+            strLine = textBoxX4.Text;
+            strDate = textBoxX6.Text;
+            strCompany = textBoxX2.Text;
+            strCondition = textBoxX3.Text;
+
+            // Non-numeric text throws a FormatException here, because btnCreateReport_Click
+            // tests only for empty fields.
+            NominalVoltage = Convert.ToSingle(textBoxX7.Text);
+            minCapacity = Convert.ToSingle(textBoxX8.Text);
+            userCapacity = Convert.ToSingle(textBoxX12.Text);
+            equipmentCapacity = Convert.ToSingle(textBoxX13.Text);
+            Thread threadopenxml = new Thread(new ThreadStart(TheadFunOpenXML));
+            // A background thread does not keep the process alive once the dialog and the
+            // main form close.
+            threadopenxml.IsBackground = true;
+            threadopenxml.Start();
         }
 
         void ShowProgressBar()
@@ -272,5 +281,50 @@ namespace PQA
             progressForm.ShowDialog();
         }
         #endregion
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void DoClose()
+        {
+            Close();
+        }
+
+        /// <summary>
+        /// Puts text into the cell at column and row of the sheet: as a number when kind is 1 and
+        /// the text is a finite number, else as a shared string.
+        /// </summary>
+        private void WriteExcel(WorksheetPart worksheetPart, string column, uint row, string text, int kind)
+        {
+            SheetData sheetData = worksheetPart.Worksheet.GetFirstChild<SheetData>();
+            Row line = sheetData.Elements<Row>().FirstOrDefault(r => r.RowIndex == row);
+            if (line == null)
+            {
+                line = sheetData.InsertBefore(new Row { RowIndex = row }, sheetData.Elements<Row>().FirstOrDefault(r => r.RowIndex > row));
+            }
+            string reference = column + row;
+            Cell cell = line.Elements<Cell>().FirstOrDefault(c => c.CellReference == reference);
+            if (cell == null)
+            {
+                Cell next = line.Elements<Cell>().FirstOrDefault(c => c.CellReference.Value.Length > reference.Length || (c.CellReference.Value.Length == reference.Length && string.CompareOrdinal(c.CellReference.Value, reference) > 0));
+                cell = line.InsertBefore(new Cell { CellReference = reference }, next);
+            }
+            if (kind == 1 && double.TryParse(text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double number) && !double.IsInfinity(number) && !double.IsNaN(number))
+            {
+                cell.CellValue = new CellValue(text);
+                cell.DataType = new EnumValue<CellValues>(CellValues.Number);
+                return;
+            }
+            SharedStringTable table = worksheetPart.GetParentParts().OfType<WorkbookPart>().First().SharedStringTablePart.SharedStringTable;
+            int index = table.Elements<SharedStringItem>().TakeWhile(item => item.InnerText != text).Count();
+            if (index == table.Elements<SharedStringItem>().Count())
+            {
+                table.AppendChild(new SharedStringItem(new Text(text)));
+            }
+            cell.CellValue = new CellValue(index.ToString());
+            cell.DataType = new EnumValue<CellValues>(CellValues.SharedString);
+        }
     }
 }

@@ -49,6 +49,12 @@ namespace PQA
             }
         }
 
+        /// <summary>The two-letter code of the system's display language, such as "en" or "zh".</summary>
+        public static string ReadDefaultLanguage()
+        {
+            return System.Globalization.CultureInfo.InstalledUICulture.TwoLetterISOLanguageName;
+        }
+
         private static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent)
         {
             foreach (Control control in parent.Controls)
