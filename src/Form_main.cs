@@ -66,8 +66,12 @@ namespace PQA
             view.DropDownItems.Add("Arrow", null, (s, e) => CallActiveView("Arrow"));
             view.DropDownItems.Add("Adaptive", null, (s, e) => CallActiveView("Adaptive"));
             view.DropDownItems.Add("Print", null, (s, e) => CallActiveView("Print"));
+            ToolStripMenuItem export = new ToolStripMenuItem("Export");
+            export.DropDownItems.Add("Export CSV...", null, (s, e) => ExportCsv());
+            export.DropDownItems.Add("Export Excel...", null, (s, e) => ExportExcel());
             menu.Items.Add(file);
             menu.Items.Add(view);
+            menu.Items.Add(export);
             MainMenuStrip = menu;
             Controls.Add(menu);
         }
@@ -110,6 +114,30 @@ namespace PQA
             form.WindowState = FormWindowState.Maximized;
             form.Show();
             return form;
+        }
+
+        /// <summary>Opens the CSV export dialog on the active recording folder.</summary>
+        private void ExportCsv()
+        {
+            if (ActiveMdiChild is Form_pqa2Folder folder)
+            {
+                using (Form_ChooseToCSV dlg = new Form_ChooseToCSV(folder))
+                {
+                    dlg.ShowDialog(this);
+                }
+            }
+        }
+
+        /// <summary>Opens the Excel report dialog on the active recording folder.</summary>
+        private void ExportExcel()
+        {
+            if (ActiveMdiChild is Form_pqa2Folder folder)
+            {
+                using (Form_ExcelSetting dlg = new Form_ExcelSetting(folder))
+                {
+                    dlg.ShowDialog(this);
+                }
+            }
         }
 
         /// <summary>Calls the public method of that name on the active view, where it has one.</summary>

@@ -71,8 +71,6 @@ namespace DevComponents.DotNetBar
 
 namespace DevComponents.DotNetBar.Controls
 {
-    public partial class TextBoxX : TextBox { }
-
     public partial class GroupPanel : Panel
     {
         public Color CanvasColor { get; set; }

@@ -1,0 +1,142 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using DevComponents.DotNetBar.Controls;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Spreadsheet;
+using Control = System.Windows.Forms.Control;
+using Xunit;
+
+namespace PQA.Tests
+{
+    public class CsvExcelTest
+    {
+        static T Call<T>(string method, params object[] args) => (T)typeof(Pqa2FolderTest).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);
+
+        /// <summary>
+        /// Opens the folder, clicks Export → entry, and runs inside on the modal dialog it shows;
+        /// true when the dialog closed itself.
+        /// </summary>
+        static bool Export<T>(string dir, string entry, Action<T> inside) where T : Form
+        {
+            Call<Form_pqa2Folder>("Open", dir);
+            Exception error = null;
+            bool closed = false, closedItself = false;
+            Form_main.main.BeginInvoke((Action)(() =>
+            {
+                T dialog = Application.OpenForms.OfType<T>().Last(f => f.Modal);
+                dialog.FormClosed += (s, e) => closed = true;
+                try { inside(dialog); } catch (Exception e) { error = e; }
+                closedItself = closed;
+                if (!closed) dialog.Close();
+            }));
+            var export = (ToolStripMenuItem)Form_main.main.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Export");
+            export.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == entry).PerformClick();
+            if (error != null) throw new Exception("In the dialog", error);
+            return closedItself;
+        }
+
+        static void WaitForProgress(Form dialog)
+        {
+            var progress = TestData.Field<Form_progress>(dialog, "progressForm");
+            TestData.WaitFor(() => progress.DialogResult != DialogResult.None);
+        }
+
+        [Fact]
+        public void ExportCsv_TicksTheRecordedQuantitiesAndWritesTheirRows()
+        {
+            string output = TestData.NewFolder();
+            Export<Form_ChooseToCSV>(Call<string>("Folder"), "Export CSV...", dialog =>
+            {
+                foreach (string box in new[] { "checkBoxFreq10", "checkBoxUrms", "checkBoxP", "checkBoxUpos", "checkBoxPst", "checkBoxPlt" })
+                    Assert.True(TestData.Field<CheckBoxX>(dialog, box).Enabled && TestData.Field<CheckBoxX>(dialog, box).Checked, box);
+                Assert.False(TestData.Field<CheckBoxX>(dialog, "checkBoxVTHD").Enabled);
+                dialog.ConvertToFolder(output);
+                WaitForProgress(dialog);
+            });
+            // Avg, Max, Min of value i of channel ch at time n are s * 1000 + ch * 200 + i + n / 4, 10 minutes apart.
+            Assert.Equal(new[] { "Time,Freq(10s) AVG,Freq(10s) MAX,Freq(10s) MIN,", "2023-11-14 22:13:20.000,0.000,1000.000,2000.000,",
+                "2023-11-14 22:23:20.000,0.250,1000.250,2000.250,", "2023-11-14 22:33:20.000,0.500,1000.500,2000.500," }, File.ReadAllLines(Path.Combine(output, "Freq(10s).csv")));
+            string[] common = File.ReadAllLines(Path.Combine(output, "Common.csv"));
+            Assert.Equal(4, common.Length);
+            Assert.StartsWith("Time,Urms L1 AVG,Urms L1 MAX,Urms L1 MIN,Urms L2 AVG,", common[0]);
+            Assert.StartsWith("2023-11-14 22:33:20.000,0.500,1000.500,2000.500,200.500,1200.500,2200.500,", common[3]);
+            Assert.Equal("2023-11-14 22:23:20.000,0.250,200.250,400.250,", File.ReadAllLines(Path.Combine(output, "Pst.csv"))[2]);
+        }
+
+        /// <summary>A recording of four Freq(10s) triples, with its PT/CT ratio in the setup.</summary>
+        static string ExcelFolder()
+        {
+            var records = new List<(uint, byte[])>
+            {
+                (0xA1000010, Encoding.ASCII.GetBytes("Fnom: 50Hz\nUnom: 230V\nJoin: 1_3P4W\nRatio: 100;5\n")),
+                (0xA1000018, TestData.Bytes((int)(TestData.T0 / 1000))),
+                (0xA1000019, TestData.Bytes((int)(TestData.T0 / 1000) + 30)),
+            };
+            float[] avg = { 50.1f, 49.9f, 50.05f, 50.0f };
+            for (int n = 0; n < avg.Length; n++)
+            {
+                records.Add((0xA1000028, TestData.Bytes(TestData.T0 + n * 10000L, avg[n])));
+                records.Add((0xA1000063, TestData.Bytes(TestData.T0 + n * 10000L, avg[n] + 0.1f)));
+                records.Add((0xA10000A3, TestData.Bytes(TestData.T0 + n * 10000L, avg[n] - 0.1f)));
+            }
+            string dir = TestData.NewFolder();
+            File.WriteAllBytes(Path.Combine(dir, "Common.pqa2"), TestData.Chain(records));
+            return dir;
+        }
+
+        [Fact]
+        public void ExportExcel_ShowsTheRecordingAndWritesItsStatistics()
+        {
+            // The form copies the template that the build puts beside the program; here the program is the test host.
+            string template = Path.Combine(Application.StartupPath, "ExcelTemplate.xlsx");
+            if (!File.Exists(template)) File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ExcelTemplate.xlsx"), template);
+            string file = Path.Combine(TestData.NewFolder(), "report.xlsx");
+            var shown = new List<string>();
+            Export<Form_ExcelSetting>(ExcelFolder(), "Export Excel...", dialog =>
+            {
+                foreach (string box in new[] { "textBoxX6", "textBoxX7", "textBoxX9", "textBoxX10" })
+                    shown.Add(TestData.Field<Control>(dialog, box).Text);
+                foreach (string box in new[] { "textBoxX8", "textBoxX12", "textBoxX13" })
+                    TestData.Field<Control>(dialog, box).Text = "10";
+                bool closed = false;
+                dialog.FormClosed += (s, e) => closed = true;
+                dialog.CreateReport(file);
+                TestData.WaitFor(() => closed);
+            });
+            Assert.Equal(new[] { "2023/11/14 22:13:20 - 2023/11/14 22:13:50", "230", "100", "5" }, shown);
+            var cells = new Dictionary<string, string>();
+            TestData.WaitFor(() =>
+            {
+                try
+                {
+                    using (var document = SpreadsheetDocument.Open(file, false))
+                    {
+                        var strings = document.WorkbookPart.SharedStringTablePart.SharedStringTable.Elements<SharedStringItem>().Select(s => s.InnerText).ToList();
+                        var sheet = document.WorkbookPart.Workbook.Descendants<Sheet>().Single(s => s.Name == "3.2.2.1 电压频率");
+                        foreach (Cell cell in ((WorksheetPart)document.WorkbookPart.GetPartById(sheet.Id)).Worksheet.Descendants<Cell>())
+                            cells[cell.CellReference] = cell.DataType?.Value == CellValues.SharedString ? strings[int.Parse(cell.CellValue.Text)] : cell.CellValue.Text;
+                        return true;
+                    }
+                }
+                catch (IOException) { return false; }
+            });
+            // Max, min and average of the four, the 95th percentile of the sorted averages (50.05 + 0.8 * 0.05), and the verdict |P95 - 50| <= 0.2.
+            Assert.Equal(new[] { "50.200", "49.800", "50.013", "50.090", "通过", "100", "5" }, new[] { "C12", "E12", "G12", "I12", "M12", "I6", "M6" }.Select(c => cells[c]));
+        }
+
+        [Theory]
+        [InlineData("Export CSV...", "buttonCancel")]
+        [InlineData("Export Excel...", "btnCancel")]
+        public void Cancel_ClosesWithoutWriting(string entry, string button)
+        {
+            string dir = ExcelFolder();
+            Assert.True(Export<Form>(dir, entry, dialog => TestData.Field<Button>(dialog, button).PerformClick()));
+            Assert.Equal(new[] { "Common.pqa2" }, Directory.GetFiles(dir).Select(Path.GetFileName));
+        }
+    }
+}
