@@ -4458,6 +4458,9 @@ namespace PQA
                         uint hdrCd = uint.MaxValue;
                         uint lenOfHdr = 24;
                         long pqdLen = fsr_630.Length;
+                        int q0 = -1;
+                        int q1 = -1;
+                        int q2 = -1;
                         while (lenOfHdr != hdrCd && lenOfHdr < (ulong)pqdLen)
                         {
                             DateTime dt = new DateTime(1970, 1, 1);
@@ -4472,9 +4475,6 @@ namespace PQA
                             if (againLength == 0) break;
                             uint dataSize = BitConverter.ToUInt32(byte4, 0);
                             byte[] a = new byte[4];
-                            int q0 = -1;
-                            int q1 = -1;
-                            int q2 = -1;
                             #region
                             if (codeNum == 2701131828)
                             {

@@ -161,7 +161,7 @@ namespace PQA
                     fs.Seek(frm_pqa2Folder.listDS_General[i].byCurrent, System.IO.SeekOrigin.Begin);
                     fs.Seek(12, System.IO.SeekOrigin.Current);
                     byte[] bTime = new byte[8];
-                    if (uiType == 0xA100DC20 || uiType == 0xA200DC20)
+                    if (uiType == 0xA1000020 || uiType == 0xA2000020)
                     {
                         fs.Read(bTime, 0, 8);
                         long llTime = BitConverter.ToInt64(bTime, 0);
