@@ -23,7 +23,8 @@ namespace PQA.Tests
         /// </summary>
         static bool Export<T>(string dir, string entry, Action<T> inside) where T : Form
         {
-            Call<Form_pqa2Folder>("Open", dir);
+            var folder = (Form_pqa2Folder)TestData.NewMain().OpenView("pqa2", dir);
+            TestData.WaitFor(() => folder.Visible && folder.Opacity == 1);
             Exception error = null;
             bool closed = false, closedItself = false;
             Form_main.main.BeginInvoke((Action)(() =>
@@ -52,20 +53,25 @@ namespace PQA.Tests
             string output = TestData.NewFolder();
             Export<Form_ChooseToCSV>(Call<string>("Folder"), "Export CSV...", dialog =>
             {
-                foreach (string box in new[] { "checkBoxFreq10", "checkBoxUrms", "checkBoxP", "checkBoxUpos", "checkBoxPst", "checkBoxPlt" })
+                foreach (string box in new[] { "checkBoxFreq10", "checkBoxUrms", "checkBoxP", "checkBoxEnergyP", "checkBoxUpos", "checkBoxPst", "checkBoxPlt", "checkBoxVTHD", "checkBoxVInHarm49" })
                     Assert.True(TestData.Field<CheckBoxX>(dialog, box).Enabled && TestData.Field<CheckBoxX>(dialog, box).Checked, box);
-                Assert.False(TestData.Field<CheckBoxX>(dialog, "checkBoxVTHD").Enabled);
+                Assert.False(TestData.Field<CheckBoxX>(dialog, "checkBoxVHarm100").Enabled);
                 dialog.ConvertToFolder(output);
                 WaitForProgress(dialog);
             });
-            // Avg, Max, Min of value i of channel ch at time n are s * 1000 + ch * 200 + i + n / 4, 10 minutes apart.
-            Assert.Equal(new[] { "Time,Freq(10s) AVG,Freq(10s) MAX,Freq(10s) MIN,", "2023-11-14 22:13:20.000,0.000,1000.000,2000.000,",
-                "2023-11-14 22:23:20.000,0.250,1000.250,2000.250,", "2023-11-14 22:33:20.000,0.500,1000.500,2000.500," }, File.ReadAllLines(Path.Combine(output, "Freq(10s).csv")));
+            // Avg, Max, Min (s = 0, 1, 2) of value i of channel ch at time n are s * 1000 + ch * 200 + i + (n + 1) / 4, 10 minutes apart.
+            Assert.Equal(new[] { "Time,Freq(10s) AVG,Freq(10s) MAX,Freq(10s) MIN,", "2023-11-14 22:13:20.000,0.250,1000.250,2000.250,",
+                "2023-11-14 22:23:20.000,0.500,1000.500,2000.500,", "2023-11-14 22:33:20.000,0.750,1000.750,2000.750," }, File.ReadAllLines(Path.Combine(output, "Freq(10s).csv")));
             string[] common = File.ReadAllLines(Path.Combine(output, "Common.csv"));
             Assert.Equal(4, common.Length);
             Assert.StartsWith("Time,Urms L1 AVG,Urms L1 MAX,Urms L1 MIN,Urms L2 AVG,", common[0]);
-            Assert.StartsWith("2023-11-14 22:33:20.000,0.500,1000.500,2000.500,200.500,1200.500,2200.500,", common[3]);
-            Assert.Equal("2023-11-14 22:23:20.000,0.250,200.250,400.250,", File.ReadAllLines(Path.Combine(output, "Pst.csv"))[2]);
+            Assert.StartsWith("2023-11-14 22:33:20.000,0.750,1000.750,2000.750,200.750,1200.750,2200.750,", common[3]);
+            Assert.Equal("2023-11-14 22:23:20.000,0.500,200.500,400.500,", File.ReadAllLines(Path.Combine(output, "Pst.csv"))[2]);
+            // THD L1 is the sum (value 0) in % of the fundamental's average (value 1); then the fundamental of L1, after the 12 THD columns.
+            string[] harmonics = File.ReadAllLines(Path.Combine(output, "VHarm(1-50).csv"))[1].Split(',');
+            Assert.Equal(new[] { "20.000", "1.250", "1001.250", "2001.250" }, new[] { 1, 13, 14, 15 }.Select(i => harmonics[i]));
+            // Interharmonic 0 of L1 in % of the fundamental: Avg, Max, Min.
+            Assert.Equal(new[] { "20.000", "80020.000", "160020.000" }, File.ReadAllLines(Path.Combine(output, "VInHarm(0-49).csv"))[1].Split(',').Skip(1).Take(3));
         }
 
         /// <summary>A recording of four Freq(10s) triples, with its PT/CT ratio in the setup.</summary>
@@ -86,6 +92,8 @@ namespace PQA.Tests
             }
             string dir = TestData.NewFolder();
             File.WriteAllBytes(Path.Combine(dir, "Common.pqa2"), TestData.Chain(records));
+            Call<object>("Harmonics", dir, "U Harmonic(1-50).pqa2", 4, 101, new uint[] { 0xA1000030, 0xA1000065, 0xA10000A5 });
+            Call<object>("Harmonics", dir, "U inHarmonic(0-49).pqa2", 4, 50, new uint[] { 0xA1000034, 0xA1000069, 0xA10000A9 });
             return dir;
         }
 
@@ -117,16 +125,18 @@ namespace PQA.Tests
                     using (var document = SpreadsheetDocument.Open(file, false))
                     {
                         var strings = document.WorkbookPart.SharedStringTablePart.SharedStringTable.Elements<SharedStringItem>().Select(s => s.InnerText).ToList();
-                        var sheet = document.WorkbookPart.Workbook.Descendants<Sheet>().Single(s => s.Name == "3.2.2.1 电压频率");
-                        foreach (Cell cell in ((WorksheetPart)document.WorkbookPart.GetPartById(sheet.Id)).Worksheet.Descendants<Cell>())
-                            cells[cell.CellReference] = cell.DataType?.Value == CellValues.SharedString ? strings[int.Parse(cell.CellValue.Text)] : cell.CellValue.Text;
+                        foreach (Sheet sheet in document.WorkbookPart.Workbook.Descendants<Sheet>())
+                            foreach (Cell cell in ((WorksheetPart)document.WorkbookPart.GetPartById(sheet.Id)).Worksheet.Descendants<Cell>())
+                                cells[sheet.Name + "!" + cell.CellReference] = cell.DataType?.Value == CellValues.SharedString ? strings[int.Parse(cell.CellValue.Text)] : cell.CellValue.Text;
                         return true;
                     }
                 }
                 catch (IOException) { return false; }
             });
             // Max, min and average of the four, the 95th percentile of the sorted averages (50.05 + 0.8 * 0.05), and the verdict |P95 - 50| <= 0.2.
-            Assert.Equal(new[] { "50.200", "49.800", "50.013", "50.090", "通过", "100", "5" }, new[] { "C12", "E12", "G12", "I12", "M12", "I6", "M6" }.Select(c => cells[c]));
+            Assert.Equal(new[] { "50.200", "49.800", "50.013", "50.090", "通过", "100", "5" }, new[] { "C12", "E12", "G12", "I12", "M12", "I6", "M6" }.Select(c => cells["3.2.2.1 电压频率!" + c]));
+            // Interharmonic 1 of L1 equals the fundamental at each time: 100 % on average.
+            Assert.Equal("100.000", cells["3.2.2.6 不平衡度!E13"]);
         }
 
         [Theory]
@@ -136,7 +146,7 @@ namespace PQA.Tests
         {
             string dir = ExcelFolder();
             Assert.True(Export<Form>(dir, entry, dialog => TestData.Field<Button>(dialog, button).PerformClick()));
-            Assert.Equal(new[] { "Common.pqa2" }, Directory.GetFiles(dir).Select(Path.GetFileName));
+            Assert.All(Directory.GetFiles(dir), f => Assert.EndsWith(".pqa2", f));
         }
     }
 }
