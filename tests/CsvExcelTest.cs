@@ -41,12 +41,6 @@ namespace PQA.Tests
             return closedItself;
         }
 
-        static void WaitForProgress(Form dialog)
-        {
-            var progress = TestData.Field<Form_progress>(dialog, "progressForm");
-            TestData.WaitFor(() => progress.DialogResult != DialogResult.None);
-        }
-
         [Fact]
         public void ExportCsv_TicksTheRecordedQuantitiesAndWritesTheirRows()
         {
@@ -57,7 +51,7 @@ namespace PQA.Tests
                     Assert.True(TestData.Field<CheckBoxX>(dialog, box).Enabled && TestData.Field<CheckBoxX>(dialog, box).Checked, box);
                 Assert.False(TestData.Field<CheckBoxX>(dialog, "checkBoxVHarm100").Enabled);
                 dialog.ConvertToFolder(output);
-                WaitForProgress(dialog);
+                TestData.WaitFor(() => TestData.Field<Form_progress>(dialog, "progressForm").DialogResult != DialogResult.None);
             });
             // Avg, Max, Min (s = 0, 1, 2) of value i of channel ch at time n are s * 1000 + ch * 200 + i + (n + 1) / 4, 10 minutes apart.
             Assert.Equal(new[] { "Time,Freq(10s) AVG,Freq(10s) MAX,Freq(10s) MIN,", "2023-11-14 22:13:20.000,0.250,1000.250,2000.250,",
