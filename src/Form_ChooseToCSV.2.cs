@@ -521,7 +521,7 @@ namespace PQA
                         #region The data for Power
                         else if (itemTag == (UInt32)2701131809)
                         {
-                            if (cbxPower[0].Checked || cbxPower[1].Checked || cbxPower[2].Checked || cbxPower[3].Checked || cbxPower[4].Checked || cbxPower[5].Checked)
+                            if (cbxPower[0].Checked || cbxPower[1].Checked || cbxPower[2].Checked || cbxPower[3].Checked || cbxPower[4].Checked || cbxPower[5].Checked || cbxPower[6].Checked)
                             {
                                 fsCommon.Read(byTime, 0, 8);
                                 certainTime = BitConverter.ToInt64(byTime, 0);
@@ -563,7 +563,7 @@ namespace PQA
                         }
                         else if (itemTag == (UInt32)2701131873)
                         {
-                            if (cbxPower[0].Checked || cbxPower[1].Checked || cbxPower[2].Checked || cbxPower[3].Checked || cbxPower[4].Checked || cbxPower[5].Checked)
+                            if (cbxPower[0].Checked || cbxPower[1].Checked || cbxPower[2].Checked || cbxPower[3].Checked || cbxPower[4].Checked || cbxPower[5].Checked || cbxPower[6].Checked)
                             {
                                 fsCommon.Read(byTime, 0, 8);
                                 for (int i = 0; i < 4; i++)
@@ -581,7 +581,7 @@ namespace PQA
                         }
                         else if (itemTag == (UInt32)2701131937)
                         {
-                            if (cbxPower[0].Checked || cbxPower[1].Checked || cbxPower[2].Checked || cbxPower[3].Checked || cbxPower[4].Checked || cbxPower[5].Checked)
+                            if (cbxPower[0].Checked || cbxPower[1].Checked || cbxPower[2].Checked || cbxPower[3].Checked || cbxPower[4].Checked || cbxPower[5].Checked || cbxPower[6].Checked)
                             {
                                 fsCommon.Read(byTime, 0, 8);
                                 for (int i = 0; i < 4; i++)
@@ -1002,7 +1002,7 @@ namespace PQA
                         #region The data for Power
                         else if (itemTag == (UInt32)2717909025)
                         {
-                            if (cbxPower[0].Checked || cbxPower[1].Checked || cbxPower[2].Checked || cbxPower[3].Checked || cbxPower[4].Checked || cbxPower[5].Checked)
+                            if (cbxPower[0].Checked || cbxPower[1].Checked || cbxPower[2].Checked || cbxPower[3].Checked || cbxPower[4].Checked || cbxPower[5].Checked || cbxPower[6].Checked)
                             {
                                 fsCommon.Read(byTime, 0, 8);
                                 certainTime = BitConverter.ToInt64(byTime, 0);
@@ -1042,7 +1042,7 @@ namespace PQA
                         }
                         else if (itemTag == (UInt32)2717909089)
                         {
-                            if (cbxPower[0].Checked || cbxPower[1].Checked || cbxPower[2].Checked || cbxPower[3].Checked || cbxPower[4].Checked || cbxPower[5].Checked)
+                            if (cbxPower[0].Checked || cbxPower[1].Checked || cbxPower[2].Checked || cbxPower[3].Checked || cbxPower[4].Checked || cbxPower[5].Checked || cbxPower[6].Checked)
                             {
                                 fsCommon.Read(byTime, 0, 8);
                                 fsCommon.Read(byTime, 0, 4);
@@ -1061,7 +1061,7 @@ namespace PQA
                         }
                         else if (itemTag == (UInt32)2717909153)
                         {
-                            if (cbxPower[0].Checked || cbxPower[1].Checked || cbxPower[2].Checked || cbxPower[3].Checked || cbxPower[4].Checked || cbxPower[5].Checked)
+                            if (cbxPower[0].Checked || cbxPower[1].Checked || cbxPower[2].Checked || cbxPower[3].Checked || cbxPower[4].Checked || cbxPower[5].Checked || cbxPower[6].Checked)
                             {
                                 fsCommon.Read(byTime, 0, 8);
                                 fsCommon.Read(byTime, 0, 4);
