@@ -27,7 +27,8 @@ namespace PQA
 
             MethodInvoker mi = new MethodInvoker(this.ShowProgressBar);
             // BeginInvoke only posts the call, so the export starts without waiting for the bar to
-            // appear.
+            // appear. The handle is set first: the progress calls queue behind ShowProgressBar.
+            myHandle = new funHandle(progressForm.SetProgressValue);
             this.BeginInvoke(mi);
 
             UInt32 byMsgType;
@@ -520,7 +521,7 @@ namespace PQA
                         #region The data for Power
                         else if (itemTag == (UInt32)2701131809)
                         {
-                            if (cbxPower[0].Checked || cbxPower[1].Checked || cbxPower[2].Checked || cbxPower[3].Checked || cbxPower[4].Checked || cbxPower[5].Checked)
+                            if (cbxPower[0].Checked || cbxPower[1].Checked || cbxPower[2].Checked || cbxPower[3].Checked || cbxPower[4].Checked || cbxPower[5].Checked || cbxPower[6].Checked)
                             {
                                 fsCommon.Read(byTime, 0, 8);
                                 certainTime = BitConverter.ToInt64(byTime, 0);
@@ -562,7 +563,7 @@ namespace PQA
                         }
                         else if (itemTag == (UInt32)2701131873)
                         {
-                            if (cbxPower[0].Checked || cbxPower[1].Checked || cbxPower[2].Checked || cbxPower[3].Checked || cbxPower[4].Checked || cbxPower[5].Checked)
+                            if (cbxPower[0].Checked || cbxPower[1].Checked || cbxPower[2].Checked || cbxPower[3].Checked || cbxPower[4].Checked || cbxPower[5].Checked || cbxPower[6].Checked)
                             {
                                 fsCommon.Read(byTime, 0, 8);
                                 for (int i = 0; i < 4; i++)
@@ -580,7 +581,7 @@ namespace PQA
                         }
                         else if (itemTag == (UInt32)2701131937)
                         {
-                            if (cbxPower[0].Checked || cbxPower[1].Checked || cbxPower[2].Checked || cbxPower[3].Checked || cbxPower[4].Checked || cbxPower[5].Checked)
+                            if (cbxPower[0].Checked || cbxPower[1].Checked || cbxPower[2].Checked || cbxPower[3].Checked || cbxPower[4].Checked || cbxPower[5].Checked || cbxPower[6].Checked)
                             {
                                 fsCommon.Read(byTime, 0, 8);
                                 for (int i = 0; i < 4; i++)
@@ -1001,7 +1002,7 @@ namespace PQA
                         #region The data for Power
                         else if (itemTag == (UInt32)2717909025)
                         {
-                            if (cbxPower[0].Checked || cbxPower[1].Checked || cbxPower[2].Checked || cbxPower[3].Checked || cbxPower[4].Checked || cbxPower[5].Checked)
+                            if (cbxPower[0].Checked || cbxPower[1].Checked || cbxPower[2].Checked || cbxPower[3].Checked || cbxPower[4].Checked || cbxPower[5].Checked || cbxPower[6].Checked)
                             {
                                 fsCommon.Read(byTime, 0, 8);
                                 certainTime = BitConverter.ToInt64(byTime, 0);
@@ -1041,7 +1042,7 @@ namespace PQA
                         }
                         else if (itemTag == (UInt32)2717909089)
                         {
-                            if (cbxPower[0].Checked || cbxPower[1].Checked || cbxPower[2].Checked || cbxPower[3].Checked || cbxPower[4].Checked || cbxPower[5].Checked)
+                            if (cbxPower[0].Checked || cbxPower[1].Checked || cbxPower[2].Checked || cbxPower[3].Checked || cbxPower[4].Checked || cbxPower[5].Checked || cbxPower[6].Checked)
                             {
                                 fsCommon.Read(byTime, 0, 8);
                                 fsCommon.Read(byTime, 0, 4);
@@ -1060,7 +1061,7 @@ namespace PQA
                         }
                         else if (itemTag == (UInt32)2717909153)
                         {
-                            if (cbxPower[0].Checked || cbxPower[1].Checked || cbxPower[2].Checked || cbxPower[3].Checked || cbxPower[4].Checked || cbxPower[5].Checked)
+                            if (cbxPower[0].Checked || cbxPower[1].Checked || cbxPower[2].Checked || cbxPower[3].Checked || cbxPower[4].Checked || cbxPower[5].Checked || cbxPower[6].Checked)
                             {
                                 fsCommon.Read(byTime, 0, 8);
                                 fsCommon.Read(byTime, 0, 4);
@@ -1315,6 +1316,11 @@ namespace PQA
                             }
                         }
                         #endregion
+                    }
+                    // The last instant's row has no later timestamp to close it.
+                    if (sbCommonData.Length > 0)
+                    {
+                        swCommon.WriteLine(sbCommonData);
                     }
                 }
                 catch (Exception e)

@@ -27,7 +27,9 @@ namespace PQA
             Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
 
             // BeginInvoke queues the progress display on the UI thread and does not wait for it.
+            // The handle is set first: the progress calls queue behind ShowProgressBar.
             MethodInvoker h = new MethodInvoker(ShowProgressBar);
+            myHandle = new funHandle(progressForm.SetProgressValue);
             this.BeginInvoke(h);
 
             string strPath_excel = Application.StartupPath + "\\ExcelTemplate.xlsx";
@@ -4456,6 +4458,9 @@ namespace PQA
                         uint hdrCd = uint.MaxValue;
                         uint lenOfHdr = 24;
                         long pqdLen = fsr_630.Length;
+                        int q0 = -1;
+                        int q1 = -1;
+                        int q2 = -1;
                         while (lenOfHdr != hdrCd && lenOfHdr < (ulong)pqdLen)
                         {
                             DateTime dt = new DateTime(1970, 1, 1);
@@ -4470,9 +4475,6 @@ namespace PQA
                             if (againLength == 0) break;
                             uint dataSize = BitConverter.ToUInt32(byte4, 0);
                             byte[] a = new byte[4];
-                            int q0 = -1;
-                            int q1 = -1;
-                            int q2 = -1;
                             #region
                             if (codeNum == 2701131828)
                             {

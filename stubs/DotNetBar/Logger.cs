@@ -74,9 +74,7 @@ namespace DevComponents.DotNetBar.Controls
 {
     public partial class CheckBoxX
     {
-        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public object CheckValue { get; set; }
-        public eDotNetBarStyle Style { get; set; }
     }
 
     public partial class ComboBoxEx : ComboBox

@@ -140,6 +140,12 @@ namespace DevComponents.DotNetBar.Controls
         public ElementStyle StyleMouseOver { get; } = new ElementStyle();
     }
 
+    public partial class CheckBoxX
+    {
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+        public eDotNetBarStyle Style { get; set; }
+    }
+
     public partial class TextBoxX : TextBox
     {
         public ElementStyle Border { get; } = new ElementStyle();
