@@ -5,9 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Arction.WinForms.Charting;
 using Arction.WinForms.Charting.Axes;
-using Arction.WinForms.Charting.ComplexSeries;
-using Arction.WinForms.Charting.LegendBoxLayouting;
-using Arction.WinForms.Charting.Markers;
 using Arction.WinForms.Charting.SeriesXY;
 using System.ComponentModel.Design;
 using System.IO;
@@ -379,8 +376,8 @@ namespace PQA
                 {
                     xMin = xAxis1.DateTimeToAxisValue(datetime[0]);
                     xMax = xAxis1.DateTimeToAxisValue(datetime[datetime.Count() - 1]);
-                    xMaxInitial = xMin;
-                    xMinInitial = xMax;
+                    xMinInitial = xMin;
+                    xMaxInitial = xMax;
                 }
                 // This overrides the Minimum/Maximum set from the data above whenever an earlier X
                 // range was stored.
