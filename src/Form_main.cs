@@ -97,6 +97,10 @@ namespace PQA
             menu.Items.Add(check);
             menu.Items.Add(view);
             menu.Items.Add(export);
+            ToolStripMenuItem report = new ToolStripMenuItem("Report");
+            report.DropDownItems.Add("Word report...", null, (s, e) => OpenReport());
+            report.DropDownItems.Add("Evaluation report...", null, (s, e) => OpenReport2());
+            menu.Items.Add(report);
             MainMenuStrip = menu;
             Controls.Add(menu);
         }
@@ -217,6 +221,22 @@ namespace PQA
                     dlg.ShowDialog(this);
                 }
             }
+        }
+
+        /// <summary>Opens the Word report on the active recording folder or logger view.</summary>
+        public Form OpenReport()
+        {
+            Form form = ActiveMdiChild is Form_pqa2Folder folder ? new Form_report(folder) : ActiveMdiChild is Form_logger logger ? new Form_report(logger) : null;
+            form?.Show(this);
+            return form;
+        }
+
+        /// <summary>Opens the evaluation report on the active recording folder or logger view.</summary>
+        public Form OpenReport2()
+        {
+            Form form = ActiveMdiChild is Form_pqa2Folder folder ? new Form_report2(folder) : ActiveMdiChild is Form_logger logger ? new Form_report2(logger) : null;
+            form?.Show(this);
+            return form;
         }
 
         /// <summary>Calls the public method of that name on the active view, where it has one.</summary>

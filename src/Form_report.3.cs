@@ -297,9 +297,6 @@ namespace PQA
         private void ShowProgressBar()
         {
             progressForm.StartPosition = FormStartPosition.CenterParent;
-            // The delegate must be set before ShowDialog, which blocks until the progress form
-            // closes.
-            myHandle = new Form_report.funHandle(progressForm.SetProgressValue);
             progressForm.ShowDialog();
         }
 

@@ -85,7 +85,9 @@ namespace PQA
                 return;
             }
 
-            // BeginInvoke does not wait, so the progress bar is shown while the work goes on.
+            // BeginInvoke does not wait, so the progress bar is shown while the work goes on. The
+            // delegate is set first, so that the progress sent later never finds it null.
+            myHandle = new Form_report.funHandle(progressForm.SetProgressValue);
             MethodInvoker mi = new MethodInvoker(ShowProgressBar);
             BeginInvoke(mi);
 

@@ -1855,12 +1855,12 @@ namespace PQA
         }
 
         /// <summary>
-        /// Runs on the UI thread. myHandle is assigned here just before the modal dialog starts.
+        /// Runs on the UI thread; the progress the report thread sends meanwhile is shown by the
+        /// modal dialog's loop.
         /// </summary>
         private void ShowProgressBar()
         {
             progressForm.StartPosition = FormStartPosition.CenterParent;
-            myHandle = progressForm.SetProgressValue;
             progressForm.ShowDialog();
         }
 
@@ -1882,6 +1882,9 @@ namespace PQA
             // decimal separator.
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
 
+            // Set before the dialog is posted, so that the progress sent below never finds it null;
+            // the UI thread shows the dialog before it runs the progress posted after it.
+            myHandle = progressForm.SetProgressValue;
             MethodInvoker x = ShowProgressBar;
             // BeginInvoke posts the dialog to the UI thread without waiting. Its modal loop keeps
             // processing the Invoke calls this thread makes.
