@@ -31,16 +31,11 @@ namespace PQA
             panelEx1 = new PanelEx { Dock = DockStyle.Fill };
             groupPanel1 = new GroupPanel { Location = new Point(8, 8), Size = new Size(744, 470) };
             groupPanel2 = new GroupPanel { Location = new Point(8, 8), Size = new Size(744, 470) };
-            groupPanel3 = new GroupPanel { Location = new Point(8, 8), Size = new Size(744, 470) };
             groupPanel4 = new GroupPanel { Location = new Point(8, 8), Size = new Size(744, 470) };
-            groupPanel5 = new GroupPanel { Location = new Point(8, 8), Size = new Size(744, 470) };
-            groupPanel6 = new GroupPanel { Location = new Point(8, 8), Size = new Size(744, 470) };
-            groupPanel5.Location = new Point(8, 40);
-            groupPanel5.Size = new Size(560, 170);
-            groupPanel6.Location = new Point(576, 40);
-            groupPanel6.Size = new Size(150, 170);
-            groupPanel3.Size = new Size(900, 420);
-            groupPanel3.Visible = false;
+            groupPanel5 = new GroupPanel { Location = new Point(8, 40), Size = new Size(560, 170) };
+            groupPanel6 = new GroupPanel { Location = new Point(576, 40), Size = new Size(150, 170) };
+            // The chart that draws the trend pictures is docked in it, so its size is theirs.
+            groupPanel3 = new GroupPanel { Size = new Size(900, 420), Visible = false };
 
             // Page 1: the report header.
             labelX7 = new LabelX { Text = promptInfo10, Location = new Point(16, 12), Size = new Size(200, 23) };
@@ -226,6 +221,15 @@ namespace PQA
             StartPosition = FormStartPosition.CenterParent;
             Text = promptInfo9;
             Load += Form_report_Load;
+            Name = "Form_report";
+            // Each control is named after its field, the name the language file keeps its text under.
+            foreach (System.Reflection.FieldInfo field in GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
+            {
+                if (field.GetValue(this) is Control control)
+                {
+                    control.Name = field.Name;
+                }
+            }
         }
 
         /// <summary>
