@@ -76,10 +76,10 @@ namespace PQA.Tests
             return WordprocessingDocument.Open(path, false);
         }
 
-        /// <summary>The item named in the header of each table after the template's.</summary>
-        static string[] Items(Body body)
+        /// <summary>Each table after the template's: the item its header names, and the charts it holds.</summary>
+        static (string item, int charts)[] Tables(Body body)
         {
-            return body.Elements<Table>().Skip(1).Select(t => t.Elements<TableRow>().First().Elements<TableCell>().ElementAt(1).InnerText).ToArray();
+            return body.Elements<Table>().Skip(1).Select(t => (t.Elements<TableRow>().First().Elements<TableCell>().ElementAt(1).InnerText, t.Descendants<Drawing>().Count())).ToArray();
         }
 
         [Fact]
@@ -91,11 +91,10 @@ namespace PQA.Tests
                 Assert.Contains("Serial Number:1783-01321", text);
                 Assert.Contains("Nominal Voltage(V):230", text);
                 Assert.Contains("Wiring Configuration:3P4W", text);
-                string[] items = Items(doc.MainDocumentPart.Document.Body);
-                Assert.Contains("Urms", items);
-                Assert.Equal(3, items.Count(t => t == "U harm L1"));   // orders 1-10: tables of 4, 4 and 2 charts
-                Assert.Contains("U harm", items);                      // the bar charts
-                Assert.True(doc.MainDocumentPart.ImageParts.Count() > 10);
+                var tables = Tables(doc.MainDocumentPart.Document.Body);
+                Assert.Contains(("Urms", 4), tables);                                          // L1, L2, L3 and N
+                Assert.Equal(new[] { 4, 4, 2 }, tables.Where(t => t.item == "U harm L1").Select(t => t.charts));   // orders 1-10
+                Assert.Contains(("U harm", 4), tables);                                        // the bar charts of L1, L2, L3 and N
             }
         }
 
@@ -106,11 +105,10 @@ namespace PQA.Tests
             {
                 var body = doc.MainDocumentPart.Document.Body;
                 Assert.Contains("2024", body.Elements<Table>().First().InnerText);
-                string[] items = Items(body);
-                Assert.Equal(new[] { "Urms", "UTHD", "Uneg", "Irms", "ITHD", "Ineg", "P", "TPF", "Freq" }, items.Take(9));
-                Assert.Equal(3, items.Count(t => t == "U harm L1"));
-                Assert.Equal(new[] { "U harm", "U interharm" }, items.Skip(items.Length - 2));
-                Assert.Equal(2 + 2 + 7 + 10 + 2, body.Descendants<Drawing>().Count());   // Urms and P twice, the other 7 items once
+                var tables = Tables(body);
+                Assert.Equal(new[] { ("Urms", 2), ("UTHD", 1), ("Uneg", 1), ("Irms", 1), ("ITHD", 1), ("Ineg", 1), ("P", 2), ("TPF", 1), ("Freq", 1) }, tables.Take(9));
+                Assert.Equal(new[] { 4, 4, 2 }, tables.Where(t => t.item == "U harm L1").Select(t => t.charts));
+                Assert.Equal(new[] { ("U harm", 1), ("U interharm", 1) }, tables.Skip(tables.Length - 2));
             }
         }
 
