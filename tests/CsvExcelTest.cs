@@ -15,7 +15,6 @@ namespace PQA.Tests
 {
     public class CsvExcelTest
     {
-        static T Call<T>(string method, params object[] args) => (T)typeof(Pqa2FolderTest).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);
 
         /// <summary>
         /// Opens the folder, clicks Export → entry, and runs inside on the modal dialog it shows;
@@ -45,7 +44,7 @@ namespace PQA.Tests
         public void ExportCsv_TicksTheRecordedQuantitiesAndWritesTheirRows()
         {
             string output = TestData.NewFolder();
-            Export<Form_ChooseToCSV>(Call<string>("Folder"), "Export CSV...", dialog =>
+            Export<Form_ChooseToCSV>(Pqa2FolderTest.Folder(), "Export CSV...", dialog =>
             {
                 foreach (string box in new[] { "checkBoxFreq10", "checkBoxUrms", "checkBoxP", "checkBoxEnergyP", "checkBoxUpos", "checkBoxPst", "checkBoxPlt", "checkBoxVTHD", "checkBoxVInHarm49" })
                     Assert.True(TestData.Field<CheckBoxX>(dialog, box).Enabled && TestData.Field<CheckBoxX>(dialog, box).Checked, box);
@@ -86,8 +85,8 @@ namespace PQA.Tests
             }
             string dir = TestData.NewFolder();
             File.WriteAllBytes(Path.Combine(dir, "Common.pqa2"), TestData.Chain(records));
-            Call<object>("Harmonics", dir, "U Harmonic(1-50).pqa2", 4, 101, new uint[] { 0xA1000030, 0xA1000065, 0xA10000A5 });
-            Call<object>("Harmonics", dir, "U inHarmonic(0-49).pqa2", 4, 50, new uint[] { 0xA1000034, 0xA1000069, 0xA10000A9 });
+            Pqa2FolderTest.Harmonics(dir, "U Harmonic(1-50).pqa2", 4, 101, new uint[] { 0xA1000030, 0xA1000065, 0xA10000A5 });
+            Pqa2FolderTest.Harmonics(dir, "U inHarmonic(0-49).pqa2", 4, 50, new uint[] { 0xA1000034, 0xA1000069, 0xA10000A9 });
             return dir;
         }
 

@@ -13,7 +13,7 @@ namespace PQA.Tests
     public class LoggerTest
     {
         /// <summary>Five rows a minute apart: "time,avg,max,min" as v, v+1, v-1 with v = b + row, or "time,v".</summary>
-        static void Csv(string dir, string name, float b, bool twoColumns = false)
+        internal static void Csv(string dir, string name, float b, bool twoColumns = false)
         {
             File.WriteAllLines(Path.Combine(dir, name + ".csv"), Enumerable.Range(0, 5).Select(i => new DateTime(2024, 1, 1, 0, i, 0).ToString("yyyy/MM/dd HH:mm:ss")
                 + (twoColumns ? "," + (b + i) : "," + (b + i) + "," + (b + i + 1) + "," + (b + i - 1))));
@@ -21,7 +21,7 @@ namespace PQA.Tests
 
         static float[] Col(float b, float d = 0) => Enumerable.Range(0, 5).Select(i => b + i + d).ToArray();
 
-        static void Recording(string dir)
+        internal static void Recording(string dir)
         {
             Csv(dir, "VRMS(V) L1", 230);
             Csv(dir, "VRMS(V) L2", 240);
@@ -38,7 +38,7 @@ namespace PQA.Tests
         }
 
         /// <summary>File, Open logger folder on the files that write puts in a new folder.</summary>
-        static Form_logger Open(Action<string> write = null)
+        internal static Form_logger Open(Action<string> write = null)
         {
             string dir = TestData.NewFolder();
             (write ?? Recording)(dir);

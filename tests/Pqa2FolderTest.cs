@@ -28,7 +28,7 @@ namespace PQA.Tests
         }
 
         /// <summary>A 4-channel recording: Common.pqa2 with every trend, and the 1-50 harmonic files.</summary>
-        static string Folder()
+        internal static string Folder()
         {
             string dir = TestData.NewFolder();
             var c = new List<(uint, byte[])>
@@ -88,7 +88,7 @@ namespace PQA.Tests
         }
 
         /// <summary>A harmonic file: Avg, Max and Min records at the trend times (A2 records: a spare word after the time).</summary>
-        static void Harmonics(string dir, string name, int chs, int count, params uint[] types)
+        internal static void Harmonics(string dir, string name, int chs, int count, params uint[] types)
         {
             var c = new List<(uint, byte[])>();
             for (int n = 0; n < N; n++)

@@ -14,16 +14,10 @@ namespace PQA.Tests
 {
     public class ReportTest
     {
-        /// <summary>Calls a private static helper of another test class, such as its folder writer.</summary>
-        static object Call(Type type, string name, params object[] args)
-        {
-            return type.GetMethod(name, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);
-        }
-
         /// <summary>Pqa2FolderTest's recording, with an instrument record at the end of Common.pqa2.</summary>
         static Form OpenFolder()
         {
-            string dir = (string)Call(typeof(Pqa2FolderTest), "Folder");
+            string dir = Pqa2FolderTest.Folder();
             string common = Path.Combine(dir, "Common.pqa2");
             byte[] bytes = File.ReadAllBytes(common);
             int last = 24;
@@ -39,17 +33,17 @@ namespace PQA.Tests
         /// <summary>LoggerTest's session, with the files the evaluation reads and harmonic orders up to the bar charts' 25.</summary>
         static Form OpenLogger()
         {
-            return (Form)Call(typeof(LoggerTest), "Open", (Action<string>)(dir =>
+            return LoggerTest.Open(dir =>
             {
-                Call(typeof(LoggerTest), "Recording", dir);
+                LoggerTest.Recording(dir);
                 foreach (var (name, value) in new[] { ("P(W) ALL", 1000f), ("TPF ALL", 0.5f), ("INEG", 1f), ("ITHD L1", 4f) })
-                    Call(typeof(LoggerTest), "Csv", dir, name, value, false);
+                    LoggerTest.Csv(dir, name, value, false);
                 for (int order = 3; order <= 25; order++)
                 {
-                    Call(typeof(LoggerTest), "Csv", dir, "VHarmonic L1 " + order + "'th", 10f / order, false);
-                    Call(typeof(LoggerTest), "Csv", dir, "VInterHarmonic L1 " + order + "'th", 5f / order, false);
+                    LoggerTest.Csv(dir, "VHarmonic L1 " + order + "'th", 10f / order, false);
+                    LoggerTest.Csv(dir, "VInterHarmonic L1 " + order + "'th", 5f / order, false);
                 }
-            }));
+            });
         }
 
         /// <summary>The reports read their templates beside the program, which is the test host here.</summary>

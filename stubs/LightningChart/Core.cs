@@ -19,14 +19,14 @@ namespace Arction.WinForms.Charting
     public enum FontsRenderingQuality { High, UseClearType, TwoTimesSupersampled }
     public enum YAxisAutoPlacement { AllLeft, Manual }
     public enum XAxisAutoPlacement { AllBottom, Manual }
-    public enum LegendBoxPositionXY { GraphTopCenter, LeftBottom, RightBottom, RightTop, TopRight }
-    public enum MouseOverHighlight { None, Blink, Toggle, Enhanced, Series, Fading, LineThick, RemoveOthers, LineColorInvert }
+    public enum LegendBoxPositionXY { GraphTopCenter, LeftBottom, RightBottom, RightTop, TopRight, TopCenter }
+    public enum MouseOverHighlight { None, Blink, Toggle, Enhanced, Series, Fading, LineThick, RemoveOthers, LineColorInvert, Partial, Strong, SeriesFadeOthers }
     public enum MouseButtonAction { None, Zoom, Pan }
     public enum MouseWheelZooming { Off, None }
     public enum AxisValueType { Number, DateTime }
-    public enum LinePattern { Solid, Dot, DotRound2, DashLargeGap, DotDot, DotDotDotSpaced }
+    public enum LinePattern { Solid, Dot, DotRound2, DashLargeGap, DotDot, DotDotDotSpaced, Dash, DenseDash }
     public enum TextShadowStyle { Off, NoShadow, None = Off }
-    public enum SampleFormat { SingleFloat, FloatingPoint32, DoubleFloat, Single = SingleFloat }
+    public enum SampleFormat { SingleFloat, FloatingPoint32, DoubleFloat, Single = SingleFloat, FloatingPointSingle = SingleFloat }
     public enum CoordinateSystem { AxisValues, Absolute, RelativeCoordinatesToTarget, ScreenCoordinates }
     public enum AnnotationStyle { Rectangle, PointLine, None, RoundedCallout }
     public enum XAxisScrollMode { None, Scrolling, Sweeping }

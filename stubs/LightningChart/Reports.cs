@@ -1,43 +1,10 @@
 // Stand-in for Arction LightningChart (see Core.cs): the members that Form_report calls beyond
-// Core.cs. SaveToFile writes what the stand-in draws, its background, as a picture file. Core.cs's
-// enums lack some names the report uses: they are added as C# 14 static extension members (fold
-// them into Core's enums at merge).
+// Core.cs. SaveToFile writes what the stand-in draws, its background, as a picture file.
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using Arction.WinForms.Charting;
 using Arction.WinForms.Charting.Titles;
-
-/// <summary>
-/// The enum names the report uses that Core.cs's enums lack. In the global namespace, so that they
-/// are found where the code names the enum in full, without a using line.
-/// </summary>
-public static class ReportsEnumNames
-{
-    extension(LegendBoxPositionXY)
-    {
-        public static LegendBoxPositionXY TopCenter => (LegendBoxPositionXY)200;
-    }
-
-    extension(LinePattern)
-    {
-        public static LinePattern Dash => (LinePattern)200;
-        public static LinePattern DenseDash => (LinePattern)201;
-    }
-
-    extension(MouseOverHighlight)
-    {
-        public static MouseOverHighlight Partial => (MouseOverHighlight)200;
-        public static MouseOverHighlight Strong => (MouseOverHighlight)201;
-        public static MouseOverHighlight SeriesFadeOthers => (MouseOverHighlight)202;
-    }
-
-    extension(SampleFormat)
-    {
-        /// <summary>Single-precision samples, the same format as SingleFloat.</summary>
-        public static SampleFormat FloatingPointSingle => SampleFormat.SingleFloat;
-    }
-}
 
 namespace Arction.WinForms.Charting
 {
