@@ -8,8 +8,8 @@ using System.Windows.Forms;
 namespace PQA
 {
     /// <summary>
-    /// The main window: an MDI container whose File menu opens the views on a recording and whose
-    /// View menu acts on the active view.
+    /// The main window: an MDI container whose File and Standard check menus open the views on a
+    /// recording, and whose View, Export and Report menus act on the active view.
     /// </summary>
     public class Form_main : Form
     {
@@ -139,33 +139,28 @@ namespace PQA
             }
         }
 
-        /// <summary>Checks one recording file against a standard: Form_GOST of that type on a Form_pqa2 holding the file.</summary>
-        private Form OpenCheck(int type, string path)
-        {
-            Form form = new Form_GOST(new Form_pqa2(path), type);
-            form.MdiParent = this;
-            form.WindowState = FormWindowState.Maximized;
-            form.Show();
-            return form;
-        }
-
         /// <summary>Opens the named view on path as a child window, behind a new progress dialog.</summary>
         public Form OpenView(string view, string path)
         {
             int check = Array.FindIndex(checks, c => c.name == view);
+            var entry = Array.Find(views, v => v.name == view);
+            Form form;
             if (check >= 0)
             {
-                return OpenCheck(checks[check].type, path);
+                // A standard check: Form_GOST of that type on a Form_pqa2 holding the file.
+                form = new Form_GOST(new Form_pqa2(path), checks[check].type);
             }
-            var entry = Array.Find(views, v => v.name == view);
-            if (entry.open == null)
+            else if (entry.open == null)
             {
                 MessageBox.Show("Unknown view: " + view);
                 return null;
             }
-            progressForm = new Form_progress();
-            progressForm.Show(this);
-            Form form = entry.open(path);
+            else
+            {
+                progressForm = new Form_progress();
+                progressForm.Show(this);
+                form = entry.open(path);
+            }
             form.MdiParent = this;
             form.WindowState = FormWindowState.Maximized;
             form.Show();
