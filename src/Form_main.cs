@@ -16,7 +16,7 @@ namespace PQA
         /// <summary>The main window, for the views that call back into it.</summary>
         public static Form_main main;
         /// <summary>The progress dialog of the view being opened.</summary>
-        public static Form_progress progressForm = new Form_progress();
+        public static Form_progress progressForm;
         /// <summary>The program's data folder: MyConfig.INI and the files the views write.</summary>
         public static string strDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PQA");
         /// <summary>The colours of the phases L1, L2, L3 and N.</summary>

@@ -105,15 +105,6 @@ namespace DevComponents.DotNetBar.SuperGrid
     public partial class GridPanel
     {
         public bool ShowRowHeaders { get; set; } = true;
-
-        /// <summary>The cell at that row and column, which then knows where it is.</summary>
-        public GridCell GetCell(int rowIndex, int columnIndex)
-        {
-            GridCell cell = ((GridRow)Rows[rowIndex])[columnIndex];
-            cell.RowIndex = rowIndex;
-            cell.ColumnIndex = columnIndex;
-            return cell;
-        }
     }
 
     public partial class GridColumn

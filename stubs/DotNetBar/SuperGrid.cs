@@ -109,6 +109,20 @@ namespace DevComponents.DotNetBar.SuperGrid
 
         /// <summary>A new row, not yet added, with one empty cell for each column.</summary>
         public GridRow NewRow() => new GridRow(Columns.Count);
+
+        /// <summary>The cell at that row and column, which then knows where it is; null where there is none.</summary>
+        public GridCell GetCell(int rowIndex, int columnIndex)
+        {
+            GridRow row = rowIndex >= 0 && rowIndex < Rows.Count ? Rows[rowIndex] as GridRow : null;
+            if (row == null || columnIndex < 0 || columnIndex >= row.Cells.Count)
+            {
+                return null;
+            }
+            GridCell cell = row.Cells[columnIndex];
+            cell.RowIndex = rowIndex;
+            cell.ColumnIndex = columnIndex;
+            return cell;
+        }
     }
 
     /// <summary>The grid control: shows its PrimaryGrid in a DataGridView that reads the cells.</summary>
@@ -138,11 +152,7 @@ namespace DevComponents.DotNetBar.SuperGrid
         public DefaultVisualStyles DefaultVisualStyles { get; } = new DefaultVisualStyles();
 
         /// <summary>The cell at row and column of the panel, or null where there is none.</summary>
-        public GridCell GetCell(GridPanel panel, int row, int column)
-        {
-            GridRow gridRow = row >= 0 && row < panel.Rows.Count ? panel.Rows[row] as GridRow : null;
-            return gridRow != null && column >= 0 && column < gridRow.Cells.Count ? gridRow.Cells[column] : null;
-        }
+        public GridCell GetCell(GridPanel panel, int row, int column) => panel.GetCell(row, column);
 
         private void Rebuild()
         {

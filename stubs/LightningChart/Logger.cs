@@ -1,6 +1,6 @@
-// Stand-in for Arction LightningChart (see Core.cs): the members that Form_logger calls. The chart
-// keeps what is set and computes what the code reads back (nearest samples, tick values,
-// pixel coordinates); PrintPreview previews the control as it is drawn.
+// Stand-in for Arction LightningChart (see Core.cs): the members that Form_logger and
+// Form_pqa2Folder call beyond Core.cs: the view and axis interfaces, Dispose, and PrintPreview,
+// which previews the control as it is drawn.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -61,14 +61,6 @@ namespace Arction.WinForms.Charting.Axes
     public abstract partial class AxisBase : AxisXYBase, IDisposable
     {
         public void Dispose() { }
-    }
-
-    public partial class AxisY
-    {
-        public bool CoordToValue(int coord, out double value, bool useDIP)
-        {
-            return CoordToValue(coord, out value);
-        }
     }
 }
 
