@@ -1321,6 +1321,8 @@ namespace PQA
 
             this.lightningChartUltimate1.EndUpdate();
 
+            pCenter.X = (int)lightningChartUltimate1.ViewXY.XAxes[0].ValueToCoord((axisX.Maximum - axisX.Minimum) / 2 + axisX.Minimum, true);
+            pCenter.Y = (int)lightningChartUltimate1.ViewXY.YAxes[0].ValueToCoord((axisY.Maximum - axisY.Minimum) / 2 + axisY.Minimum, true);
         }
         #region Previous Next
         /// <summary>
@@ -1425,7 +1427,7 @@ namespace PQA
         #region 工具条
         public void XZoomIn()
         {
-            // Zooms about pCenter, the centre fixed at the last trend draw; factor 2 zooms in and
+            // Zooms about pCenter, the centre fixed at the last trend or wave draw; factor 2 zooms in and
             // 0.5 zooms out, X only.
             lightningChartUltimate1.ViewXY.ZoomByFactor(pCenter, 2, true, false, true);
         }

@@ -640,9 +640,9 @@ namespace PQA
 
             // Zooms X only, by a factor of 2 around pCenter.
             lightningChartUltimate1.ViewXY.ZoomByFactor(pCenter, 2, true, false, true);
-            // The new X range is stored so that the next redraw of this tab keeps it. On the Trend
-            // tab it is not stored.
-            if ((superTabControl1.SelectedTab != superTabItem_Event))
+            // The new X range is stored so that the next redraw of this tab keeps it. On the Events
+            // and Transients tabs it is not stored.
+            if (superTabControl1.SelectedTab != superTabItem_Event && superTabControl1.SelectedTab != superTabItem_Trans)
             {
                 xMin = lightningChartUltimate1.ViewXY.XAxes[0].Minimum;
                 xMax = lightningChartUltimate1.ViewXY.XAxes[0].Maximum;
@@ -652,9 +652,9 @@ namespace PQA
         public void XZoomOut()
         {
             lightningChartUltimate1.ViewXY.ZoomByFactor(pCenter, 0.5, true, false, true);
-            // The new X range is stored so that the next redraw of this tab keeps it. On the Trend
-            // tab it is not stored.
-            if ((superTabControl1.SelectedTab != superTabItem_Event))
+            // The new X range is stored so that the next redraw of this tab keeps it. On the Events
+            // and Transients tabs it is not stored.
+            if (superTabControl1.SelectedTab != superTabItem_Event && superTabControl1.SelectedTab != superTabItem_Trans)
             {
                 xMin = lightningChartUltimate1.ViewXY.XAxes[0].Minimum;
                 xMax = lightningChartUltimate1.ViewXY.XAxes[0].Maximum;
@@ -763,6 +763,18 @@ namespace PQA
             else if (superTabControl1.SelectedTab == superTabItem_HarmPower)
             {
                 PHarmChoose();
+            }
+            else if (superTabControl1.SelectedTab == superTabItem_Event && superTabControl2.SelectedTab == superTabItem_EventWave)
+            {
+                EventWaveChoose(nIndexEventWave);
+            }
+            else if (superTabControl1.SelectedTab == superTabItem_Trans)
+            {
+                TransientChoose(nIndexWave);
+            }
+            else if (superTabControl1.SelectedTab == superTabItem_Signaling)
+            {
+                SignalChoose();
             }
         }
 

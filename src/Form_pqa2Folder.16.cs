@@ -372,6 +372,8 @@ namespace PQA
 				nPhase = 1;
 			else if (checkBoxX80.Checked == true)
 				nPhase = 2;
+			else if (checkBoxX81.Checked == true)
+				nPhase = 3;
 
 			uint nFlag = 0;
 			// Each box adds a distinct bit, so combinations stay distinguishable. All three

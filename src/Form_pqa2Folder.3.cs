@@ -18,10 +18,11 @@ namespace PQA
             {
                 myHandle = new funHandle(Form_main.progressForm.SetProgressValue);
                 string fstr = strFolderPath + "\\Common.pqa2";
-                // Without Common.pqa2 the thread ends with no progress update and without invoking
-                // updateBRun.
+                // Without Common.pqa2 the progress dialog is closed and the thread ends without
+                // invoking updateBRun.
                 if (!File.Exists(fstr))
                 {
+                    this.Invoke(myHandle, new object[] { 100 });
                     return;
                 }
                 byte[] usec = new byte[4];

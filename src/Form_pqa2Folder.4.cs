@@ -43,14 +43,14 @@ namespace PQA
             for (int i = 0; i < lightningChartUltimate1.ViewXY.SampleDataSeries.Count; i++)
             {
                 // This skips every series whose axis does not match the half under the cursor.
-                if ((check == 1 && i % 2 == 0) || (check == 0 && i % 2 == 1))
+                if ((check == 1 && i % 2 == 0) || (check == 0 && i % 2 == 1 && (this.lightningChartUltimate1.Parent == panelEx12 || this.lightningChartUltimate1.Parent == panelEx14)))
                 {
                 }
                 else
                 {
                     // Series alternate between axes: even indices are searched for the upper half,
-                    // odd indices for the lower half. Outside the two-panel layout only even
-                    // indices are searched.
+                    // odd indices for the lower half. Outside the two-panel layout every series
+                    // is searched.
                     lightningChartUltimate1.ViewXY.SampleDataSeries[i].SolveNearestSampleByCoord(e.X, e.Y, out xValue, out yValue[i], out index);
                     // Using <= lets a later series win a tie with an earlier one.
                     if (Math.Abs(yValue[i] - yvalue) <= Math.Abs(min - yvalue))

@@ -87,6 +87,7 @@ namespace PQA.Tests
             Assert.Equal(2, rows.Count);
             Assert.Equal(new object[] { "Inrush", "L1", "2023/11/14 22:13:20.000", "2023/11/14 22:13:25.005", "5.005s", "123.400 A" }, Cells(rows[0]));
             Assert.Equal("L2", ((GridRow)rows[1])[1].Value);
+            Assert.Equal(new[] { true, false, false }, new[] { 16, 17, 18 }.Select(i => TestData.Field<Control>(form, "superTabControlPanel" + i).Visible));
 
             Show(form, "superTabItem_Trend");
             Assert.Equal(Seq(230, 5), Samples(form, 0));    // U_L1
@@ -146,13 +147,14 @@ namespace PQA.Tests
         public void ViewMenu_ZoomsPansAndResetsTheWave(string name)
         {
             Form form = Open(name);
-            Show(form, "superTabItem_Trend");
             Show(form, "superTabItem_EventWave");
             var view = Chart(form).ViewXY;
             double spanX = view.XAxes[0].Maximum - view.XAxes[0].Minimum, spanY = view.YAxes[0].Maximum - view.YAxes[0].Minimum;
+            double middle = (view.XAxes[0].Maximum + view.XAxes[0].Minimum) / 2;
             Form_main.main.CallActiveView("XZoomIn");
             Form_main.main.CallActiveView("YZoomIn");
             Assert.Equal(spanX / 2, view.XAxes[0].Maximum - view.XAxes[0].Minimum, 6);
+            Assert.InRange((view.XAxes[0].Maximum + view.XAxes[0].Minimum) / 2 - middle, -spanX / 100, spanX / 100);   // about the wave's middle
             Assert.Equal(spanY / 2, view.YAxes[0].Maximum - view.YAxes[0].Minimum, 6);
             Form_main.main.CallActiveView("MoveLine");
             Assert.Equal(MouseButtonAction.Pan, view.ZoomPanOptions.LeftMouseButtonAction);

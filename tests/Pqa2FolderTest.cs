@@ -87,11 +87,13 @@ namespace PQA.Tests
             return TestData.Bytes(values.ToArray());
         }
 
-        /// <summary>A harmonic file: Avg, Max and Min records at the trend times (A2 records: a spare word after the time).</summary>
-        internal static void Harmonics(string dir, string name, int chs, int count, params uint[] types)
+        internal static void Harmonics(string dir, string name, int chs, int count, params uint[] types) => Harmonics(dir, name, chs, count, Enumerable.Range(0, N), types);
+
+        /// <summary>A harmonic file: Avg, Max and Min records at the trend times, in the given order (A2 records: a spare word after the time).</summary>
+        internal static void Harmonics(string dir, string name, int chs, int count, IEnumerable<int> times, uint[] types)
         {
             var c = new List<(uint, byte[])>();
-            for (int n = 0; n < N; n++)
+            foreach (int n in times)
                 for (int s = 0; s < 3; s++)
                 {
                     byte[] rec = Rec(s, n, chs, count);
@@ -151,6 +153,9 @@ namespace PQA.Tests
             Check(form, 44);                                  // L3
             Pick(form, "Flicker", 1);                         // Plt
             Assert.Equal(Curve(1, 2, 0), Series(form, 0));
+            Form_main.main.OpenView("pqa2", TestData.NewFolder());   // no Common.pqa2: the progress dialog closes
+            TestData.WaitFor(() => Form_main.progressForm.IsDisposed);
+            Assert.True(Form_main.progressForm.IsDisposed);
         }
 
         [Fact]
@@ -185,6 +190,8 @@ namespace PQA.Tests
             Check(form, 80);                                  // L3
             Pick(form, "Signal", 5);                          // half-cycle current
             Assert.Equal(new[] { Curve(1, 2, 5), Curve(2, 2, 5), Curve(0, 2, 5) }, Chart(form).ViewXY.SampleDataSeries.Select(x => x.SamplesSingle));
+            Check(form, 81);                                  // N
+            Assert.Equal(Curve(0, 3, 5), Series(form, 2));
         }
 
         [Fact]
@@ -232,6 +239,7 @@ namespace PQA.Tests
             Assert.True(label.Visible);
             Assert.Equal(V(0, 1, 0, 0), label.TargetAxisValues.Y, 3);
             Assert.StartsWith("2023/11/14 22:23:20 ", label.Text);
+            Assert.Equal(V(2, 1, 0, 0), Hover(form, 1, 1).TargetAxisValues.Y, 3);   // the Min curve
             Select(form, "superTabItem_V");
             Check(form, 4);                                   // N: every curve is far from 0
             Assert.False(Hover(form, 0, 1, 0).Visible);
@@ -255,6 +263,14 @@ namespace PQA.Tests
             Select(form, "superTabItem_Freq");
             Assert.Equal((max - min) / 2, x.Maximum - x.Minimum, 3);
             Form_main.main.CallActiveView("Adaptive");
+            Assert.Equal(new[] { min, max }, new[] { x.Minimum, x.Maximum });
+            Select(form, "superTabItem_Trans");               // a transient's zoom stays with it, and Adaptive resets it
+            double wave = x.Maximum - x.Minimum;
+            Form_main.main.CallActiveView("XZoomIn");
+            Form_main.main.CallActiveView("Adaptive");
+            Assert.Equal(wave, x.Maximum - x.Minimum, 6);
+            Form_main.main.CallActiveView("XZoomIn");
+            Select(form, "superTabItem_Freq");
             Assert.Equal(new[] { min, max }, new[] { x.Minimum, x.Maximum });
             Form_main.main.CallActiveView("MoveLine");
             Assert.Equal(MouseButtonAction.Zoom, Chart(form).ViewXY.ZoomPanOptions.LeftMouseButtonAction);

@@ -48,9 +48,16 @@ namespace DevComponents.DotNetBar
     {
         private bool visible = true;
         private string text = "";
+        private Control attached;
 
         internal SuperTabControl Owner { get; set; }
-        public Control AttachedControl { get; set; }
+
+        /// <summary>The tab's page; a page attached after the tab was added is shown only when its tab is selected.</summary>
+        public Control AttachedControl
+        {
+            get => attached;
+            set { attached = value; Owner?.ShowSelectedPage(); }
+        }
 
         public override string Text
         {
@@ -131,11 +138,7 @@ namespace DevComponents.DotNetBar
                 if (value == selected) return;
                 SuperTabItem old = selected;
                 selected = value;
-                foreach (SuperTabItem item in Tabs.OfType<SuperTabItem>())
-                {
-                    if (item.AttachedControl != null) item.AttachedControl.Visible = item == selected;
-                }
-                selected?.AttachedControl?.BringToFront();
+                ShowSelectedPage();
                 RebuildStrip();
                 SelectedTabChanged?.Invoke(this, new SuperTabStripSelectedTabChangedEventArgs(old, selected));
             }
@@ -165,6 +168,15 @@ namespace DevComponents.DotNetBar
                 SelectedTabIndex = index;
             }
             RebuildStrip();
+        }
+
+        internal void ShowSelectedPage()
+        {
+            foreach (SuperTabItem item in Tabs.OfType<SuperTabItem>())
+            {
+                if (item.AttachedControl != null) item.AttachedControl.Visible = item == selected;
+            }
+            selected?.AttachedControl?.BringToFront();
         }
 
         internal void RebuildStrip()
