@@ -4089,15 +4089,15 @@ namespace PQA
                         }
                     }
                     // Row 13 shows the fundamental: max and min are the raw extremes, and average
-                    // and P95 come from the list, which is sorted in place here.
+                    // and P95 come from the list; P95 from a sorted copy, since the interharmonic
+                    // pass below reads the list by record number.
                     Count_90 = VA_OTD_1.Count;
                     if (Count_90 > 0)
                     {
-                        VA_OTD_1.Sort();
                         maxminAveP95[0] = maxValue_630.ToString("f3");
                         maxminAveP95[1] = VA_OTD_1.Average().ToString("f3");
                         maxminAveP95[2] = minValue_630.ToString("f3");
-                        maxminAveP95[3] = Percentiles(0.95f, VA_OTD_1, Count_90).ToString("f3");
+                        maxminAveP95[3] = Percentiles(0.95f, VA_OTD_1.OrderBy(v => v).ToList(), Count_90).ToString("f3");
                         WriteExcel(worksheetPart, "C", 13, maxminAveP95[0], 1);
                         WriteExcel(worksheetPart, "D", 13, maxminAveP95[2], 1);
                         WriteExcel(worksheetPart, "E", 13, maxminAveP95[1], 1);
@@ -4106,11 +4106,10 @@ namespace PQA
                     Count_90 = VB_OTD_1.Count;
                     if (Count_90 > 0)
                     {
-                        VB_OTD_1.Sort();
                         maxminAveP95[0] = maxValue_631.ToString("f3");
                         maxminAveP95[1] = VB_OTD_1.Average().ToString("f3");
                         maxminAveP95[2] = minValue_631.ToString("f3");
-                        maxminAveP95[3] = Percentiles(0.95f, VB_OTD_1, Count_90).ToString("f3");
+                        maxminAveP95[3] = Percentiles(0.95f, VB_OTD_1.OrderBy(v => v).ToList(), Count_90).ToString("f3");
                         WriteExcel(worksheetPart, "H", 13, maxminAveP95[0], 1);
                         WriteExcel(worksheetPart, "I", 13, maxminAveP95[2], 1);
                         WriteExcel(worksheetPart, "J", 13, maxminAveP95[1], 1);
@@ -4119,11 +4118,10 @@ namespace PQA
                     Count_90 = VC_OTD_1.Count;
                     if (Count_90 > 0)
                     {
-                        VC_OTD_1.Sort();
                         maxminAveP95[0] = maxValue_632.ToString("f3");
                         maxminAveP95[1] = VC_OTD_1.Average().ToString("f3");
                         maxminAveP95[2] = minValue_632.ToString("f3");
-                        maxminAveP95[3] = Percentiles(0.95f, VC_OTD_1, Count_90).ToString("f3");
+                        maxminAveP95[3] = Percentiles(0.95f, VC_OTD_1.OrderBy(v => v).ToList(), Count_90).ToString("f3");
                         WriteExcel(worksheetPart, "M", 13, maxminAveP95[0], 1);
                         WriteExcel(worksheetPart, "N", 13, maxminAveP95[2], 1);
                         WriteExcel(worksheetPart, "O", 13, maxminAveP95[1], 1);

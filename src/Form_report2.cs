@@ -9,6 +9,7 @@ using Aspose.Words;
 using System.Globalization;
 using System.IO;
 using System.Collections.Generic;
+using System.Linq;
 
 #endregion
 
@@ -255,6 +256,12 @@ namespace PQA
                 }
 
                 string[] str;
+
+                // The recording interval is the time between the first two rows of a CSV file,
+                // each of which starts with its time.
+                string[] rows = di.GetFiles("*.csv").Select(f => File.ReadLines(f.FullName).Take(2).ToArray()).FirstOrDefault(r => r.Length == 2);
+                if (rows != null)
+                    dataAnalyzer.interval = (int)(DateTime.Parse(rows[1].Split(',')[0]) - DateTime.Parse(rows[0].Split(',')[0])).TotalSeconds;
 
                 // Directories are skipped. If two files match the same quantity, for example in V
                 // and in kV, the one listed later sets the value, since each average resets its
@@ -1390,6 +1397,9 @@ namespace PQA
                 // has no end time. It needs at least one U, I RMS record: with an empty list the
                 // index is -1 and the access throws ArgumentOutOfRangeException.
                 strEndTime = listDtTS_N_RMS[(listDtTS_N_RMS.Count - 1)].ToString("yyyy/MM/dd HH:mm:ss");
+                // The recording interval is the time between its first two U, I RMS records.
+                if (listDtTS_N_RMS.Count > 1)
+                    dataAnalyzer.interval = (int)(listDtTS_N_RMS[1] - listDtTS_N_RMS[0]).TotalSeconds;
                 // The maximum found across all power-type records is divided by 1000 here, once,
                 // after the scan. For example, 150000 becomes 150, which is then compared with
                 // textBoxX3.

@@ -85,8 +85,9 @@ namespace PQA.Tests
             }
             string dir = TestData.NewFolder();
             File.WriteAllBytes(Path.Combine(dir, "Common.pqa2"), TestData.Chain(records));
-            Pqa2FolderTest.Harmonics(dir, "U Harmonic(1-50).pqa2", 4, 101, new uint[] { 0xA1000030, 0xA1000065, 0xA10000A5 });
-            Pqa2FolderTest.Harmonics(dir, "U inHarmonic(0-49).pqa2", 4, 50, new uint[] { 0xA1000034, 0xA1000069, 0xA10000A9 });
+            // Harmonic records out of time order, so the fundamentals are not ascending.
+            Pqa2FolderTest.Harmonics(dir, "U Harmonic(1-50).pqa2", 4, 101, new[] { 1, 0, 2 }, new uint[] { 0xA1000030, 0xA1000065, 0xA10000A5 });
+            Pqa2FolderTest.Harmonics(dir, "U inHarmonic(0-49).pqa2", 4, 50, new[] { 1, 0, 2 }, new uint[] { 0xA1000034, 0xA1000069, 0xA10000A9 });
             return dir;
         }
 
@@ -128,8 +129,8 @@ namespace PQA.Tests
             });
             // Max, min and average of the four, the 95th percentile of the sorted averages (50.05 + 0.8 * 0.05), and the verdict |P95 - 50| <= 0.2.
             Assert.Equal(new[] { "50.200", "49.800", "50.013", "50.090", "通过", "100", "5" }, new[] { "C12", "E12", "G12", "I12", "M12", "I6", "M6" }.Select(c => cells["3.2.2.1 电压频率!" + c]));
-            // Interharmonic 1 of L1 equals the fundamental at each time: 100 % on average.
-            Assert.Equal("100.000", cells["3.2.2.6 不平衡度!E13"]);
+            // Interharmonic 1 of L1 in % of its own record's fundamental: of the Max records at most (1001.25 / 1.25), of the Avg ones on average.
+            Assert.Equal(new[] { "80100.000", "100.000" }, new[] { "C13", "E13" }.Select(c => cells["3.2.2.6 不平衡度!" + c]));
         }
 
         [Theory]

@@ -155,6 +155,7 @@ namespace PQA.Tests
         {
             var marks = EvaluationReport(OpenFolder(), "1");
             Assert.Equal("PQA-2200", marks["Model"]);
+            Assert.Equal("600secs", marks["Interval"]);              // records ten minutes apart
             Assert.Equal(new[] { "0.50", "200.50", "400.50" }, new[] { marks["V1"], marks["V2"], marks["V3"] });
             Assert.Equal("4.500", marks["I1"]);
             Assert.Equal("1.601", marks["MaxPower"]);
@@ -170,6 +171,7 @@ namespace PQA.Tests
         {
             var marks = EvaluationReport(OpenLogger(), "100");
             Assert.Equal("PQA-2100", marks["Model"]);
+            Assert.Equal("60secs", marks["Interval"]);               // rows a minute apart
             Assert.Equal("1.005", marks["MaxPower"]);
             Assert.Equal("250.00", marks["PF"]);
             Assert.Equal(new[] { "232.00", "242.00" }, new[] { marks["V1"], marks["V2"] });

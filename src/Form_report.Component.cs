@@ -9,9 +9,8 @@ using W = DocumentFormat.OpenXml.Wordprocessing;
 namespace PQA
 {
     /// <summary>
-    /// What the other parts of Form_report use and none holds: the controls of its three pages,
-    /// the delegates its worker thread calls back through, the item flags and the report's tables
-    /// and pictures.
+    /// Form_report's components: the controls of its three pages, the delegates its worker thread
+    /// calls back through, the item flags and the report's tables and pictures.
     /// </summary>
     public partial class Form_report
     {
