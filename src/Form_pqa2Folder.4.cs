@@ -29,8 +29,9 @@ namespace PQA
             lightningChartUltimate1.ViewXY.YAxes[0].CoordToValue(e.Y, out yvalue);
             //判断是否是PQAView_MouseMove.txt中第二种运行情况
             int check = 0;
-            if (this.lightningChartUltimate1.Parent == panelEx12
-                || this.lightningChartUltimate1.Parent == panelEx14)
+            bool twoPanel = this.lightningChartUltimate1.Parent == panelEx12
+                || this.lightningChartUltimate1.Parent == panelEx14;
+            if (twoPanel)
             {
                 if (e.Y > height / 2)
                 {
@@ -43,7 +44,7 @@ namespace PQA
             for (int i = 0; i < lightningChartUltimate1.ViewXY.SampleDataSeries.Count; i++)
             {
                 // This skips every series whose axis does not match the half under the cursor.
-                if ((check == 1 && i % 2 == 0) || (check == 0 && i % 2 == 1 && (this.lightningChartUltimate1.Parent == panelEx12 || this.lightningChartUltimate1.Parent == panelEx14)))
+                if ((check == 1 && i % 2 == 0) || (check == 0 && i % 2 == 1 && twoPanel))
                 {
                 }
                 else
@@ -114,8 +115,7 @@ namespace PQA
             ann.LocationRelativeOffset = new Arction.WinForms.Charting.PointFloatXY(0, 40);
             ann.TargetAxisValues.X = xValue;
             ann.TargetAxisValues.Y = min;
-            if (this.lightningChartUltimate1.Parent == panelEx12
-                || this.lightningChartUltimate1.Parent == panelEx14)
+            if (twoPanel)
             {
                 // The two-panel layout adds milliseconds to the time. The value printed is the
                 // cursor's position on the active axis, to three decimals.
