@@ -561,6 +561,9 @@ namespace PQA
                 superTabControl1.Visible = false;
                 return;
             }
+            // Without max records the charts take their time base from the avg records.
+            if (dtMaxList.Count == 0)
+                dtMaxList = dtAvgList;
 
             #region add dll channel
             // The chart is placed in its tab panel. Dock Fill, set when it was created, makes it
