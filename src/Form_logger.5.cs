@@ -442,7 +442,7 @@ namespace PQA
                     FileInfo info6 = info5 as FileInfo;
                     if (info6 == null)
                     {
-                        return;
+                        continue;
                     }
                     string str3 = info6.Name;
                     // The leading space in " 1'th" matches the fundamental but not " 11'th", "
@@ -650,7 +650,7 @@ namespace PQA
                     FileInfo info6 = info5 as FileInfo;
                     if (info6 == null)
                     {
-                        return;
+                        continue;
                     }
                     string str3 = info6.Name;
                     // " 1'th" with its leading space excludes the 11th, 21st and later orders.

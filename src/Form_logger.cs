@@ -516,7 +516,7 @@ namespace PQA
             {
                 FileInfo file = NextFolder as FileInfo;
                 if (file == null)                                               
-                    return;
+                    continue;
                 string strName = file.Name;
                 // Once a file has set chlLen to 3, later files are no longer read for it. Any
                 // other value can still be replaced by a later file.
