@@ -437,13 +437,16 @@ namespace PQA
             // add to it.
             lightningChartUltimate1.ViewXY.SampleDataSeries.Clear();
             lightningChartUltimate1.ViewXY.PointLineSeries.Clear();
+            if (listU.Count == 0)
+                listU = listComm;
             int nCount = listU.Count();
             // XAxes is not cleared, so the first X axis and its settings are reused across calls.
             Arction.WinForms.Charting.Axes.AxisX xDateAxis = lightningChartUltimate1.ViewXY.XAxes[0];
             xDateAxis.ValueType = AxisValueType.DateTime;
             xDateAxis.AutoFormatLabels = false;
             xDateAxis.LabelsTimeFormat = "yyyy/MM/dd\nHH:mm:ss";
-            // The origin year and the X bounds come from the Max times in listU, and the
+            // The origin year and the X bounds come from the times in listU (the Avg times
+            // when no Max record exists), and the
             // conversions below are made after the origin is set.
             xDateAxis.DateOriginYear = listU[0].Year;
             xDateAxis.Title.Visible = false;
@@ -576,10 +579,10 @@ namespace PQA
                     }
                 }
             }
-            // Extremes of all three lists are taken here; the chain below uses only those of the
-            // selected lines.
-            float MaxInfoU = listUinfo.Max(), MaxInfoI = listIinfo.Max(), MaxInfoCommon = listCommWave.Max();
-            float MinInfoU = listUinfo.Min(), MinInfoI = listIinfo.Min(), MinInfoCommon =listCommWave.Min();
+            // Extremes of all three lists are taken here, an empty list taking the Avg extremes;
+            // the chain below uses only those of the selected lines.
+            float MaxInfoU = listUinfo.DefaultIfEmpty(listCommWave.Max()).Max(), MaxInfoI = listIinfo.DefaultIfEmpty(listCommWave.Max()).Max(), MaxInfoCommon = listCommWave.Max();
+            float MinInfoU = listUinfo.DefaultIfEmpty(listCommWave.Min()).Min(), MinInfoI = listIinfo.DefaultIfEmpty(listCommWave.Min()).Min(), MinInfoCommon =listCommWave.Min();
             float maxY = 0, minY=0;
             // Masks run from three lines down to one so that a flag like 0x111, which also passes
             // 0x110, takes the widest match. Bits outside 0x111 are ignored. If no line is
