@@ -752,7 +752,9 @@ namespace PQA
             //X 轴
             Arction.WinForms.Charting.Axes.AxisX axisX1;
             // The X axis and the sample spacing of all three curves are taken from listDTms, the
-            // Max group's timestamps.
+            // Max group's timestamps, or the Avg group's when the Max group has none.
+            if (listDTms.Count == 0)
+                listDTms = listDTmsS;
             int nCount = listDTms.Count();
             axisX1 = lightningChartUltimate1.ViewXY.XAxes[0];
             axisX1.ValueType = Arction.WinForms.Charting.AxisValueType.DateTime;
@@ -813,12 +815,12 @@ namespace PQA
             axisY1.MajorGrid.Pattern = LinePattern.Solid;
             axisY1.LabelsFont = new Font((new FontFamily("Arial")), 9.5F, FontStyle.Regular);
             // Extremes of all three lists are taken up front. Only those of the curves selected by
-            // flagMinMax enter the Y range below.
-            float maxF = listF.Max();
-            float maxFnQ = listFnQ.Max();
+            // flagMinMax enter the Y range below. An empty list takes the Avg extremes.
+            float maxF = listF.Count > 0 ? listF.Max() : listS.Max();
+            float maxFnQ = listFnQ.Count > 0 ? listFnQ.Max() : listS.Max();
             float maxS = listS.Max();
-            float minF = listF.Min();
-            float minFnQ = listFnQ.Min();
+            float minF = listF.Count > 0 ? listF.Min() : listS.Min();
+            float minFnQ = listFnQ.Count > 0 ? listFnQ.Min() : listS.Min();
             float minS = listS.Min();
             float fMax = 0.0F;
             float fMin = 0.0F;
