@@ -193,7 +193,7 @@ namespace PQA
 				seriesSample_U.MouseInteraction = false;
 				seriesSample_U.MouseHighlight = MouseOverHighlight.LineColorInvert;
 				seriesSample_U.LimitYToStackSegment = true;
-				seriesSample_U.SampleFormat = Arction.WinForms.Charting.SampleFormat.Single;
+				seriesSample_U.SampleFormat = Arction.WinForms.Charting.SampleFormat.SingleFloat;
 				seriesSample_U.SamplesSingle = frms;
 				seriesSample_U.FirstSampleTimeStamp = start_time;
 				seriesSample_U.SamplingFrequency = sampling_frequency;
@@ -211,7 +211,7 @@ namespace PQA
 				seriesSample_I.MouseInteraction = false;
 				seriesSample_I.MouseHighlight = MouseOverHighlight.LineColorInvert;
 				seriesSample_I.LimitYToStackSegment = true;
-				seriesSample_I.SampleFormat = Arction.WinForms.Charting.SampleFormat.Single;
+				seriesSample_I.SampleFormat = Arction.WinForms.Charting.SampleFormat.SingleFloat;
 				seriesSample_I.SamplesSingle = frms1;
 				seriesSample_I.FirstSampleTimeStamp = start_time;
 				seriesSample_I.SamplingFrequency = sampling_frequency;
