@@ -404,11 +404,11 @@ namespace PQA
             
 			float f2700Max, f2701Max, f2702Max, f2700Min, f2701Min, f2702Min;
 			f2700Max = li_2700.Max();
-			f2701Max = li_2701.Max();
-			f2702Max = li_2702.Max();
+			f2701Max = li_2701.Count > 0 ? li_2701.Max() : li_2700.Max();
+			f2702Max = li_2702.Count > 0 ? li_2702.Max() : li_2700.Max();
 			f2700Min = li_2700.Min();
-			f2701Min = li_2701.Min();
-			f2702Min = li_2702.Min();
+			f2701Min = li_2701.Count > 0 ? li_2701.Min() : li_2700.Min();
+			f2702Min = li_2702.Count > 0 ? li_2702.Min() : li_2700.Min();
 
 			float fMax = 0, fMin = 0;
 			// The Y range covers only the selected lines. With no flag set, fMax and fMin stay 0
@@ -476,6 +476,9 @@ namespace PQA
 			axisY.SetRange(dTempMin, dTempMax);
 
 			// 数据加载
+			// A curve with no records of its own is placed on the average times.
+			if (listTime2701.Count == 0) listTime2701 = listTime2700;
+			if (listTime2702.Count == 0) listTime2702 = listTime2700;
 			if ((flagMinMax & 0x100) == 0x100)
 			{
 				Arction.WinForms.Charting.SeriesXY.SampleDataSeries ss = new Arction.WinForms.Charting.SeriesXY.SampleDataSeries(this.lightningChartUltimate1.ViewXY, axisX, axisY);
@@ -519,10 +522,10 @@ namespace PQA
                 
 				ss.SampleFormat = Arction.WinForms.Charting.SampleFormat.SingleFloat;
 				ss.SamplesSingle = li_2702.ToArray();
-				ss.FirstSampleTimeStamp = axisX.DateTimeToAxisValue(listTime2701[0]);
-				if (listTime2701.Count > 1)
+				ss.FirstSampleTimeStamp = axisX.DateTimeToAxisValue(listTime2702[0]);
+				if (listTime2702.Count > 1)
 				{
-					ss.SamplingFrequency = 1 / (listTime2701[1] - listTime2701[0]).TotalSeconds;
+					ss.SamplingFrequency = 1 / (listTime2702[1] - listTime2702[0]).TotalSeconds;
 				}
 				lightningChartUltimate1.ViewXY.SampleDataSeries.Add(ss);
 			}
@@ -541,10 +544,10 @@ namespace PQA
 				ss.LimitYToStackSegment = true;
 				ss.SampleFormat = Arction.WinForms.Charting.SampleFormat.SingleFloat;
 				ss.SamplesSingle = li_2700.ToArray();
-				ss.FirstSampleTimeStamp = axisX.DateTimeToAxisValue(listTime2701[0]);
-				if (listTime2701.Count > 1)
+				ss.FirstSampleTimeStamp = axisX.DateTimeToAxisValue(listTime2700[0]);
+				if (listTime2700.Count > 1)
 				{
-					ss.SamplingFrequency = 1 / (listTime2701[1] - listTime2701[0]).TotalSeconds;
+					ss.SamplingFrequency = 1 / (listTime2700[1] - listTime2700[0]).TotalSeconds;
 				}
 				lightningChartUltimate1.ViewXY.SampleDataSeries.Add(ss);
 			}
