@@ -2230,11 +2230,10 @@ namespace PQA
             }
             finally { if (fs2 != null) ((IDisposable)fs2).Dispose(); }
 
-            // Only the Avg list is tested here. The code below also indexes dt_harmMax_H[0] and
-            // calls Max and Min on all three value lists. Enumerable.Max and Min throw
-            // InvalidOperationException on an empty list, so drawing depends on the file holding
-            // all three groups at the matched times.
-            if(data_harmMax_I.Count == 0)
+            // All three value lists are tested here. The code below indexes dt_harmMax_H[0] and
+            // calls Max and Min on all three value lists, and Enumerable.Max and Min throw
+            // InvalidOperationException on an empty list.
+            if(data_harmMax_H.Count == 0 || data_harmMax_L.Count == 0 || data_harmMax_I.Count == 0)
             {
                 // Hiding leaves any earlier series in place behind the hidden chart, because the
                 // clearing happens only further down.
