@@ -306,6 +306,10 @@ namespace PQA
                 lightningChartUltimate1.ViewXY.PointLineSeries.Clear();
                 //Axis X
                 AxisX axisX1;
+                if (timeMax.Count == 0)
+                {
+                    timeMax = timeAvg;
+                }
                 int count = timeMax.Count();
                 axisX1 = lightningChartUltimate1.ViewXY.XAxes[0];
                 axisX1.ValueType = AxisValueType.DateTime;
@@ -346,11 +350,11 @@ namespace PQA
                 axisY1.MajorGrid.Pattern = LinePattern.Dot;
                 axisY1.LabelsFont = new Font(new FontFamily("Arial"), 9.5f, FontStyle.Regular);
                 //最大值与最小值不能相同，还要考虑正负，否则报错。
-                float maxFreq_1 = floatFreqMax.Max();
-                float maxFreq_2 = floatFreqMin.Max();
+                float maxFreq_1 = floatFreqMax.DefaultIfEmpty(floatFreqAvg.Max()).Max();
+                float maxFreq_2 = floatFreqMin.DefaultIfEmpty(floatFreqAvg.Max()).Max();
                 float maxFreq_3 = floatFreqAvg.Max();
-                float minFreq_1 = floatFreqMax.Min();
-                float minFreq_2 = floatFreqMin.Min();
+                float minFreq_1 = floatFreqMax.DefaultIfEmpty(floatFreqAvg.Min()).Min();
+                float minFreq_2 = floatFreqMin.DefaultIfEmpty(floatFreqAvg.Min()).Min();
                 float minFreq_3 = floatFreqAvg.Min();
                 float maxFreq = 0;
                 float minFreq = 0;
