@@ -58,7 +58,7 @@ namespace PQA
                     FileInfo f = infos[i] as FileInfo;
                     if (f == null)
                     {
-                        return;
+                        continue;
                     }
                     string path = f.Name;
                     // The file must contain both of the first two words, so the converted name
@@ -228,8 +228,13 @@ namespace PQA
                                 reader.Dispose();
                             }
                         }
-                        // Throws when no row falls inside the span. DateOriginYear is set before
+                        // Stops drawing when no row falls inside the span. DateOriginYear is set before
                         // any DateTimeToAxisValue call, because the axis values depend on it.
+                        if (dateTimeList.Count == 0)
+                        {
+                            this.lightningChartUltimate1.EndUpdate();
+                            return;
+                        }
                         yAxis.DateOriginYear = dateTimeList[0].Year;
                         num2 = yAxis.DateTimeToAxisValue(dateTimeList[dateTimeList.Count - 1]);
                         minimum = yAxis.DateTimeToAxisValue(dateTimeList[0]);
