@@ -472,8 +472,9 @@ namespace PQA
                     lightningChartUltimate1.Title.Text = "N";
                 }
             }
-            // The X range spans from the first to the last Max-record time. The Avg and Min traces
-            // are drawn against this same span.
+            // The X range spans from the first to the last Max-record time, or Avg-record time when
+            // there are no Max records. The Avg and Min traces are drawn against this same span.
+            if (dtRms.Count == 0) dtRms = dtAdvanced;
             Int32 i32Count = dtRms.Count();
             //X axis
             AxisX xAxis = lightningChartUltimate1.ViewXY.XAxes[0];
@@ -651,11 +652,11 @@ namespace PQA
             // All six extremes are computed here, but only those picked by flagMinMax below feed
             // the axis range.
             Single Max3 = sAdvanced.Max();
-            Single Max2 = sAdned.Max();
-            Single Max1 = sRms.Max();
+            Single Max2 = sAdned.DefaultIfEmpty(Max3).Max();
+            Single Max1 = sRms.DefaultIfEmpty(Max3).Max();
             Single Min3 = sAdvanced.Min();
-            Single Min2 = sAdned.Min();
-            Single Min1 = sRms.Min();
+            Single Min2 = sAdned.DefaultIfEmpty(Min3).Min();
+            Single Min1 = sRms.DefaultIfEmpty(Min3).Min();
             Single Max = 0;
             Single Min = 0;
             // Each hex digit of flagMinMax selects one trace: 0x1 is Avg (sAdvanced), 0x10 is Min
