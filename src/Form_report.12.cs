@@ -240,6 +240,9 @@ namespace PQA {
 
 			// add X axis
 			AxisX xaxis;
+			if (listTime_sMin.Count == 0) {
+				listTime_sMin = listTime_sAverage;
+			}
 			int iCount0 = listTime_sMin.Count();
 			xaxis = lightningChartUltimate1.ViewXY.XAxes[0];
 			xaxis.ValueType = Arction.WinForms.Charting.AxisValueType.DateTime;
@@ -272,12 +275,12 @@ namespace PQA {
 			axisY.LabelsFont = new Font(new FontFamily("Arial"), 9.5f, FontStyle.Regular);
 
 			// y value range
-			float fAll_max_y1 = (float)listfMin.Max();
-			float fAll_max_y2 = (float)listfMax.Max();
+			float fAll_max_y1 = (float)(listfMin.Count > 0 ? listfMin.Max() : listfAverage.Max());
+			float fAll_max_y2 = (float)(listfMax.Count > 0 ? listfMax.Max() : listfAverage.Max());
 			float fAll_max_y3 = (float)listfAverage.Max();
 
-			float fAll_min_y1 = (float)listfMin.Min();
-			float fAll_min_y2 = (float)listfMax.Min();
+			float fAll_min_y1 = (float)(listfMin.Count > 0 ? listfMin.Min() : listfAverage.Min());
+			float fAll_min_y2 = (float)(listfMax.Count > 0 ? listfMax.Min() : listfAverage.Min());
 			float fAll_min_y3 = (float)listfAverage.Min();
 
 			float axisYMax = 0;
