@@ -813,7 +813,7 @@ namespace PQA
                         if (Form_main.bSetTimezone == false) dateTime = dateTime.ToLocalTime();
                         else dateTime = dateTime.AddHours(Form_main.dTimeZone);     //加时区偏移
 
-                        if (dtListAvg.Count <= frm_pqa2Folder.dtAvgCommonList.Count
+                        if (dtListAvg.Count < frm_pqa2Folder.dtAvgCommonList.Count
                             && dateTime == frm_pqa2Folder.dtAvgCommonList[nIndex[2]])
                         {
                             dtListAvg.Add(dateTime);
@@ -845,7 +845,7 @@ namespace PQA
                         if (Form_main.bSetTimezone == false) dateTime = dateTime.ToLocalTime();
                         else dateTime = dateTime.AddHours(Form_main.dTimeZone);     //加时区偏移
 
-                        if (dtListAvg.Count <= frm_pqa2Folder.dtAvgCommonList.Count
+                        if (dtListAvg.Count < frm_pqa2Folder.dtAvgCommonList.Count
                             && dateTime == frm_pqa2Folder.dtAvgCommonList[nIndex[2]])
                         {
                             dtListAvg.Add(dateTime);
@@ -1705,7 +1705,7 @@ namespace PQA
                         else dateTime = dateTime.AddHours(Form_main.dTimeZone);     //加时区偏移
                         fs.Read(buff4, 0, 4);
 
-                        if (dtListAvg.Count <= frm_pqa2Folder.dtAvgCommonList.Count
+                        if (dtListAvg.Count < frm_pqa2Folder.dtAvgCommonList.Count
                             && dateTime == frm_pqa2Folder.dtAvgCommonList[nIndex[2]])
                         {
                             dtListAvg.Add(dateTime);
@@ -1738,7 +1738,7 @@ namespace PQA
                         else dateTime = dateTime.AddHours(Form_main.dTimeZone);     //加时区偏移
                         fs.Read(buff4, 0, 4);
 
-                        if (dtListAvg.Count <= frm_pqa2Folder.dtAvgCommonList.Count
+                        if (dtListAvg.Count < frm_pqa2Folder.dtAvgCommonList.Count
                             && dateTime == frm_pqa2Folder.dtAvgCommonList[nIndex[2]])
                         {
                             dtListAvg.Add(dateTime);
