@@ -612,7 +612,9 @@ namespace PQA
 
             AxisX xAxis;
             // The X axis range and the start of every curve are taken from the max-record times
-            // (timeL), not from the average or min times.
+            // (timeL), or from the average times when there are no max records.
+            if (timeL.Count == 0)
+                timeL = timeP;
             int cout = timeL.Count();
 
             xAxis = lightningChartUltimate1.ViewXY.XAxes[0];
@@ -663,11 +665,11 @@ namespace PQA
             // count.
             Single maxP, maxL, maxW, minP, minL, minW;
             maxP = listValueP.Max();
-            maxL = listValueL.Max();
-            maxW = listValueW.Max();
+            maxL = listValueL.Count > 0 ? listValueL.Max() : maxP;
+            maxW = listValueW.Count > 0 ? listValueW.Max() : maxP;
             minP = listValueP.Min();
-            minL = listValueL.Min();
-            minW = listValueW.Min();
+            minL = listValueL.Count > 0 ? listValueL.Min() : minP;
+            minW = listValueW.Count > 0 ? listValueW.Min() : minP;
 
             Single max, min;
             max = 0;
