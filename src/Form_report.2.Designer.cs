@@ -384,6 +384,8 @@ namespace PQA
 
             Arction.WinForms.Charting.Axes.AxisX axisXTmp;
 
+            if (dtTmp2.Count == 0)
+                dtTmp2 = dtTmp1;
             int iCount1 = dtTmp2.Count();
 
             axisXTmp = this.lightningChartUltimate1.ViewXY.XAxes[0];
@@ -410,11 +412,11 @@ namespace PQA
             axisYTmp.MajorGrid.Pattern = Arction.WinForms.Charting.LinePattern.Dot;
             axisYTmp.LabelsFont = new Font("Arial", 9.5f, System.Drawing.FontStyle.Regular);
 
-            float top1 = fTmpMax.Max();
-            float top2 = fTmpMin.Max();
+            float top1 = (fTmpMax.Count > 0 ? fTmpMax : fTmpAvg).Max();
+            float top2 = (fTmpMin.Count > 0 ? fTmpMin : fTmpAvg).Max();
             float top3 = fTmpAvg.Max();
-            float down1 = fTmpMax.Min();
-            float down2 = fTmpMin.Min();
+            float down1 = (fTmpMax.Count > 0 ? fTmpMax : fTmpAvg).Min();
+            float down2 = (fTmpMin.Count > 0 ? fTmpMin : fTmpAvg).Min();
             float down3 = fTmpAvg.Min();
 
             float top4 = 0;
