@@ -205,9 +205,9 @@ namespace PQA
             {
                 DateTime now = DateTime.Now;
                 DateTime dtFormat = now.ToLocalTime();
-                string strTime = dtFormat.ToString();
-                // The six parts follow the order of the current culture's date and time string,
-                // and single-digit parts get a leading zero, so 5 becomes 05.
+                string strTime = dtFormat.ToString("yyyy-MM-dd HH-mm-ss");
+                // The six parts are year, month, day, hour, minute and second, whatever the
+                // culture's date separator.
                 string[] sArray = strTime.Split(new char[4] { '/', ' ', ':', '-' });
                 for (int i = 0; i < sArray.Length; i++)
                 {

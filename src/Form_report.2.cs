@@ -105,7 +105,7 @@ namespace PQA
                     FileInfo fileInfo;
                     if ((fileInfo = fsInfo[i] as FileInfo) == null)
                     {
-                        return;
+                        continue;
                     }
 
                     var name = fileInfo.Name;
@@ -127,7 +127,7 @@ namespace PQA
                     FileInfo fileInfo;
                     if ((fileInfo = fsInfo[i] as FileInfo) == null)
                     {
-                        return;
+                        continue;
                     }
 
                     var name = fileInfo.Name;
@@ -762,7 +762,7 @@ namespace PQA
                 }
                 //保存文件指定路径
                 DateTime time = DateTime.Now.ToLocalTime();
-                string strDateTime = time.ToString();
+                string strDateTime = time.ToString("yyyy-MM-dd HH-mm-ss");
                 string[] strDate = strDateTime.Split('/',' ',':','-');
                 for (int i = 0; i < strDate.Length; i++)
                 {

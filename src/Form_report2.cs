@@ -1788,10 +1788,9 @@ namespace PQA
 
                 // 시스템 시간 추출
                 dt = currentTime.ToLocalTime();
-                // The parts come from the culture's default date and time format, so their order
-                // follows that culture. Single digits are padded, for example "6", "5" and "3"
-                // become "06", "05" and "03".
-                str = dt.ToString();
+                // The six parts are year, month, day, hour, minute and second, whatever the
+                // culture's date separator.
+                str = dt.ToString("yyyy-MM-dd HH-mm-ss");
                 str2 = str.Split('/', ' ', ':', '-');
 
                 for (slength = 0; slength < str2.Length; ++slength)
@@ -1800,8 +1799,7 @@ namespace PQA
                         str2[slength] = "0" + str2[slength];
                 }
 
-                // Uses the first six parts only, for example Report2_06052018_030405.docx for
-                // parts 06, 05, 2018, 03, 04, 05.
+                // For example Report2_20180506_030405.docx.
                 string reportFileName = "Report2_" + str2[0] + str2[1] + str2[2] + "_" + str2[3] + str2[4] + str2[5] + ".docx";
 
                 // report file name // add 190405
