@@ -30,7 +30,7 @@ namespace PQA
                 // The page size is in twentieths of a point. 16839 by 11907 is about 297 mm by 210
                 // mm, and the width must stay larger than the height to agree with the Landscape
                 // orientation.
-                docBody.AppendChild<SectionProperties>(new SectionProperties(
+                SectionProperties sectionProps = docBody.AppendChild<SectionProperties>(new SectionProperties(
 new DocumentFormat.OpenXml.Wordprocessing.PageSize()
 {
     Width = (UInt32Value)16839U,//默认宽度
@@ -60,8 +60,8 @@ new DocumentFormat.OpenXml.Wordprocessing.PageSize()
                 
                 
                 runProperties.Append(rFonts2);
-                runProperties.AppendChild(fontSize);
                 runProperties.AppendChild(c);
+                runProperties.AppendChild(fontSize);
 
 
                 run.AppendChild(new DocumentFormat.OpenXml.Wordprocessing.Text("王小明的日常家务杂事"));  //值
@@ -78,9 +78,9 @@ new DocumentFormat.OpenXml.Wordprocessing.PageSize()
                 FontSize fontSize2 = new FontSize { Val = "24" };
 
                 runProperties2.Append(rFonts3);
-                runProperties2.AppendChild(fontSize2);
                 Color c2 = new Color { Val = "365F91" };
                 runProperties2.AppendChild(c2);
+                runProperties2.AppendChild(fontSize2);
                 
 
                 run2.AppendChild(new DocumentFormat.OpenXml.Wordprocessing.Text("5 月 27 日至 6 月 1 日"));  //值
@@ -134,7 +134,7 @@ new DocumentFormat.OpenXml.Wordprocessing.PageSize()
                 TableWidth tableWidth = new TableWidth() { Width = "5000", Type = TableWidthUnitValues.Pct };
                 // A Pct width is measured in fiftieths of a percent, so 5000 makes the table span
                 // 100% of the text width.
-                tableProperties.AppendChild(tableWidth);
+                tableProperties.PrependChild(tableWidth);
 
                 //创建表格行和单元格 9行6列
                 for (int i12 = 0; i12 < 9; i12++)
@@ -162,26 +162,26 @@ new DocumentFormat.OpenXml.Wordprocessing.PageSize()
                         {
                             // The cell widths are percentages of the table width. The first column
                             // takes 40% and the five others take 12% each, so 40 + 5 × 12 = 100%.
-                            cellProp = cell.AppendChild(new TableCellProperties(new TableCellWidth() { Width = "40%", Type = TableWidthUnitValues.Pct }));
+                            cellProp = cell.PrependChild(new TableCellProperties(new TableCellWidth() { Width = "40%", Type = TableWidthUnitValues.Pct }));
                             // The left and right padding of 100 twentieths of a point is 5 pt.
                             // Zero top and bottom padding leaves the fixed row height to the text.
                             cellProp.AppendChild(new TableCellMargin(
-                                new LeftMargin { Width = "100", Type = TableWidthUnitValues.Dxa },
-                                new RightMargin { Width = "100", Type = TableWidthUnitValues.Dxa },
                                 new TopMargin()
                                 {
                                     Width = "0",
                                     Type = TableWidthUnitValues.Dxa
                                 },
+                                new LeftMargin { Width = "100", Type = TableWidthUnitValues.Dxa },
                                 new BottomMargin()
                                 {
                                     Width = "0",
                                     Type = TableWidthUnitValues.Dxa
-                                }));
+                                },
+                                new RightMargin { Width = "100", Type = TableWidthUnitValues.Dxa }));
                         }
                         else
                         {
-                            cellProp = cell.AppendChild(new TableCellProperties(new TableCellWidth() { Width = "12%", Type = TableWidthUnitValues.Pct }));
+                            cellProp = cell.PrependChild(new TableCellProperties(new TableCellWidth() { Width = "12%", Type = TableWidthUnitValues.Pct }));
                         }
 
                         cellProp.Append(
@@ -195,10 +195,10 @@ new DocumentFormat.OpenXml.Wordprocessing.PageSize()
                             // Only row 0 is centered and shaded, which sets the header apart from
                             // the body rows.
                             pp.AppendChild(new Justification() { Val = JustificationValues.Center });
-                            cellProp.Append(new Shading()
+                            cellProp.InsertAfter(new Shading()
                             {
                                  Fill ="DBE5F1"
-                            });
+                            }, cellProp.GetFirstChild<TableCellWidth>());
                         }
 
                         // These run properties sit inside the paragraph properties, so they format
@@ -236,8 +236,8 @@ new DocumentFormat.OpenXml.Wordprocessing.PageSize()
                     Color c14 = new Color { Val = "365F91" };
 
                     runProperties14.Append(rFonts14);
-                    runProperties14.AppendChild(fontSize14);
                     runProperties14.AppendChild(c14);
+                    runProperties14.AppendChild(fontSize14);
 
 
                     string txt = "星期";
@@ -305,6 +305,9 @@ new DocumentFormat.OpenXml.Wordprocessing.PageSize()
                 }
 
  
+
+                sectionProps.Remove();
+                docBody.AppendChild(sectionProps);
 
                 AddSettingsToMainDocumentPart(mainDocPart);
 
