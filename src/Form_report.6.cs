@@ -117,7 +117,7 @@ namespace PQA
                     // and 40 + 5 × 12 = 100, so the columns add up to the full table width.
                     if (j == 0)
                     {
-                        weekTableCellPr = weekTableCell.AppendChild<TableCellProperties>(
+                        weekTableCellPr = weekTableCell.PrependChild<TableCellProperties>(
                         new TableCellProperties(
                             new TableCellWidth() { Width = "40%", Type = TableWidthUnitValues.Pct }));
                         // Only the label column gets 100-twip left and right padding with no top
@@ -132,7 +132,7 @@ namespace PQA
                             );
                     }
                     else {
-                        weekTableCellPr = weekTableCell.AppendChild<TableCellProperties>(
+                        weekTableCellPr = weekTableCell.PrependChild<TableCellProperties>(
                             new TableCellProperties(
                                 new TableCellWidth() { Width = "12%", Type = TableWidthUnitValues.Pct })
                             );
