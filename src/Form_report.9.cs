@@ -205,10 +205,10 @@ namespace PQA
                     for (int i = 0; i < directoryFiles.Length; i++)//遍历文件夹里的所有文件
                     {
                         FileInfo fi = directoryFiles[i] as FileInfo;
-                        // Reaching a subdirectory during the scan ends the whole chart with false.
+                        // A subdirectory is passed over.
                         if (fi == null)//是文件夹否
                         {
-                            return false;
+                            continue;
                         }
                         string strName = fi.Name;//文件名称
                         // The leading space in " " + nHarmonic + "'th" stops order 1 from matching
@@ -1135,13 +1135,13 @@ namespace PQA
 
                 if (!b2300)
                 {
-                    double[] UpLimit = arrayLimitUpp;
+                    double[] UpLimit = arrayLimitUpp.Select(v => v == double.MinValue ? PointPair.Missing : v).ToArray();
                     // At each order the bars are grouped in the order they are added: upper,
                     // lower, then AVG95.
                     BarItem myBarUpp = myPane1.AddBar(promptInfo22, null, UpLimit, Color.Red);
                     myBarUpp.Bar.Fill = new Fill(Color.Red, Color.White, Color.Red);
 
-                    double[] LowLimit = arrayLimitLow;
+                    double[] LowLimit = arrayLimitLow.Select(v => v == double.MaxValue ? PointPair.Missing : v).ToArray();
                     BarItem myBarLow = myPane1.AddBar(promptInfo23, null, LowLimit, Color.Blue);
                     myBarLow.Bar.Fill = new Fill(Color.Blue, Color.White, Color.Blue);
 
@@ -1161,11 +1161,11 @@ namespace PQA
             }
             else
             {
-                double[] UpLimit = arrayLimitUppNew;
+                double[] UpLimit = arrayLimitUppNew.Select(v => v == double.MinValue ? PointPair.Missing : v).ToArray();
                 BarItem myBarUpp = myPane1.AddBar(promptInfo22, null, UpLimit, Color.Red);
                 myBarUpp.Bar.Fill = new Fill(Color.Red, Color.White, Color.Red);
 
-                double[] LowLimit = arrayLimitLowNew;
+                double[] LowLimit = arrayLimitLowNew.Select(v => v == double.MaxValue ? PointPair.Missing : v).ToArray();
                 BarItem myBarLow = myPane1.AddBar(promptInfo23, null, LowLimit, Color.Blue);
                 myBarLow.Bar.Fill = new Fill(Color.Blue, Color.White, Color.Blue);
 
