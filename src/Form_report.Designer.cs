@@ -223,6 +223,11 @@ namespace PQA
                         
                         }
                     }
+                    if (chartTime.Count == 0)
+                    {
+                        lightningChartUltimate1.EndUpdate();
+                        return;
+                    }
                     xAxisTime.DateOriginYear = chartTime[0].Year;
                     endTick = xAxisTime.DateTimeToAxisValue(chartTime[chartTime.Count - 1]);
                     startTick = xAxisTime.DateTimeToAxisValue(chartTime[0]);
