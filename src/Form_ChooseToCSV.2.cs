@@ -31,6 +31,9 @@ namespace PQA
             myHandle = new funHandle(progressForm.SetProgressValue);
             this.BeginInvoke(mi);
 
+            try
+            {
+
             UInt32 byMsgType;
             Int64 certainTime;
             // Reused scratch buffers. byTime (8 bytes) takes both 8-byte timestamps and 4-byte
@@ -1639,8 +1642,7 @@ namespace PQA
                 StringBuilder sbU50Data = new StringBuilder();
                 int item = 0;
                 FileStream fsDataU50 = new FileStream(frm_pqa2Folder.strFolderPath + "\\U Harmonic(1-50).pqa2", FileMode.Open, FileAccess.Read);
-                // No catch here. An exception leaves ThreadFun after finally closes the input
-                // file.
+                // An exception reaches ThreadFun's catch after finally closes the input file.
                 try
                 {
                     List<DateTime> timeU50 = new List<DateTime>();
@@ -3806,6 +3808,16 @@ namespace PQA
             #endregion
             // Final milestone, sent once every selected file has been written.
             this.Invoke(myHandle, 100);
+            }
+            catch (Exception ex)
+            {
+                // A file that can't be written, such as one still open elsewhere, ends the export.
+                this.Invoke((MethodInvoker)delegate
+                {
+                    progressForm.Close();
+                    MessageBox.Show(this, ex.Message);
+                });
+            }
         }
     }
 }

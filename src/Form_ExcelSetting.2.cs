@@ -39,7 +39,18 @@ namespace PQA
             // closes the form and returns before any file is opened.
             if (File.Exists(strPath_excel))
             {
-                File.Copy(strPath_excel, strSaveFileName, true);
+                // A workbook still open elsewhere can't be replaced: the message and the close
+                // are those of a missing template.
+                try
+                {
+                    File.Copy(strPath_excel, strSaveFileName, true);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                    this.Invoke(new OnClose(DoClose));
+                    return;
+                }
             }
             else
             {

@@ -75,7 +75,20 @@ namespace PQA
             // The save dialog has already asked before an existing file is replaced.
             string strTem = Application.StartupPath + "\\logger_template.docx";
             if (File.Exists(strTem))
-                File.Copy(strTem, strSaveFileName, true);
+            {
+                // A report still open elsewhere can't be replaced; the form stays on its last page,
+                // as when the save dialog is cancelled, so Next asks again.
+                try
+                {
+                    File.Copy(strTem, strSaveFileName, true);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                    flag--;
+                    return;
+                }
+            }
             else
             {
                 // Without a template nothing is written: the form is closed on the UI thread and

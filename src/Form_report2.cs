@@ -1898,6 +1898,9 @@ namespace PQA
             // processing the Invoke calls this thread makes.
             BeginInvoke(x);
 
+            try
+            {
+
             // The template has to sit next to the executable.
             string strTemplate = Application.StartupPath + @"\report2Template.docx";
 
@@ -2027,6 +2030,17 @@ namespace PQA
             Invoke(myHandle, 100);
             // Close runs on the UI thread, and Invoke blocks this thread until it has.
             Invoke(new OnClose(DoClose));
+            }
+            catch (Exception ex)
+            {
+                // Closes the progress dialog and returns to page 2 so the save can be tried again.
+                Invoke((MethodInvoker)delegate
+                {
+                    progressForm.Close();
+                    --flag;
+                    MessageBox.Show(this, ex.Message);
+                });
+            }
         }
     }
 }
