@@ -27,8 +27,8 @@ namespace PQA.Tests
             return TestData.Bytes(values.ToArray());
         }
 
-        /// <summary>A 4-channel recording: Common.pqa2 with every trend, and the 1-50 harmonic files.</summary>
-        internal static string Folder()
+        /// <summary>A 4-channel recording: Common.pqa2 with every trend but the record types left out, and the 1-50 harmonic files.</summary>
+        internal static string Folder(params uint[] without)
         {
             string dir = TestData.NewFolder();
             var c = new List<(uint, byte[])>
@@ -64,6 +64,7 @@ namespace PQA.Tests
                 var samples = Enumerable.Range(0, 600).Select(i => (object)(short)(i + 1000 * k));
                 c.Add((0xA1000025, TestData.Bytes(new object[] { (double)T(k), 50f, (k + 1) << 24 }.Concat(samples).ToArray())));
             }
+            c.RemoveAll(r => without.Contains(r.Item1));
             File.WriteAllBytes(Path.Combine(dir, "Common.pqa2"), TestData.Chain(c));
             Harmonics(dir, "U Harmonic(1-50).pqa2", 4, 101, 0xA1000030, 0xA1000065, 0xA10000A5);
             Harmonics(dir, "I Harmonic(1-50).pqa2", 4, 101, 0xA2000031, 0xA2000066, 0xA20000A6);
@@ -102,9 +103,9 @@ namespace PQA.Tests
             File.WriteAllBytes(Path.Combine(dir, name), TestData.Chain(c));
         }
 
-        static Form_pqa2Folder Open()
+        static Form_pqa2Folder Open(params uint[] without)
         {
-            var form = (Form_pqa2Folder)TestData.NewMain().OpenView("pqa2", Folder());
+            var form = (Form_pqa2Folder)TestData.NewMain().OpenView("pqa2", Folder(without));
             TestData.WaitFor(() => form.Visible && form.Opacity == 1 && TestData.Field<object>(form, "lightningChartUltimate1") != null);
             return form;
         }
@@ -156,6 +157,19 @@ namespace PQA.Tests
             Form_main.main.OpenView("pqa2", TestData.NewFolder());   // no Common.pqa2: the progress dialog closes
             TestData.WaitFor(() => Form_main.progressForm.IsDisposed);
             Assert.True(Form_main.progressForm.IsDisposed);
+        }
+
+        [Fact]
+        public void TrendTabs_DrawTheAvgCurveWithoutMaxRecords()
+        {
+            var form = Open(0xA1000063, 0xA1000060, 0xA1000061, 0xA100006D);   // no Max records of frequency, U/I, power, signalling
+            Assert.Equal(Curve(0, 0, 0), Series(form, 2));
+            Select(form, "superTabItem_V");
+            Assert.Equal(Curve(0, 0, 0), Series(form, 2));
+            Select(form, "superTabItem_Power");
+            Assert.Equal(Curve(0, 0, 0), Series(form, 2));
+            Select(form, "superTabItem_Signaling");
+            Assert.Equal(Curve(0, 0, 0), Series(form, 2));
         }
 
         [Fact]
