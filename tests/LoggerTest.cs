@@ -98,7 +98,7 @@ namespace PQA.Tests
         [Fact]
         public void Harmonics_ShowTheChosenOrder()
         {
-            Form_logger form = Open();
+            Form_logger form = Open(dir => { Directory.CreateDirectory(Path.Combine(dir, "old")); Recording(dir); });   // a subfolder is passed over
             Tab(form, 6);
             Assert.Equal(Col(2), Samples(form, 2));                                    // UTHD
             TestData.Field<ComboBoxEx>(form, "comboBoxEx6").SelectedIndex = 2;

@@ -35,6 +35,7 @@ namespace PQA.Tests
         {
             return LoggerTest.Open(dir =>
             {
+                Directory.CreateDirectory(Path.Combine(dir, "old"));   // a subfolder is passed over
                 LoggerTest.Recording(dir);
                 foreach (var (name, value) in new[] { ("P(W) ALL", 1000f), ("TPF ALL", 0.5f), ("INEG", 1f), ("ITHD L1", 4f) })
                     LoggerTest.Csv(dir, name, value, false);
@@ -118,6 +119,10 @@ namespace PQA.Tests
             Assert.Equal(Enumerable.Range(10, 10), Enumerable.Range(0, 50).Where(i => orders[i].Checked));
             Click(report, "buttonX2");
             Assert.DoesNotContain(orders, o => o.Checked);
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ru-RU");   // dates as 15.12.2026 0:10:43
+            Assert.True(TestData.CancelModal(() => Click(report, "buttonNext")));                                  // the save dialog, with its file name
+            System.Threading.Thread.CurrentThread.CurrentCulture = culture;
             Click(report, "buttonBack");
             Assert.True(TestData.Field<GroupPanel>(report, "groupPanel2").Visible);
             Assert.False(TestData.Field<GroupPanel>(report, "groupPanel4").Visible);
@@ -164,6 +169,34 @@ namespace PQA.Tests
             Assert.Contains("요주의", marks["Summary1"]);
             Assert.Contains("적합", marks["Summary2"]);
             Assert.Contains("초과", marks["Summary3"]);
+        }
+
+        [Fact]
+        public void EvaluationReport_WithoutItsTemplate_SaysSoAndStaysOnItsPage()
+        {
+            OpenFolder();
+            string template = Path.Combine(Application.StartupPath, "report2Template.docx");
+            File.Move(template, template + ".away");
+            try
+            {
+                Form report = Form_main.main.OpenReport2();
+                Click(report, "buttonNext");
+                typeof(Form_report2).GetField("flag", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(report, 2);   // as Next does before its save dialog
+                string path = Path.Combine(TestData.NewFolder(), "report2.docx");
+                Assert.True(TestData.CancelModal(() =>
+                {
+                    ((Form_report2)report).SaveReport(path);
+                    TestData.WaitFor(() => TestData.Field<int>(report, "flag") == 1);   // back on the verdicts page
+                }));
+                Assert.Equal(1, TestData.Field<int>(report, "flag"));
+                Assert.False(TestData.Field<Form>(report, "progressForm").Visible);
+                Assert.False(report.IsDisposed);
+                Assert.False(File.Exists(path));
+            }
+            finally
+            {
+                File.Move(template + ".away", template);
+            }
         }
 
         [Fact]
