@@ -15,12 +15,12 @@ namespace PQA.Tests
             return TestData.Bytes(TestData.T0 + minute * 60000L, 0u, 400 + k, 10 + k, 4000 + k, 50f, 230 + k, 231 + k, 232 + k, 5 + k, 6 + k, 7 + k, 3800 + k, 95 + k);
         }
 
-        static Form_PowerInverter Open()
+        static Form_PowerInverter Open(bool max = true)
         {
             var records = new List<(uint, byte[])>();
             for (int n = 0; n < 5; n++)
             {
-                records.Add((0xA200003A, Record(n, 2 + n)));
+                if (max) records.Add((0xA200003A, Record(n, 2 + n)));
                 records.Add((0xA200003B, Record(n, -2 - n)));
                 records.Add((0xA2000039, Record(n, n)));
             }
@@ -42,6 +42,13 @@ namespace PQA.Tests
             Assert.Equal(new float[] { 8, 7, 6, 5, 4 }, Samples(form, 2, 1));              // input I min
             Assert.Equal(new float[] { 95, 96, 97, 98, 99 }, Samples(form, 8, 2));         // efficiency avg
             Assert.Equal(new float[] { 3800, 3801, 3802, 3803, 3804 }, Samples(form, 7, 2));
+        }
+
+        [Fact]
+        public void OpenFolder_WithoutMaxRecords_ChartsHoldTheAvgCurves()
+        {
+            Form_PowerInverter form = Open(max: false);
+            Assert.Equal(new float[] { 95, 96, 97, 98, 99 }, Samples(form, 8, 2));
         }
 
         [Fact]
