@@ -303,8 +303,8 @@ namespace PQA
                     sampleDataSeries1.LimitYToStackSegment = true;
 
                     //Configure sample format that this series will accept
-                    //Setting it to SampleFormat.Single will cause SampleDataSeries.FeedSamples() to accept single precision floating point values
-                    sampleDataSeries1.SampleFormat = SampleFormat.Single;
+                    //Setting it to SampleFormat.SingleFloat will cause SampleDataSeries.FeedSamples() to accept single precision floating point values
+                    sampleDataSeries1.SampleFormat = SampleFormat.SingleFloat;
                     sampleDataSeries1.SamplesSingle = value1.ToArray();
                     sampleDataSeries1.FirstSampleTimeStamp = xAxis1.DateTimeToAxisValue(datetime[0]);
                     // The rate comes from the first two kept timestamps only, so rows are assumed
@@ -333,8 +333,8 @@ namespace PQA
                     sampleDataSeries2.LimitYToStackSegment = true;
 
                     //Configure sample format that this series will accept
-                    //Setting it to SampleFormat.Single will cause SampleDataSeries.FeedSamples() to accept single precision floating point values
-                    sampleDataSeries2.SampleFormat = SampleFormat.Single;
+                    //Setting it to SampleFormat.SingleFloat will cause SampleDataSeries.FeedSamples() to accept single precision floating point values
+                    sampleDataSeries2.SampleFormat = SampleFormat.SingleFloat;
                     sampleDataSeries2.SamplesSingle = value2.ToArray();
                     sampleDataSeries2.FirstSampleTimeStamp = xAxis1.DateTimeToAxisValue(datetime[0]);
                     if (datetime.Count > 1)
@@ -359,8 +359,8 @@ namespace PQA
                     sampleDataSeries3.LimitYToStackSegment = true;
 
                     //Configure sample format that this series will accept
-                    //Setting it to SampleFormat.Single will cause SampleDataSeries.FeedSamples() to accept single precision floating point values
-                    sampleDataSeries3.SampleFormat = SampleFormat.Single;
+                    //Setting it to SampleFormat.SingleFloat will cause SampleDataSeries.FeedSamples() to accept single precision floating point values
+                    sampleDataSeries3.SampleFormat = SampleFormat.SingleFloat;
                     sampleDataSeries3.SamplesSingle = value3.ToArray();
                     sampleDataSeries3.FirstSampleTimeStamp = xAxis1.DateTimeToAxisValue(datetime[0]);
                     if (datetime.Count > 1)
@@ -515,8 +515,8 @@ namespace PQA
                         sampleDataSeries2.LimitYToStackSegment = true;
 
                         //Configure sample format that this series will accept
-                        //Setting it to SampleFormat.Single will cause SampleDataSeries.FeedSamples() to accept single precision floating point values
-                        sampleDataSeries2.SampleFormat = SampleFormat.Single;
+                        //Setting it to SampleFormat.SingleFloat will cause SampleDataSeries.FeedSamples() to accept single precision floating point values
+                        sampleDataSeries2.SampleFormat = SampleFormat.SingleFloat;
                         sampleDataSeries2.SamplesSingle = phase1.ToArray();
                         sampleDataSeries2.FirstSampleTimeStamp = xAxis1.DateTimeToAxisValue(datetime[0]);
                         if (datetime.Count > 1)
@@ -542,8 +542,8 @@ namespace PQA
                         sampleDataSeries3.LimitYToStackSegment = true;
 
                         //Configure sample format that this series will accept
-                        //Setting it to SampleFormat.Single will cause SampleDataSeries.FeedSamples() to accept single precision floating point values
-                        sampleDataSeries3.SampleFormat = SampleFormat.Single;
+                        //Setting it to SampleFormat.SingleFloat will cause SampleDataSeries.FeedSamples() to accept single precision floating point values
+                        sampleDataSeries3.SampleFormat = SampleFormat.SingleFloat;
                         sampleDataSeries3.SamplesSingle = phase2.ToArray();
                         sampleDataSeries3.FirstSampleTimeStamp = xAxis1.DateTimeToAxisValue(datetime[0]);
                         if (datetime.Count > 1)
@@ -568,8 +568,8 @@ namespace PQA
                         sampleDataSeries4.LimitYToStackSegment = true;
 
                         //Configure sample format that this series will accept
-                        //Setting it to SampleFormat.Single will cause SampleDataSeries.FeedSamples() to accept single precision floating point values
-                        sampleDataSeries4.SampleFormat = SampleFormat.Single;
+                        //Setting it to SampleFormat.SingleFloat will cause SampleDataSeries.FeedSamples() to accept single precision floating point values
+                        sampleDataSeries4.SampleFormat = SampleFormat.SingleFloat;
                         sampleDataSeries4.SamplesSingle = phase3.ToArray();
                         sampleDataSeries4.FirstSampleTimeStamp = xAxis1.DateTimeToAxisValue(datetime[0]);
                         if (datetime.Count > 1)

@@ -447,7 +447,7 @@ namespace PQA
             // =========
             // Add Sample data
             // -------
-            series.SampleFormat = SampleFormat.Single;
+            series.SampleFormat = SampleFormat.SingleFloat;
             // A sample series places point n at FirstSampleTimeStamp plus n divided by
             // SamplingFrequency. Rows therefore have to be ascending and evenly spaced, because
             // the real timestamps after the first are not used for positioning.

@@ -441,7 +441,7 @@ namespace PQA
                     series1.MouseHighlight = MouseOverHighlight.Series;
                     series1.LimitYToStackSegment = true;
 
-                    series1.SampleFormat = SampleFormat.Single;
+                    series1.SampleFormat = SampleFormat.SingleFloat;
                     series1.SamplesSingle = floatFreqMax.ToArray();
                     // All drawn series start at the first Max timestamp and advance by a fixed
                     // step taken from the first two Max timestamps. Later timestamps are not
@@ -470,7 +470,7 @@ namespace PQA
                     series2.MouseHighlight = MouseOverHighlight.Series;
                     series2.LimitYToStackSegment = true;
 
-                    series2.SampleFormat = SampleFormat.Single;
+                    series2.SampleFormat = SampleFormat.SingleFloat;
                     series2.SamplesSingle = floatFreqMin.ToArray();
                     series2.FirstSampleTimeStamp = axisX1.DateTimeToAxisValue(timeMax[0]);
                     if (timeMax.Count > 1)
@@ -494,7 +494,7 @@ namespace PQA
                     series3.MouseHighlight = MouseOverHighlight.Series;
                     series3.LimitYToStackSegment = true;
 
-                    series3.SampleFormat = SampleFormat.Single;
+                    series3.SampleFormat = SampleFormat.SingleFloat;
                     series3.SamplesSingle = floatFreqAvg.ToArray();
                     series3.FirstSampleTimeStamp = axisX1.DateTimeToAxisValue(timeMax[0]);
                     if (timeMax.Count > 1)

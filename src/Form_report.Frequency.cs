@@ -339,7 +339,7 @@ namespace PQA {
 				sampleDataSeries.MouseInteraction = false;
 				sampleDataSeries.MouseHighlight = MouseOverHighlight.SeriesFadeOthers;
 				sampleDataSeries.LimitYToStackSegment = true;
-				sampleDataSeries.SampleFormat = Arction.WinForms.Charting.SampleFormat.Single;
+				sampleDataSeries.SampleFormat = Arction.WinForms.Charting.SampleFormat.SingleFloat;
 				sampleDataSeries.SamplesSingle = listfMin.ToArray<float>();
 				sampleDataSeries.FirstSampleTimeStamp = xaxis.DateTimeToAxisValue(listTime_sMin[0]);
 				if (listTime_sMin.Count > 1) {
@@ -363,7 +363,7 @@ namespace PQA {
 				sampleDataSeries.MouseInteraction = false;
 				sampleDataSeries.MouseHighlight = MouseOverHighlight.SeriesFadeOthers;
 				sampleDataSeries.LimitYToStackSegment = true;
-				sampleDataSeries.SampleFormat = Arction.WinForms.Charting.SampleFormat.Single;
+				sampleDataSeries.SampleFormat = Arction.WinForms.Charting.SampleFormat.SingleFloat;
 				sampleDataSeries.SamplesSingle = listfAverage.ToArray<float>();
 				sampleDataSeries.FirstSampleTimeStamp = xaxis.DateTimeToAxisValue(listTime_sMin[0]);
 				if (listTime_sMin.Count > 1) {
@@ -384,7 +384,7 @@ namespace PQA {
 				sampleDataSeries.MouseInteraction = false;
 				sampleDataSeries.MouseHighlight = MouseOverHighlight.SeriesFadeOthers;
 				sampleDataSeries.LimitYToStackSegment = true;
-				sampleDataSeries.SampleFormat = Arction.WinForms.Charting.SampleFormat.Single;
+				sampleDataSeries.SampleFormat = Arction.WinForms.Charting.SampleFormat.SingleFloat;
 
 				sampleDataSeries.SamplesSingle = listfMax.ToArray<float>();
 				sampleDataSeries.FirstSampleTimeStamp = xaxis.DateTimeToAxisValue(listTime_sMin[0]);

@@ -294,7 +294,7 @@ namespace PQA
                             series.MouseInteraction = false;
                             series.MouseHighlight = MouseOverHighlight.Strong;
                             series.LimitYToStackSegment = true;
-                            series.SampleFormat = SampleFormat.FloatingPointSingle;
+                            series.SampleFormat = SampleFormat.SingleFloat;
                             series.SamplesSingle = singleList[0].ToArray();
                             series.FirstSampleTimeStamp = yAxis.DateTimeToAxisValue(dateTimeList[0]);
                             if (singleList[0].Count > 1)
@@ -319,7 +319,7 @@ namespace PQA
                             series2.MouseInteraction = false;
                             series2.MouseHighlight = MouseOverHighlight.Strong;
                             series2.LimitYToStackSegment = true;
-                            series2.SampleFormat = SampleFormat.FloatingPointSingle;
+                            series2.SampleFormat = SampleFormat.SingleFloat;
                             series2.SamplesSingle = singleList[1].ToArray();
                             series2.FirstSampleTimeStamp = yAxis.DateTimeToAxisValue(dateTimeList[0]);
                             if (singleList[1].Count > 1)
@@ -338,7 +338,7 @@ namespace PQA
                             series3.MouseInteraction = false;
                             series3.MouseHighlight = MouseOverHighlight.Strong;
                             series3.LimitYToStackSegment = true;
-                            series3.SampleFormat = SampleFormat.FloatingPointSingle;
+                            series3.SampleFormat = SampleFormat.SingleFloat;
                             series3.SamplesSingle = singleList[2].ToArray();
                             series3.FirstSampleTimeStamp = yAxis.DateTimeToAxisValue(dateTimeList[0]);
                             if (singleList[2].Count > 1)
@@ -358,7 +358,7 @@ namespace PQA
                             series4.MouseInteraction = false;
                             series4.MouseHighlight = MouseOverHighlight.Strong;
                             series4.LimitYToStackSegment = true;
-                            series4.SampleFormat = SampleFormat.FloatingPointSingle;
+                            series4.SampleFormat = SampleFormat.SingleFloat;
                             series4.SamplesSingle = singleList[0].ToArray();
                             series4.FirstSampleTimeStamp = yAxis.DateTimeToAxisValue(dateTimeList[0]);
                             if (singleList[0].Count > 1)

@@ -1314,7 +1314,7 @@ namespace PQA
 					sampleDataSeries.MouseInteraction = false;
 					sampleDataSeries.MouseHighlight = Arction.WinForms.Charting.MouseOverHighlight.Enhanced;
 					sampleDataSeries.LimitYToStackSegment = true;
-					sampleDataSeries.SampleFormat = Arction.WinForms.Charting.SampleFormat.FloatingPoint32;
+					sampleDataSeries.SampleFormat = Arction.WinForms.Charting.SampleFormat.SingleFloat;
 					sampleDataSeries.SamplesSingle = samplesSingle;
 					sampleDataSeries.FirstSampleTimeStamp = num2;
 					sampleDataSeries.SamplingFrequency = num;
@@ -1330,7 +1330,7 @@ namespace PQA
 					sampleDataSeries.MouseInteraction = false;
 					sampleDataSeries.MouseHighlight = Arction.WinForms.Charting.MouseOverHighlight.Enhanced;
 					sampleDataSeries.LimitYToStackSegment = true;
-					sampleDataSeries.SampleFormat = Arction.WinForms.Charting.SampleFormat.FloatingPoint32;
+					sampleDataSeries.SampleFormat = Arction.WinForms.Charting.SampleFormat.SingleFloat;
 					sampleDataSeries.SamplesSingle = samplesSingle2;
 					sampleDataSeries.FirstSampleTimeStamp = num2;
 					sampleDataSeries.SamplingFrequency = num;
@@ -1482,7 +1482,7 @@ namespace PQA
 					sampleDataSeries.MouseInteraction = false;
 					sampleDataSeries.MouseHighlight = Arction.WinForms.Charting.MouseOverHighlight.Enhanced;
 					sampleDataSeries.LimitYToStackSegment = true;
-					sampleDataSeries.SampleFormat = Arction.WinForms.Charting.SampleFormat.FloatingPoint32;
+					sampleDataSeries.SampleFormat = Arction.WinForms.Charting.SampleFormat.SingleFloat;
 					sampleDataSeries.SamplesSingle = array[i];
 					sampleDataSeries.FirstSampleTimeStamp = axisX.DateTimeToAxisValue(this.listEventWave[n].time);
 					sampleDataSeries.SamplingFrequency = num;
@@ -1498,7 +1498,7 @@ namespace PQA
 					sampleDataSeries.MouseInteraction = false;
 					sampleDataSeries.MouseHighlight = Arction.WinForms.Charting.MouseOverHighlight.Enhanced;
 					sampleDataSeries.LimitYToStackSegment = true;
-					sampleDataSeries.SampleFormat = Arction.WinForms.Charting.SampleFormat.FloatingPoint32;
+					sampleDataSeries.SampleFormat = Arction.WinForms.Charting.SampleFormat.SingleFloat;
 					sampleDataSeries.SamplesSingle = array2[i];
 					sampleDataSeries.FirstSampleTimeStamp = axisX.DateTimeToAxisValue(this.listEventWave[n].time);
 					sampleDataSeries.SamplingFrequency = num;
@@ -1662,7 +1662,7 @@ namespace PQA
 			sampleDataSeries.MouseInteraction = false;
 			sampleDataSeries.MouseHighlight = Arction.WinForms.Charting.MouseOverHighlight.Enhanced;
 			sampleDataSeries.LimitYToStackSegment = true;
-			sampleDataSeries.SampleFormat = Arction.WinForms.Charting.SampleFormat.FloatingPoint32;
+			sampleDataSeries.SampleFormat = Arction.WinForms.Charting.SampleFormat.SingleFloat;
 			sampleDataSeries.SamplesSingle = array;
 			sampleDataSeries.FirstSampleTimeStamp = axisX.DateTimeToAxisValue(this.listWaveTransient[n].time);
 			sampleDataSeries.SamplingFrequency = num;

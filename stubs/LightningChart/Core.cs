@@ -26,7 +26,7 @@ namespace Arction.WinForms.Charting
     public enum AxisValueType { Number, DateTime }
     public enum LinePattern { Solid, Dot, DotRound2, DashLargeGap, DotDot, DotDotDotSpaced, Dash, DenseDash }
     public enum TextShadowStyle { Off, NoShadow, None = Off }
-    public enum SampleFormat { SingleFloat, FloatingPoint32, DoubleFloat, Single = SingleFloat, FloatingPointSingle = SingleFloat }
+    public enum SampleFormat { SingleFloat, DoubleFloat }
     public enum CoordinateSystem { AxisValues, Absolute, RelativeCoordinatesToTarget, ScreenCoordinates }
     public enum AnnotationStyle { Rectangle, PointLine, None, RoundedCallout }
     public enum XAxisScrollMode { None, Scrolling, Sweeping }
