@@ -113,7 +113,7 @@ namespace PQA
             {
                 Arction.WinForms.Charting.Titles.AxisTitle yTitle = yAxis.Title;
                 yTitle.Font = new System.Drawing.Font(new System.Drawing.FontFamily("Times"), 10, System.Drawing.FontStyle.Bold);
-                yTitle.Shadow.Style = Arction.WinForms.Charting.TextShadowStyle.NoShadow;
+                yTitle.Shadow.Style = Arction.WinForms.Charting.TextShadowStyle.Off;
                 yTitle.Text = "U(V)";
                 yTitle.Color = System.Drawing.Color.Black;
                 yAxis.LabelsColor = System.Drawing.Color.Black;
@@ -248,7 +248,7 @@ namespace PQA
             {
                 Arction.WinForms.Charting.Titles.AxisTitle yTitle = yAxis.Title;
                 yTitle.Font = new System.Drawing.Font(new System.Drawing.FontFamily("Times"), 10, System.Drawing.FontStyle.Bold);
-                yTitle.Shadow.Style = Arction.WinForms.Charting.TextShadowStyle.NoShadow;
+                yTitle.Shadow.Style = Arction.WinForms.Charting.TextShadowStyle.Off;
                 yTitle.Text = "I(A)"; // 设置纵坐标轴的标题
                 yTitle.Color = System.Drawing.Color.Black;
                 yAxis.LabelsColor = System.Drawing.Color.Black;

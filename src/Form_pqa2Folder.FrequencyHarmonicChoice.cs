@@ -342,7 +342,7 @@ namespace PQA
                 // Axis Y(main Y axis) 频率
                 Arction.WinForms.Charting.Axes.AxisY axisY1 = new AxisY(lightningChartUltimate1.ViewXY);
                 axisY1.Title.Font = new Font(new FontFamily("Times"), 10, FontStyle.Bold);
-                axisY1.Title.Shadow.Style = TextShadowStyle.None;
+                axisY1.Title.Shadow.Style = TextShadowStyle.Off;
                 axisY1.Title.Text = "Freq(Hz)";
                 axisY1.Title.Color = Color.Black;
                 axisY1.LabelsColor = Color.Black;

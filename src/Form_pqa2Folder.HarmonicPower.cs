@@ -377,7 +377,7 @@ namespace PQA
                 Arction.WinForms.Charting.Axes.AxisY mainYAxis = new Arction.WinForms.Charting.Axes.AxisY(lightningChartUltimate1.ViewXY);
                 mainYAxis.Title.Text = "Harmonic Power(W)";
                 mainYAxis.Title.Font = new Font(new FontFamily("Times"), 10, FontStyle.Bold);
-                mainYAxis.Title.Shadow.Style = Arction.WinForms.Charting.TextShadowStyle.None;
+                mainYAxis.Title.Shadow.Style = Arction.WinForms.Charting.TextShadowStyle.Off;
                 mainYAxis.Title.Color = System.Drawing.Color.Black;
                 // Axis Labels
                 mainYAxis.LabelsColor = System.Drawing.Color.Black;

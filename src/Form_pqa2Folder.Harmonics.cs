@@ -2327,7 +2327,7 @@ namespace PQA
                 }
             }
             axisNewData.Title.Font = new Font(new FontFamily("Times"),10,FontStyle.Bold);
-            axisNewData.Title.Shadow.Style = TextShadowStyle.None;
+            axisNewData.Title.Shadow.Style = TextShadowStyle.Off;
             axisNewData.Title.Color = Color.Black;
             axisNewData.LabelsColor = Color.Black;
             axisNewData.MajorGrid.Color = Color.DarkGray;
@@ -2516,7 +2516,7 @@ namespace PQA
                 {
                     AxisY axisNewAngle = new AxisY(lightningChartUltimate1.ViewXY);
                     axisNewAngle.Title.Font = new Font(new FontFamily("Times"),10,FontStyle.Bold);
-                    axisNewAngle.Title.Shadow.Style = TextShadowStyle.None;
+                    axisNewAngle.Title.Shadow.Style = TextShadowStyle.Off;
                     axisNewAngle.Title.Text = "Angle(°)";
                     axisNewAngle.Title.Color = Color.Black;
                     axisNewAngle.LabelsColor = Color.Black;

@@ -808,7 +808,7 @@ namespace PQA
                 axisY1.Title.Text = "tanΦ";
             }
             axisY1.Title.Font = new Font((new FontFamily("Times")), 10.0F, FontStyle.Bold);
-            axisY1.Title.Shadow.Style = Arction.WinForms.Charting.TextShadowStyle.None;
+            axisY1.Title.Shadow.Style = Arction.WinForms.Charting.TextShadowStyle.Off;
             axisY1.Title.Color = Color.Black;
             axisY1.LabelsColor = Color.Black;
             axisY1.MajorGrid.Color = Color.DarkGray;

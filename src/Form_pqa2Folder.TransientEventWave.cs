@@ -56,7 +56,7 @@ namespace PQA
             AxisY yAxisU = new AxisY(lightningChartUltimate1.ViewXY);
             yAxisU.Title.Text = "U(V)";
             yAxisU.Title.Font = new Font(new FontFamily("Times"), 10, FontStyle.Bold);
-            yAxisU.Title.Shadow.Style = TextShadowStyle.None;
+            yAxisU.Title.Shadow.Style = TextShadowStyle.Off;
             yAxisU.Title.Color = Color.Black;
             yAxisU.LabelsColor = Color.Black;
             yAxisU.MajorGrid.Color = Color.DarkGray;
@@ -153,7 +153,7 @@ namespace PQA
             AxisY yAxisU = new AxisY(lightningChartUltimate1.ViewXY);
             yAxisU.Title.Text = "U(V)";
             yAxisU.Title.Font = new Font(new FontFamily("Times"), 10, FontStyle.Bold);
-            yAxisU.Title.Shadow.Style = TextShadowStyle.None;
+            yAxisU.Title.Shadow.Style = TextShadowStyle.Off;
             yAxisU.Title.Color = Color.Black;
             yAxisU.LabelsColor = Color.Black;
             yAxisU.MajorGrid.Color = Color.DarkGray;
@@ -163,7 +163,7 @@ namespace PQA
             AxisY yAxisI = new AxisY(lightningChartUltimate1.ViewXY);
             yAxisI.Title.Text = "I(A)";
             yAxisI.Title.Font = new Font(new FontFamily("Times"), 10, FontStyle.Bold);
-            yAxisI.Title.Shadow.Style = TextShadowStyle.None;
+            yAxisI.Title.Shadow.Style = TextShadowStyle.Off;
             yAxisI.Title.Color = Color.Black;
             yAxisI.LabelsColor = Color.Black;
             yAxisI.MajorGrid.Color = Color.DarkGray;

@@ -514,7 +514,7 @@ namespace PQA
             }
             #endregion###
             yAxis1.Title.Font = new Font(new FontFamily("Times"), 10f, FontStyle.Bold);
-            yAxis1.Title.Shadow.Style = TextShadowStyle.None;
+            yAxis1.Title.Shadow.Style = TextShadowStyle.Off;
             yAxis1.Title.Color = Color.Black;
             yAxis1.LabelsColor = Color.Black;
             yAxis1.MajorGrid.Color = Color.DarkGray;

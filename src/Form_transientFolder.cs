@@ -237,7 +237,7 @@ namespace PQA
 			this.lightningChartUltimate1.ViewXY.ZoomPanOptions.LeftMouseButtonAction = Arction.WinForms.Charting.MouseButtonAction.None;
 			this.lightningChartUltimate1.ViewXY.ZoomPanOptions.MiddleMouseButtonAction = Arction.WinForms.Charting.MouseButtonAction.None;
 			this.lightningChartUltimate1.ViewXY.ZoomPanOptions.RightMouseButtonAction = Arction.WinForms.Charting.MouseButtonAction.None;
-			this.lightningChartUltimate1.ViewXY.ZoomPanOptions.MouseWheelZooming = Arction.WinForms.Charting.MouseWheelZooming.None;
+			this.lightningChartUltimate1.ViewXY.ZoomPanOptions.MouseWheelZooming = Arction.WinForms.Charting.MouseWheelZooming.Off;
 			this.lightningChartUltimate1.ViewXY.YAxes[0].ZoomingEnabled = true;
 			this.lightningChartUltimate1.ViewXY.XAxes[0].ZoomingEnabled = true;
 			Arction.WinForms.Charting.Annotations.AnnotationXY annotationXY = new Arction.WinForms.Charting.Annotations.AnnotationXY(this.lightningChartUltimate1.ViewXY, this.lightningChartUltimate1.ViewXY.XAxes[0], this.lightningChartUltimate1.ViewXY.YAxes[0])

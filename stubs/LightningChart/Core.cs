@@ -22,10 +22,10 @@ namespace Arction.WinForms.Charting
     public enum LegendBoxPositionXY { GraphTopCenter, LeftBottom, RightBottom, RightTop, TopRight, TopCenter }
     public enum MouseOverHighlight { None, Blink, Toggle, Enhanced, Series, Fading, LineThick, RemoveOthers, LineColorInvert, Partial, Strong, SeriesFadeOthers }
     public enum MouseButtonAction { None, Zoom, Pan }
-    public enum MouseWheelZooming { Off, None }
+    public enum MouseWheelZooming { Off }
     public enum AxisValueType { Number, DateTime }
     public enum LinePattern { Solid, Dot, DotRound2, DashLargeGap, DotDot, DotDotDotSpaced, Dash, DenseDash }
-    public enum TextShadowStyle { Off, NoShadow, None = Off }
+    public enum TextShadowStyle { Off }
     public enum SampleFormat { SingleFloat, DoubleFloat }
     public enum CoordinateSystem { AxisValues, Absolute, RelativeCoordinatesToTarget, ScreenCoordinates }
     public enum AnnotationStyle { Rectangle, PointLine, None, RoundedCallout }
