@@ -17,12 +17,12 @@ namespace PQA
         private void DealCommonData(FileStream aFile, String strItem, Int32 nType, UInt32 flagMinMax)
         {
             UInt32 uType;
-            List<DateTime> dtRms = new List<DateTime>();
-            List<DateTime> dtAdned = new List<DateTime>();
-            List<DateTime> dtAdvanced = new List<DateTime>();
-            List<Single> sRms = new List<Single>();
-            List<Single> sAdned = new List<Single>();
-            List<Single> sAdvanced = new List<Single>();
+            List<DateTime> dtMax = new List<DateTime>();
+            List<DateTime> dtMin = new List<DateTime>();
+            List<DateTime> dtAvg = new List<DateTime>();
+            List<Single> sMax = new List<Single>();
+            List<Single> sMin = new List<Single>();
+            List<Single> sAvg = new List<Single>();
             DateTime dt1 = new DateTime(1970, 1, 1);
             // Makes a single pass over all general records. Samples are collected for one channel
             // and one item only, but every present channel is still read to keep the file position
@@ -64,7 +64,7 @@ namespace PQA
                     {
                         dt1 = dt1.AddHours(Form_main.dTimeZone);
                     }
-                    dtAdvanced.Add(dt1);
+                    dtAvg.Add(dt1);
                     // Only channels flagged in bChlExit take space in a record, so a channel's
                     // byte offset depends on how many channels before it exist. Every field is
                     // read even when it is not the wanted one. Skipping a read would shift all
@@ -77,40 +77,40 @@ namespace PQA
                         {
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U rms")
-                                sAdvanced.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U pk")
-                                sAdvanced.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U dc")
-                                sAdvanced.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U cf")
-                                sAdvanced.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I rms")
-                                sAdvanced.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I pk")
-                                sAdvanced.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I dc")
-                                sAdvanced.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I cf")
-                                sAdvanced.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U fund")
-                                sAdvanced.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I fund")
-                                sAdvanced.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U angle")
-                                sAdvanced.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I angle")
-                                sAdvanced.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             // The thirteenth float of each channel block is read only to move past
                             // it. Each present channel takes 52 bytes (13 × 4). Removing this read
                             // would misalign every following channel.
@@ -131,47 +131,47 @@ namespace PQA
                     {
                         dt1 = dt1.AddHours(Form_main.dTimeZone);
                     }
-                    dtRms.Add(dt1);
+                    dtMax.Add(dt1);
                     for (int j = 0; j < 4; j++)
                     {
                         if (frm_pqa2Folder.bChlExit[j])
                         {
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U rms")
-                                sRms.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U pk")
-                                sRms.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U dc")
-                                sRms.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U cf")
-                                sRms.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I rms")
-                                sRms.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I pk")
-                                sRms.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I dc")
-                                sRms.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I cf")
-                                sRms.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U fund")
-                                sRms.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I fund")
-                                sRms.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U angle")
-                                sRms.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I angle")
-                                sRms.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                         }
                     }
@@ -189,47 +189,47 @@ namespace PQA
                     {
                         dt1 = dt1.AddHours(Form_main.dTimeZone);
                     }
-                    dtAdned.Add(dt1);
+                    dtMin.Add(dt1);
                     for (int j = 0; j < 4; j++)
                     {
                         if (frm_pqa2Folder.bChlExit[j])
                         {
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U rms")
-                                sAdned.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U pk")
-                                sAdned.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U dc")
-                                sAdned.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U cf")
-                                sAdned.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I rms")
-                                sAdned.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I pk")
-                                sAdned.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I dc")
-                                sAdned.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I cf")
-                                sAdned.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U fund")
-                                sAdned.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I fund")
-                                sAdned.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U angle")
-                                sAdned.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I angle")
-                                sAdned.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                         }
                     }
@@ -247,7 +247,7 @@ namespace PQA
                     {
                         dt1 = dt1.AddHours(Form_main.dTimeZone);
                     }
-                    dtAdvanced.Add(dt1);
+                    dtAvg.Add(dt1);
                     // Records whose type starts with 0xA2 carry one more 4-byte field between the
                     // timestamp and the first channel block. It is read only to skip it, and the
                     // channel layout after it matches the 0xA1 types.
@@ -258,40 +258,40 @@ namespace PQA
                         {
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U rms")
-                                sAdvanced.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U pk")
-                                sAdvanced.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U dc")
-                                sAdvanced.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U cf")
-                                sAdvanced.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I rms")
-                                sAdvanced.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I pk")
-                                sAdvanced.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I dc")
-                                sAdvanced.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I cf")
-                                sAdvanced.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U fund")
-                                sAdvanced.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I fund")
-                                sAdvanced.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U angle")
-                                sAdvanced.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I angle")
-                                sAdvanced.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                         }
                     }
@@ -309,7 +309,7 @@ namespace PQA
                     {
                         dt1 = dt1.AddHours(Form_main.dTimeZone);
                     }
-                    dtAdned.Add(dt1);
+                    dtMin.Add(dt1);
                     aFile.Read(b, 0, 4);
                     for (int j = 0; j < 4; j++)
                     {
@@ -317,40 +317,40 @@ namespace PQA
                         {
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U rms")
-                                sAdned.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U pk")
-                                sAdned.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U dc")
-                                sAdned.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U cf")
-                                sAdned.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I rms")
-                                sAdned.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I pk")
-                                sAdned.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I dc")
-                                sAdned.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I cf")
-                                sAdned.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U fund")
-                                sAdned.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I fund")
-                                sAdned.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U angle")
-                                sAdned.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I angle")
-                                sAdned.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                         }
                     }
@@ -368,7 +368,7 @@ namespace PQA
                     {
                         dt1 = dt1.AddHours(Form_main.dTimeZone);
                     }
-                    dtRms.Add(dt1);
+                    dtMax.Add(dt1);
                     aFile.Read(b, 0, 4);
                     for (int j = 0; j < 4; j++)
                     {
@@ -376,40 +376,40 @@ namespace PQA
                         {
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U rms")
-                                sRms.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U pk")
-                                sRms.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U dc")
-                                sRms.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U cf")
-                                sRms.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I rms")
-                                sRms.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I pk")
-                                sRms.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I dc")
-                                sRms.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I cf")
-                                sRms.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U fund")
-                                sRms.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I fund")
-                               sRms.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                               sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U angle")
-                               sRms.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                               sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I angle")
-                                sRms.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
                             aFile.Read(b, 0, 4);
                         }
                     }
@@ -418,7 +418,7 @@ namespace PQA
             // Only the Avg list is checked here. An unmatched strItem, or an nType whose channel
             // is absent, leaves it empty and hides the chart. This return happens before
             // BeginUpdate, so no update is left open.
-            if (sAdvanced.Count == 0)
+            if (sAvg.Count == 0)
             {
                 lightningChartUltimate1.Visible = false;
                 return;
@@ -474,8 +474,8 @@ namespace PQA
             }
             // The X range spans from the first to the last Max-record time, or Avg-record time when
             // there are no Max records. The Avg and Min traces are drawn against this same span.
-            if (dtRms.Count == 0) dtRms = dtAdvanced;
-            Int32 i32Count = dtRms.Count();
+            if (dtMax.Count == 0) dtMax = dtAvg;
+            Int32 i32Count = dtMax.Count();
             //X axis
             AxisX xAxis = lightningChartUltimate1.ViewXY.XAxes[0];
             xAxis.ValueType = Arction.WinForms.Charting.AxisValueType.DateTime;
@@ -483,14 +483,14 @@ namespace PQA
             xAxis.LabelsTimeFormat = "yyyy/MM/dd\nHH:mm:ss";
             // Axis values are measured from this origin year, so the origin must be set before
             // DateTimeToAxisValue is used for the range and series positions.
-            xAxis.DateOriginYear = dtRms[0].Year;
+            xAxis.DateOriginYear = dtMax[0].Year;
             xAxis.Title.Visible = false;
             xAxis.LabelsColor = Color.Black;
             xAxis.MajorGrid.Color = Color.DarkGray;
             xAxis.MajorGrid.Pattern = Arction.WinForms.Charting.LinePattern.Dot;
             xAxis.LabelsFont = new System.Drawing.Font(new FontFamily("Arial"), 9.5f, FontStyle.Regular);
-            xAxis.Maximum = xAxis.DateTimeToAxisValue(dtRms[i32Count - 1]);
-            xAxis.Minimum = xAxis.DateTimeToAxisValue(dtRms[0]);
+            xAxis.Maximum = xAxis.DateTimeToAxisValue(dtMax[i32Count - 1]);
+            xAxis.Minimum = xAxis.DateTimeToAxisValue(dtMax[0]);
             // With scrolling off, the axis stays on the range set just above.
             xAxis.ScrollMode = Arction.WinForms.Charting.XAxisScrollMode.None;
             // Y axis
@@ -559,31 +559,31 @@ namespace PQA
                 {
                     // The first sample is folded into the range -180..180 before unwrapping so the
                     // whole trace starts near zero. For example, 350 becomes -10.
-                    if (sAdvanced[0] > 180)
+                    if (sAvg[0] > 180)
                     {
-                        sTemp = sAdvanced[0] - 360;
-                        sAdvanced[0] = sTemp;
+                        sTemp = sAvg[0] - 360;
+                        sAvg[0] = sTemp;
                     }
-                    else if (sAdvanced[0] < -180)
+                    else if (sAvg[0] < -180)
                     {
-                        sTemp = sAdvanced[0] + 360;
-                        sAdvanced[0] = sTemp;
+                        sTemp = sAvg[0] + 360;
+                        sAvg[0] = sTemp;
                     }
                     // Unwrapping works on the list as it is already adjusted, so each sample is
                     // compared with the corrected previous value. For example, 179 then -179
                     // differ by -358, so -179 becomes 181. Each sample moves by at most one 360°
                     // turn.
-                    for (int i = 1; i < sAdvanced.Count; i++)
+                    for (int i = 1; i < sAvg.Count; i++)
                     {
-                        if (sAdvanced[i] - sAdvanced[i - 1] > 180)
+                        if (sAvg[i] - sAvg[i - 1] > 180)
                         {
-                            sTemp = sAdvanced[i] - 360;
-                            sAdvanced[i] = sTemp;
+                            sTemp = sAvg[i] - 360;
+                            sAvg[i] = sTemp;
                         }
-                        else if (sAdvanced[i] - sAdvanced[i - 1] < -180)
+                        else if (sAvg[i] - sAvg[i - 1] < -180)
                         {
-                            sTemp = sAdvanced[i] + 360;
-                            sAdvanced[i] = sTemp;
+                            sTemp = sAvg[i] + 360;
+                            sAvg[i] = sTemp;
                         }
                     }
                 }
@@ -594,27 +594,27 @@ namespace PQA
             {
                 if (strItem == "U angle" || strItem == "I angle")
                 {
-                    if (sAdned[0] > 180)
+                    if (sMin[0] > 180)
                     {
-                        sTemp = sAdned[0] - 360;
-                        sAdned[0] = sTemp;
+                        sTemp = sMin[0] - 360;
+                        sMin[0] = sTemp;
                     }
-                    else if (sAdned[0] < -180)
+                    else if (sMin[0] < -180)
                     {
-                        sTemp = sAdned[0] + 360;
-                        sAdned[0] = sTemp;
+                        sTemp = sMin[0] + 360;
+                        sMin[0] = sTemp;
                     }
-                    for (int i = 1; i < sAdned.Count; i++)
+                    for (int i = 1; i < sMin.Count; i++)
                     {
-                        if (sAdned[i] - sAdned[i - 1] > 180)
+                        if (sMin[i] - sMin[i - 1] > 180)
                         {
-                            sTemp = sAdned[i] - 360;
-                            sAdned[i] = sTemp;
+                            sTemp = sMin[i] - 360;
+                            sMin[i] = sTemp;
                         }
-                        else if (sAdned[i] - sAdned[i - 1] < -180)
+                        else if (sMin[i] - sMin[i - 1] < -180)
                         {
-                            sTemp = sAdned[i] + 360;
-                            sAdned[i] = sTemp;
+                            sTemp = sMin[i] + 360;
+                            sMin[i] = sTemp;
                         }
                     }
                 }
@@ -624,43 +624,43 @@ namespace PQA
             {
                 if (strItem == "U angle" || strItem == "I angle")
                 {
-                    if (sRms[0] > 180)
+                    if (sMax[0] > 180)
                     {
-                        sTemp = sRms[0] - 360;
-                        sRms[0] = sTemp;
+                        sTemp = sMax[0] - 360;
+                        sMax[0] = sTemp;
                     }
-                    else if (sRms[0] < -180)
+                    else if (sMax[0] < -180)
                     {
-                        sTemp = sRms[0] + 360;
-                        sRms[0] = sTemp;
+                        sTemp = sMax[0] + 360;
+                        sMax[0] = sTemp;
                     }
-                    for (int i = 1; i < sRms.Count; i++)
+                    for (int i = 1; i < sMax.Count; i++)
                     {
-                        if (sRms[i] - sRms[i - 1] > 180)
+                        if (sMax[i] - sMax[i - 1] > 180)
                         {
-                            sTemp = sRms[i] - 360;
-                            sRms[i] = sTemp;
+                            sTemp = sMax[i] - 360;
+                            sMax[i] = sTemp;
                         }
-                        else if (sRms[i] - sRms[i - 1] < -180)
+                        else if (sMax[i] - sMax[i - 1] < -180)
                         {
-                            sTemp = sRms[i] + 360;
-                            sRms[i] = sTemp;
+                            sTemp = sMax[i] + 360;
+                            sMax[i] = sTemp;
                         }
                     }
                 }
             }
             // All six extremes are computed here, but only those picked by flagMinMax below feed
             // the axis range.
-            Single Max3 = sAdvanced.Max();
-            Single Max2 = sAdned.DefaultIfEmpty(Max3).Max();
-            Single Max1 = sRms.DefaultIfEmpty(Max3).Max();
-            Single Min3 = sAdvanced.Min();
-            Single Min2 = sAdned.DefaultIfEmpty(Min3).Min();
-            Single Min1 = sRms.DefaultIfEmpty(Min3).Min();
+            Single Max3 = sAvg.Max();
+            Single Max2 = sMin.DefaultIfEmpty(Max3).Max();
+            Single Max1 = sMax.DefaultIfEmpty(Max3).Max();
+            Single Min3 = sAvg.Min();
+            Single Min2 = sMin.DefaultIfEmpty(Min3).Min();
+            Single Min1 = sMax.DefaultIfEmpty(Min3).Min();
             Single Max = 0;
             Single Min = 0;
-            // Each hex digit of flagMinMax selects one trace: 0x1 is Avg (sAdvanced), 0x10 is Min
-            // (sAdned) and 0x100 is Max (sRms). The combinations are tested from widest to
+            // Each hex digit of flagMinMax selects one trace: 0x1 is Avg (sAvg), 0x10 is Min
+            // (sMin) and 0x100 is Max (sMax). The combinations are tested from widest to
             // narrowest, so the range covers exactly the traces that will be drawn.
             if ((flagMinMax & 0x111) == 0x111)
             {
@@ -717,7 +717,7 @@ namespace PQA
                 // The axis must be in the view before the series bound to it are drawn. The series
                 // are created below with this axis.
                 lightningChartUltimate1.ViewXY.YAxes.Add(yAxis);//将该轴添加到容器中
-            // The Max trace is drawn in red from sRms.
+            // The Max trace is drawn in red from sMax.
             if ((flagMinMax & 0x100) == 0x100)
             {
                 SampleDataSeries lineSeries0 = new SampleDataSeries(lightningChartUltimate1.ViewXY, xAxis, yAxis);
@@ -734,21 +734,21 @@ namespace PQA
                 // SingleFloat must match the SamplesSingle array assigned next, since the series
                 // reads samples in this format.
                 lineSeries0.SampleFormat = Arction.WinForms.Charting.SampleFormat.SingleFloat;
-                lineSeries0.SamplesSingle = sRms.ToArray();
+                lineSeries0.SamplesSingle = sMax.ToArray();
                 // All three traces are anchored to the first Max-record time and the Max-record
                 // spacing, so their samples line up by index rather than by their own timestamps.
-                lineSeries0.FirstSampleTimeStamp = xAxis.DateTimeToAxisValue(dtRms[0]);
-                if (dtRms.Count > 1)
+                lineSeries0.FirstSampleTimeStamp = xAxis.DateTimeToAxisValue(dtMax[0]);
+                if (dtMax.Count > 1)
                 {
                     // The spacing between the first two Max records sets the rate for the whole
                     // series. For example, records 10 s apart give 0.1 Hz, and later gaps in the
                     // data are not reflected. With only one record, the rate is left at the series
                     // default.
-                    lineSeries0.SamplingFrequency = 1 / ((dtRms[1] - dtRms[0]).TotalSeconds);//设定频率
+                    lineSeries0.SamplingFrequency = 1 / ((dtMax[1] - dtMax[0]).TotalSeconds);//设定频率
                 }
                 lightningChartUltimate1.ViewXY.SampleDataSeries.Add(lineSeries0);
             }
-            // The Avg trace is drawn in green from sAdvanced.
+            // The Avg trace is drawn in green from sAvg.
             if ((flagMinMax & 0x1) == 0x1)
             {
                 SampleDataSeries lineSeries1 = new SampleDataSeries(lightningChartUltimate1.ViewXY, xAxis, yAxis);
@@ -763,15 +763,15 @@ namespace PQA
                 lineSeries1.MouseHighlight = Arction.WinForms.Charting.MouseOverHighlight.Blink;
                 lineSeries1.LimitYToStackSegment = true;
                 lineSeries1.SampleFormat = Arction.WinForms.Charting.SampleFormat.SingleFloat;
-                lineSeries1.SamplesSingle = sAdvanced.ToArray();
-                lineSeries1.FirstSampleTimeStamp = xAxis.DateTimeToAxisValue(dtRms[0]);
-                if (dtRms.Count > 1)
+                lineSeries1.SamplesSingle = sAvg.ToArray();
+                lineSeries1.FirstSampleTimeStamp = xAxis.DateTimeToAxisValue(dtMax[0]);
+                if (dtMax.Count > 1)
                 {
-                    lineSeries1.SamplingFrequency = 1 / ((dtRms[1] - dtRms[0]).TotalSeconds);//设定频率
+                    lineSeries1.SamplingFrequency = 1 / ((dtMax[1] - dtMax[0]).TotalSeconds);//设定频率
                 }
                 lightningChartUltimate1.ViewXY.SampleDataSeries.Add(lineSeries1);
             }
-            // The Min trace is drawn in blue from sAdned.
+            // The Min trace is drawn in blue from sMin.
             if ((flagMinMax & 0x10) == 0x10)
             {
                 SampleDataSeries lineSeries2 = new SampleDataSeries(lightningChartUltimate1.ViewXY, xAxis, yAxis);
@@ -786,11 +786,11 @@ namespace PQA
                 lineSeries2.MouseHighlight = Arction.WinForms.Charting.MouseOverHighlight.Blink;
                 lineSeries2.LimitYToStackSegment = true;
                 lineSeries2.SampleFormat = Arction.WinForms.Charting.SampleFormat.SingleFloat;
-                lineSeries2.SamplesSingle = sAdned.ToArray();
-                lineSeries2.FirstSampleTimeStamp = xAxis.DateTimeToAxisValue(dtRms[0]);
-                if (dtRms.Count > 1)
+                lineSeries2.SamplesSingle = sMin.ToArray();
+                lineSeries2.FirstSampleTimeStamp = xAxis.DateTimeToAxisValue(dtMax[0]);
+                if (dtMax.Count > 1)
                 {
-                    lineSeries2.SamplingFrequency = 1 / ((dtRms[1] - dtRms[0]).TotalSeconds);//设定频率
+                    lineSeries2.SamplingFrequency = 1 / ((dtMax[1] - dtMax[0]).TotalSeconds);//设定频率
                 }
                 lightningChartUltimate1.ViewXY.SampleDataSeries.Add(lineSeries2);
             }
