@@ -409,7 +409,7 @@ namespace PQA
                             dataMaxInputPList.Add(BitConverter.ToSingle(byDataItemId, 0));
 
                             fileStream.Read(byDataItemId, 0, 4);
-                            dataMaxOutputPList.Add(BitConverter.ToSingle(byDataItemId, 0));
+                            dataMaxOutputFreqList.Add(BitConverter.ToSingle(byDataItemId, 0));
 
                             // The three output voltage values come before the three output current
                             // values. Index i is the phase slot, 0 to 2, of the per-phase lists
@@ -466,7 +466,7 @@ namespace PQA
                             dataMinInputPList.Add(BitConverter.ToSingle(byDataItemId, 0));
 
                             fileStream.Read(byDataItemId, 0, 4);
-                            dataMinOutputPList.Add(BitConverter.ToSingle(byDataItemId, 0));
+                            dataMinOutputFreqList.Add(BitConverter.ToSingle(byDataItemId, 0));
 
                             for (i = 0; i < 3; i++)
                             {
@@ -515,7 +515,7 @@ namespace PQA
                             dataAvgInputPList.Add(BitConverter.ToSingle(byDataItemId, 0));
 
                             fileStream.Read(byDataItemId, 0, 4);
-                            dataAvgOutputPList.Add(BitConverter.ToSingle(byDataItemId, 0));
+                            dataAvgOutputFreqList.Add(BitConverter.ToSingle(byDataItemId, 0));
 
                             for (i = 0; i < 3; i++)
                             {
@@ -964,7 +964,7 @@ namespace PQA
             SampleSeries14.MouseHighlight = MouseOverHighlight.Blink;
             SampleSeries14.LimitYToStackSegment = true;
             SampleSeries14.SampleFormat = SampleFormat.SingleFloat;
-            SampleSeries14.SamplesSingle = this.dataMaxOutputPList.ToArray();
+            SampleSeries14.SamplesSingle = this.dataMaxOutputFreqList.ToArray();
             SampleSeries14.FirstSampleTimeStamp = axisX4.DateTimeToAxisValue(dtMaxList[0]);
             if (dtMaxList.Count > 1)
             {
@@ -987,7 +987,7 @@ namespace PQA
             SampleSeries24.MouseHighlight = MouseOverHighlight.Blink;
             SampleSeries24.LimitYToStackSegment = true;
             SampleSeries24.SampleFormat = SampleFormat.SingleFloat;
-            SampleSeries24.SamplesSingle = this.dataMinOutputPList.ToArray();
+            SampleSeries24.SamplesSingle = this.dataMinOutputFreqList.ToArray();
             SampleSeries24.FirstSampleTimeStamp = axisX4.DateTimeToAxisValue(dtMaxList[0]);
             if (dtMaxList.Count > 1)
             {
@@ -1011,7 +1011,7 @@ namespace PQA
             SampleSeries34.MouseHighlight = MouseOverHighlight.Blink;
             SampleSeries34.LimitYToStackSegment = true;
             SampleSeries34.SampleFormat = SampleFormat.SingleFloat;
-            SampleSeries34.SamplesSingle = this.dataAvgOutputPList.ToArray();
+            SampleSeries34.SamplesSingle = this.dataAvgOutputFreqList.ToArray();
             SampleSeries34.FirstSampleTimeStamp = axisX4.DateTimeToAxisValue(dtMaxList[0]);
             if (dtMaxList.Count > 1)
             {

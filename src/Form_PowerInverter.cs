@@ -82,9 +82,9 @@ namespace PQA
         private List<float> dataMaxInputPList = new List<float>();
         private List<float> dataMinInputPList = new List<float>();
         private List<float> dataAvgInputPList = new List<float>();
-        private List<float> dataMaxOutputPList = new List<float>();
-        private List<float> dataMinOutputPList = new List<float>();
-        private List<float> dataAvgOutputPList = new List<float>();
+        private List<float> dataMaxOutputFreqList = new List<float>();
+        private List<float> dataMinOutputFreqList = new List<float>();
+        private List<float> dataAvgOutputFreqList = new List<float>();
         /// <summary>
         /// Only the arrays are created here. Each of the three slots holds null until a List is
         /// assigned to it, unlike the single lists above and below, which start empty.
