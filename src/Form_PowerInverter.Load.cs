@@ -642,7 +642,7 @@ namespace PQA
                 // For example, 60 s apart gives 1 / 60 ≈ 0.0167 Hz, so the fifth sample sits 240 s
                 // after the first. Equal first timestamps give 0 s, and dividing a double by zero
                 // yields positive infinity rather than an exception.
-                SampleSeries1.SamplingFrequency = 1.0 / (double)(dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
+                SampleSeries1.SamplingFrequency = 1.0 / (dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
             }
             lightningChartUltimate1.ViewXY.SampleDataSeries.Add(SampleSeries1);
             #endregion
@@ -667,7 +667,7 @@ namespace PQA
             SampleSeries2.FirstSampleTimeStamp = axisX.DateTimeToAxisValue(dtMaxList[0]);
             if (dtMaxList.Count > 1)
             {
-                SampleSeries2.SamplingFrequency = 1.0 / (double)(dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
+                SampleSeries2.SamplingFrequency = 1.0 / (dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
             }
             lightningChartUltimate1.ViewXY.SampleDataSeries.Add(SampleSeries2);
             #endregion
@@ -692,7 +692,7 @@ namespace PQA
             SampleSeries3.FirstSampleTimeStamp = axisX.DateTimeToAxisValue(dtMaxList[0]);
             if (dtMaxList.Count > 1)
             {
-                SampleSeries3.SamplingFrequency = 1.0 / (double)(dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
+                SampleSeries3.SamplingFrequency = 1.0 / (dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
             }
             lightningChartUltimate1.ViewXY.SampleDataSeries.Add(SampleSeries3);
             #endregion
@@ -755,7 +755,7 @@ namespace PQA
             SampleSeries12.FirstSampleTimeStamp = axisX2.DateTimeToAxisValue(dtMaxList[0]);
             if (dtMaxList.Count > 1)
             {
-                SampleSeries12.SamplingFrequency = 1.0 / (double)(dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
+                SampleSeries12.SamplingFrequency = 1.0 / (dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
             }
             lightningChartUltimate2.ViewXY.SampleDataSeries.Add(SampleSeries12);
             #endregion
@@ -778,7 +778,7 @@ namespace PQA
             SampleSeries22.FirstSampleTimeStamp = axisX2.DateTimeToAxisValue(dtMaxList[0]);
             if (dtMaxList.Count > 1)
             {
-                SampleSeries22.SamplingFrequency = 1.0 / (double)(dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
+                SampleSeries22.SamplingFrequency = 1.0 / (dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
             }
             lightningChartUltimate2.ViewXY.SampleDataSeries.Add(SampleSeries22);
             #endregion
@@ -802,7 +802,7 @@ namespace PQA
             SampleSeries32.FirstSampleTimeStamp = axisX2.DateTimeToAxisValue(dtMaxList[0]);
             if (dtMaxList.Count > 1)
             {
-                SampleSeries32.SamplingFrequency = 1.0 / (double)(dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
+                SampleSeries32.SamplingFrequency = 1.0 / (dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
             }
             lightningChartUltimate2.ViewXY.SampleDataSeries.Add(SampleSeries32);
             #endregion
@@ -861,7 +861,7 @@ namespace PQA
             SampleSeries13.FirstSampleTimeStamp = axisX3.DateTimeToAxisValue(dtMaxList[0]);
             if (dtMaxList.Count > 1)
             {
-                SampleSeries13.SamplingFrequency = 1.0 / (double)(dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
+                SampleSeries13.SamplingFrequency = 1.0 / (dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
             }
             lightningChartUltimate3.ViewXY.SampleDataSeries.Add(SampleSeries13);
             #endregion
@@ -884,7 +884,7 @@ namespace PQA
             SampleSeries23.FirstSampleTimeStamp = axisX3.DateTimeToAxisValue(dtMaxList[0]);
             if (dtMaxList.Count > 1)
             {
-                SampleSeries23.SamplingFrequency = 1.0 / (double)(dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
+                SampleSeries23.SamplingFrequency = 1.0 / (dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
             }
             lightningChartUltimate3.ViewXY.SampleDataSeries.Add(SampleSeries23);
             #endregion
@@ -908,7 +908,7 @@ namespace PQA
             SampleSeries33.FirstSampleTimeStamp = axisX3.DateTimeToAxisValue(dtMaxList[0]);
             if (dtMaxList.Count > 1)
             {
-                SampleSeries33.SamplingFrequency = 1.0 / (double)(dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
+                SampleSeries33.SamplingFrequency = 1.0 / (dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
             }
             lightningChartUltimate3.ViewXY.SampleDataSeries.Add(SampleSeries33);
             #endregion
@@ -968,7 +968,7 @@ namespace PQA
             SampleSeries14.FirstSampleTimeStamp = axisX4.DateTimeToAxisValue(dtMaxList[0]);
             if (dtMaxList.Count > 1)
             {
-                SampleSeries14.SamplingFrequency = 1.0 / (double)(dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
+                SampleSeries14.SamplingFrequency = 1.0 / (dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
             }
             lightningChartUltimate4.ViewXY.SampleDataSeries.Add(SampleSeries14);
             #endregion
@@ -991,7 +991,7 @@ namespace PQA
             SampleSeries24.FirstSampleTimeStamp = axisX4.DateTimeToAxisValue(dtMaxList[0]);
             if (dtMaxList.Count > 1)
             {
-                SampleSeries24.SamplingFrequency = 1.0 / (double)(dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
+                SampleSeries24.SamplingFrequency = 1.0 / (dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
             }
             lightningChartUltimate4.ViewXY.SampleDataSeries.Add(SampleSeries24);
             #endregion
@@ -1015,7 +1015,7 @@ namespace PQA
             SampleSeries34.FirstSampleTimeStamp = axisX4.DateTimeToAxisValue(dtMaxList[0]);
             if (dtMaxList.Count > 1)
             {
-                SampleSeries34.SamplingFrequency = 1.0 / (double)(dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
+                SampleSeries34.SamplingFrequency = 1.0 / (dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
             }
             lightningChartUltimate4.ViewXY.SampleDataSeries.Add(SampleSeries34);
             #endregion
@@ -1077,7 +1077,7 @@ namespace PQA
             SampleSeries17.FirstSampleTimeStamp = axisX7.DateTimeToAxisValue(dtMaxList[0]);
             if (dtMaxList.Count > 1)
             {
-                SampleSeries17.SamplingFrequency = 1.0 / (double)(dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
+                SampleSeries17.SamplingFrequency = 1.0 / (dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
             }
             lightningChartUltimate7.ViewXY.SampleDataSeries.Add(SampleSeries17);
             #endregion
@@ -1100,7 +1100,7 @@ namespace PQA
             SampleSeries27.FirstSampleTimeStamp = axisX7.DateTimeToAxisValue(dtMaxList[0]);
             if (dtMaxList.Count > 1)
             {
-                SampleSeries27.SamplingFrequency = 1.0 / (double)(dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
+                SampleSeries27.SamplingFrequency = 1.0 / (dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
             }
             lightningChartUltimate7.ViewXY.SampleDataSeries.Add(SampleSeries27);
             #endregion
@@ -1124,7 +1124,7 @@ namespace PQA
             SampleSeries37.FirstSampleTimeStamp = axisX7.DateTimeToAxisValue(dtMaxList[0]);
             if (dtMaxList.Count > 1)
             {
-                SampleSeries37.SamplingFrequency = 1.0 / (double)(dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
+                SampleSeries37.SamplingFrequency = 1.0 / (dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
             }
             lightningChartUltimate7.ViewXY.SampleDataSeries.Add(SampleSeries37);
             #endregion
@@ -1186,7 +1186,7 @@ namespace PQA
             SampleSeries18.FirstSampleTimeStamp = axisX8.DateTimeToAxisValue(dtMaxList[0]);
             if (dtMaxList.Count > 1)
             {
-                SampleSeries18.SamplingFrequency = 1.0 / (double)(dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
+                SampleSeries18.SamplingFrequency = 1.0 / (dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
             }
             lightningChartUltimate8.ViewXY.SampleDataSeries.Add(SampleSeries18);
             #endregion
@@ -1209,7 +1209,7 @@ namespace PQA
             SampleSeries28.FirstSampleTimeStamp = axisX8.DateTimeToAxisValue(dtMaxList[0]);
             if (dtMaxList.Count > 1)
             {
-                SampleSeries28.SamplingFrequency = 1.0 / (double)(dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
+                SampleSeries28.SamplingFrequency = 1.0 / (dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
             }
             lightningChartUltimate8.ViewXY.SampleDataSeries.Add(SampleSeries28);
             #endregion
@@ -1233,7 +1233,7 @@ namespace PQA
             SampleSeries38.FirstSampleTimeStamp = axisX8.DateTimeToAxisValue(dtMaxList[0]);
             if (dtMaxList.Count > 1)
             {
-                SampleSeries38.SamplingFrequency = 1.0 / (double)(dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
+                SampleSeries38.SamplingFrequency = 1.0 / (dtMaxList[1] - dtMaxList[0]).TotalSeconds;//in Hz
             }
             lightningChartUltimate8.ViewXY.SampleDataSeries.Add(SampleSeries38);
             #endregion
