@@ -77,40 +77,40 @@ namespace PQA
                         {
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U rms")
-                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U pk")
-                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U dc")
-                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U cf")
-                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I rms")
-                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I pk")
-                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I dc")
-                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I cf")
-                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U fund")
-                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I fund")
-                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U angle")
-                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I angle")
-                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             // The thirteenth float of each channel block is read only to move past
                             // it. Each present channel takes 52 bytes (13 × 4). Removing this read
                             // would misalign every following channel.
@@ -138,40 +138,40 @@ namespace PQA
                         {
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U rms")
-                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U pk")
-                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U dc")
-                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U cf")
-                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I rms")
-                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I pk")
-                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I dc")
-                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I cf")
-                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U fund")
-                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I fund")
-                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U angle")
-                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I angle")
-                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                         }
                     }
@@ -196,40 +196,40 @@ namespace PQA
                         {
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U rms")
-                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U pk")
-                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U dc")
-                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U cf")
-                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I rms")
-                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I pk")
-                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I dc")
-                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I cf")
-                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U fund")
-                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I fund")
-                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U angle")
-                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I angle")
-                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                         }
                     }
@@ -258,40 +258,40 @@ namespace PQA
                         {
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U rms")
-                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U pk")
-                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U dc")
-                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U cf")
-                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I rms")
-                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I pk")
-                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I dc")
-                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I cf")
-                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U fund")
-                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I fund")
-                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U angle")
-                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I angle")
-                                sAvg.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sAvg.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                         }
                     }
@@ -317,40 +317,40 @@ namespace PQA
                         {
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U rms")
-                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U pk")
-                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U dc")
-                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U cf")
-                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I rms")
-                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I pk")
-                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I dc")
-                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I cf")
-                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U fund")
-                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I fund")
-                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U angle")
-                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I angle")
-                                sMin.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMin.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                         }
                     }
@@ -376,40 +376,40 @@ namespace PQA
                         {
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U rms")
-                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U pk")
-                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U dc")
-                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U cf")
-                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I rms")
-                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I pk")
-                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I dc")
-                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I cf")
-                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U fund")
-                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I fund")
-                               sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                               sMax.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "U angle")
-                               sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                               sMax.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                             if (j == nType && strItem == "I angle")
-                                sMax.Add((float.Parse(Convert.ToSingle(BitConverter.ToSingle(b, 0)).ToString())));
+                                sMax.Add((float.Parse(BitConverter.ToSingle(b, 0).ToString())));
                             aFile.Read(b, 0, 4);
                         }
                     }
