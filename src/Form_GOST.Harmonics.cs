@@ -86,7 +86,7 @@ namespace PQA
                 pRow[3].Value = (object)en50160Value.fTHD95Percent[0].ToString("F2").Replace(".", ",");
                 pRow[4].Value = (object)result_min1.ToString("F2").Replace(".", ",");
                 pRow[5].Value = (object)result_max1.ToString("F2").Replace(".", ",");
-                this.superGridControl1.PrimaryGrid.Rows.Add((GridElement)pRow);
+                this.superGridControl1.PrimaryGrid.Rows.Add(pRow);
             }
 
             if (bChlExit[1])
@@ -117,7 +117,7 @@ namespace PQA
                 pRow[3].Value = (object)en50160Value.fTHD95Percent[1].ToString("F2").Replace(".", ",");
                 pRow[4].Value = (object)result_min2.ToString("F2").Replace(".", ",");
                 pRow[5].Value = (object)result_max2.ToString("F2").Replace(".", ",");
-                this.superGridControl1.PrimaryGrid.Rows.Add((GridElement)pRow);
+                this.superGridControl1.PrimaryGrid.Rows.Add(pRow);
             }
             if (bChlExit[2])
             {
@@ -146,7 +146,7 @@ namespace PQA
                 curRow[3].Value = (object)en50160Value.fTHD95Percent[2].ToString("F2").Replace(".", ",");
                 curRow[4].Value = (object)result_min3.ToString("F2").Replace(".", ",");
                 curRow[5].Value = (object)result_max3.ToString("F2").Replace(".", ",");
-                this.superGridControl1.PrimaryGrid.Rows.Add((GridElement)curRow);
+                this.superGridControl1.PrimaryGrid.Rows.Add(curRow);
             }
 
             #endregion
@@ -211,7 +211,7 @@ namespace PQA
                         pRow[3].Value = (object)fvalue.ToString("F2").Replace(".", ",");
                         pRow[4].Value = (object)result_min.ToString("F2").Replace(".", ",");
                         pRow[5].Value = (object)result_max.ToString("F2").Replace(".", ",");
-                        this.superGridControl1.PrimaryGrid.Rows.Add((GridElement)pRow);
+                        this.superGridControl1.PrimaryGrid.Rows.Add(pRow);
 
                         // Keeps the compliance percentage of each order so that the phase's worst
                         // order can be picked out afterwards.
@@ -327,7 +327,7 @@ namespace PQA
                         pRow[3].Value = (object)fvalue.ToString("F2").Replace(".", ",");
                         pRow[4].Value = (object)result_min.ToString("F2").Replace(".", ",");
                         pRow[5].Value = (object)result_max.ToString("F2").Replace(".", ",");
-                        this.superGridControl1.PrimaryGrid.Rows.Add((GridElement)pRow);
+                        this.superGridControl1.PrimaryGrid.Rows.Add(pRow);
 
                         list.Add(fvalue);
                     }
@@ -417,7 +417,7 @@ namespace PQA
                         pRow[3].Value = (object)fpass100.ToString("F2").Replace(".", ",");
                         pRow[4].Value = (object)result_min.ToString("F2").Replace(".", ",");
                         pRow[5].Value = (object)result_max.ToString("F2").Replace(".", ",");
-                        this.superGridControl1.PrimaryGrid.Rows.Add((GridElement)pRow);
+                        this.superGridControl1.PrimaryGrid.Rows.Add(pRow);
 
                         list.Add(fpass100);
                     }
