@@ -350,12 +350,12 @@ namespace PQA
                 axisY1.MajorGrid.Pattern = LinePattern.Dot;
                 axisY1.LabelsFont = new Font(new FontFamily("Arial"), 9.5f, FontStyle.Regular);
                 //最大值与最小值不能相同，还要考虑正负，否则报错。
-                float maxFreq_1 = floatFreqMax.DefaultIfEmpty(floatFreqAvg.Max()).Max();
-                float maxFreq_2 = floatFreqMin.DefaultIfEmpty(floatFreqAvg.Max()).Max();
                 float maxFreq_3 = floatFreqAvg.Max();
-                float minFreq_1 = floatFreqMax.DefaultIfEmpty(floatFreqAvg.Min()).Min();
-                float minFreq_2 = floatFreqMin.DefaultIfEmpty(floatFreqAvg.Min()).Min();
+                float maxFreq_1 = floatFreqMax.DefaultIfEmpty(maxFreq_3).Max();
+                float maxFreq_2 = floatFreqMin.DefaultIfEmpty(maxFreq_3).Max();
                 float minFreq_3 = floatFreqAvg.Min();
+                float minFreq_1 = floatFreqMax.DefaultIfEmpty(minFreq_3).Min();
+                float minFreq_2 = floatFreqMin.DefaultIfEmpty(minFreq_3).Min();
                 float maxFreq = 0;
                 float minFreq = 0;
                 // The Y extent covers only the series that will be drawn, and the first matching

@@ -816,12 +816,12 @@ namespace PQA
             axisY1.LabelsFont = new Font((new FontFamily("Arial")), 9.5F, FontStyle.Regular);
             // Extremes of all three lists are taken up front. Only those of the curves selected by
             // flagMinMax enter the Y range below. An empty list takes the Avg extremes.
-            float maxF = listF.Count > 0 ? listF.Max() : listS.Max();
-            float maxFnQ = listFnQ.Count > 0 ? listFnQ.Max() : listS.Max();
             float maxS = listS.Max();
-            float minF = listF.Count > 0 ? listF.Min() : listS.Min();
-            float minFnQ = listFnQ.Count > 0 ? listFnQ.Min() : listS.Min();
+            float maxF = listF.DefaultIfEmpty(maxS).Max();
+            float maxFnQ = listFnQ.DefaultIfEmpty(maxS).Max();
             float minS = listS.Min();
+            float minF = listF.DefaultIfEmpty(minS).Min();
+            float minFnQ = listFnQ.DefaultIfEmpty(minS).Min();
             float fMax = 0.0F;
             float fMin = 0.0F;
 

@@ -404,11 +404,11 @@ namespace PQA
             
 			float f2700Max, f2701Max, f2702Max, f2700Min, f2701Min, f2702Min;
 			f2700Max = li_2700.Max();
-			f2701Max = li_2701.Count > 0 ? li_2701.Max() : li_2700.Max();
-			f2702Max = li_2702.Count > 0 ? li_2702.Max() : li_2700.Max();
+			f2701Max = li_2701.DefaultIfEmpty(f2700Max).Max();
+			f2702Max = li_2702.DefaultIfEmpty(f2700Max).Max();
 			f2700Min = li_2700.Min();
-			f2701Min = li_2701.Count > 0 ? li_2701.Min() : li_2700.Min();
-			f2702Min = li_2702.Count > 0 ? li_2702.Min() : li_2700.Min();
+			f2701Min = li_2701.DefaultIfEmpty(f2700Min).Min();
+			f2702Min = li_2702.DefaultIfEmpty(f2700Min).Min();
 
 			float fMax = 0, fMin = 0;
 			// The Y range covers only the selected lines. With no flag set, fMax and fMin stay 0

@@ -581,8 +581,8 @@ namespace PQA
             }
             // Extremes of all three lists are taken here, an empty list taking the Avg extremes;
             // the chain below uses only those of the selected lines.
-            float MaxInfoU = listUinfo.DefaultIfEmpty(listCommWave.Max()).Max(), MaxInfoI = listIinfo.DefaultIfEmpty(listCommWave.Max()).Max(), MaxInfoCommon = listCommWave.Max();
-            float MinInfoU = listUinfo.DefaultIfEmpty(listCommWave.Min()).Min(), MinInfoI = listIinfo.DefaultIfEmpty(listCommWave.Min()).Min(), MinInfoCommon =listCommWave.Min();
+            float MaxInfoCommon = listCommWave.Max(), MaxInfoU = listUinfo.DefaultIfEmpty(MaxInfoCommon).Max(), MaxInfoI = listIinfo.DefaultIfEmpty(MaxInfoCommon).Max();
+            float MinInfoCommon = listCommWave.Min(), MinInfoU = listUinfo.DefaultIfEmpty(MinInfoCommon).Min(), MinInfoI = listIinfo.DefaultIfEmpty(MinInfoCommon).Min();
             float maxY = 0, minY=0;
             // Masks run from three lines down to one so that a flag like 0x111, which also passes
             // 0x110, takes the widest match. Bits outside 0x111 are ignored. If no line is

@@ -275,13 +275,13 @@ namespace PQA {
 			axisY.LabelsFont = new Font(new FontFamily("Arial"), 9.5f, FontStyle.Regular);
 
 			// y value range
-			float fAll_max_y1 = (float)(listfMin.Count > 0 ? listfMin.Max() : listfAverage.Max());
-			float fAll_max_y2 = (float)(listfMax.Count > 0 ? listfMax.Max() : listfAverage.Max());
 			float fAll_max_y3 = (float)listfAverage.Max();
+			float fAll_max_y1 = (float)listfMin.DefaultIfEmpty(fAll_max_y3).Max();
+			float fAll_max_y2 = (float)listfMax.DefaultIfEmpty(fAll_max_y3).Max();
 
-			float fAll_min_y1 = (float)(listfMin.Count > 0 ? listfMin.Min() : listfAverage.Min());
-			float fAll_min_y2 = (float)(listfMax.Count > 0 ? listfMax.Min() : listfAverage.Min());
 			float fAll_min_y3 = (float)listfAverage.Min();
+			float fAll_min_y1 = (float)listfMin.DefaultIfEmpty(fAll_min_y3).Min();
+			float fAll_min_y2 = (float)listfMax.DefaultIfEmpty(fAll_min_y3).Min();
 
 			float axisYMax = 0;
 			float axisYMin = 0;

@@ -665,11 +665,11 @@ namespace PQA
             // count.
             Single maxP, maxL, maxW, minP, minL, minW;
             maxP = listValueP.Max();
-            maxL = listValueL.Count > 0 ? listValueL.Max() : maxP;
-            maxW = listValueW.Count > 0 ? listValueW.Max() : maxP;
+            maxL = listValueL.DefaultIfEmpty(maxP).Max();
+            maxW = listValueW.DefaultIfEmpty(maxP).Max();
             minP = listValueP.Min();
-            minL = listValueL.Count > 0 ? listValueL.Min() : minP;
-            minW = listValueW.Count > 0 ? listValueW.Min() : minP;
+            minL = listValueL.DefaultIfEmpty(minP).Min();
+            minW = listValueW.DefaultIfEmpty(minP).Min();
 
             Single max, min;
             max = 0;

@@ -412,12 +412,12 @@ namespace PQA
             axisYTmp.MajorGrid.Pattern = Arction.WinForms.Charting.LinePattern.Dot;
             axisYTmp.LabelsFont = new Font("Arial", 9.5f, System.Drawing.FontStyle.Regular);
 
-            float top1 = (fTmpMax.Count > 0 ? fTmpMax : fTmpAvg).Max();
-            float top2 = (fTmpMin.Count > 0 ? fTmpMin : fTmpAvg).Max();
             float top3 = fTmpAvg.Max();
-            float down1 = (fTmpMax.Count > 0 ? fTmpMax : fTmpAvg).Min();
-            float down2 = (fTmpMin.Count > 0 ? fTmpMin : fTmpAvg).Min();
+            float top1 = fTmpMax.DefaultIfEmpty(top3).Max();
+            float top2 = fTmpMin.DefaultIfEmpty(top3).Max();
             float down3 = fTmpAvg.Min();
+            float down1 = fTmpMax.DefaultIfEmpty(down3).Min();
+            float down2 = fTmpMin.DefaultIfEmpty(down3).Min();
 
             float top4 = 0;
             float down4 = 0;
