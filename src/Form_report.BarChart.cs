@@ -1135,13 +1135,15 @@ namespace PQA
 
                 if (!b2300)
                 {
+                    // An order left at a sentinel gets no bar: double.MinValue is made ZedGraph's
+                    // PointPair.Missing, which the low sentinel double.MaxValue already is.
                     double[] UpLimit = arrayLimitUpp.Select(v => v == double.MinValue ? PointPair.Missing : v).ToArray();
                     // At each order the bars are grouped in the order they are added: upper,
                     // lower, then AVG95.
                     BarItem myBarUpp = myPane1.AddBar(promptInfo22, null, UpLimit, Color.Red);
                     myBarUpp.Bar.Fill = new Fill(Color.Red, Color.White, Color.Red);
 
-                    double[] LowLimit = arrayLimitLow.Select(v => v == double.MaxValue ? PointPair.Missing : v).ToArray();
+                    double[] LowLimit = arrayLimitLow;
                     BarItem myBarLow = myPane1.AddBar(promptInfo23, null, LowLimit, Color.Blue);
                     myBarLow.Bar.Fill = new Fill(Color.Blue, Color.White, Color.Blue);
 
@@ -1165,7 +1167,7 @@ namespace PQA
                 BarItem myBarUpp = myPane1.AddBar(promptInfo22, null, UpLimit, Color.Red);
                 myBarUpp.Bar.Fill = new Fill(Color.Red, Color.White, Color.Red);
 
-                double[] LowLimit = arrayLimitLowNew.Select(v => v == double.MaxValue ? PointPair.Missing : v).ToArray();
+                double[] LowLimit = arrayLimitLowNew;
                 BarItem myBarLow = myPane1.AddBar(promptInfo23, null, LowLimit, Color.Blue);
                 myBarLow.Bar.Fill = new Fill(Color.Blue, Color.White, Color.Blue);
 
