@@ -577,8 +577,8 @@ namespace PQA
         }
 
         /// <summary>
-        /// Hover readout: finds the series sample nearest the cursor and shows its time and the
-        /// axis value in an annotation near that point.
+        /// Hover readout: finds the series sample nearest the cursor and shows its time and
+        /// value in an annotation near that point.
         /// </summary>
         void lightningChartUltimate1_MouseMove(object sender, MouseEventArgs e)
         {
@@ -668,11 +668,11 @@ namespace PQA
             // hosted elsewhere.
             if (lightningChartUltimate1.Parent == panelEx12 || lightningChartUltimate1.Parent == panelEx14)
             {
-                ann.Text = lightningChartUltimate1.ViewXY.XAxes[0].AxisValueToDateTime(stackPosition).ToString("yyyy/MM/dd HH:mm:ss:fff") + " " + axisValue.ToString("0.000");
+                ann.Text = lightningChartUltimate1.ViewXY.XAxes[0].AxisValueToDateTime(stackPosition).ToString("yyyy/MM/dd HH:mm:ss:fff") + " " + stackV.ToString("0.000");
             }
             else
             {
-                ann.Text = lightningChartUltimate1.ViewXY.XAxes[0].AxisValueToDateTime(stackPosition).ToString("yyyy/MM/dd HH:mm:ss") + " " + axisValue.ToString("0.000");
+                ann.Text = lightningChartUltimate1.ViewXY.XAxes[0].AxisValueToDateTime(stackPosition).ToString("yyyy/MM/dd HH:mm:ss") + " " + stackV.ToString("0.000");
             }
 
             ann.Visible = true;

@@ -118,12 +118,12 @@ namespace PQA
             if (twoPanel)
             {
                 // The two-panel layout adds milliseconds to the time. The value printed is the
-                // cursor's position on the active axis, to three decimals.
-                ann.Text = lightningChartUltimate1.ViewXY.XAxes[0].AxisValueToDateTime(xValue).ToString("yyyy/MM/dd HH:mm:ss:fff") + " " + yvalue.ToString("0.000");
+                // nearest sample's, to three decimals.
+                ann.Text = lightningChartUltimate1.ViewXY.XAxes[0].AxisValueToDateTime(xValue).ToString("yyyy/MM/dd HH:mm:ss:fff") + " " + min.ToString("0.000");
             }
             else
             {
-                ann.Text = lightningChartUltimate1.ViewXY.XAxes[0].AxisValueToDateTime(xValue).ToString("yyyy/MM/dd HH:mm:ss") + " " + yvalue.ToString("0.000");
+                ann.Text = lightningChartUltimate1.ViewXY.XAxes[0].AxisValueToDateTime(xValue).ToString("yyyy/MM/dd HH:mm:ss") + " " + min.ToString("0.000");
             }
             //显示注释
             ann.Visible = true;

@@ -759,7 +759,7 @@ namespace PQA
 
 		/// <summary>
 		/// Hover readout: finds the series point nearest the cursor and labels it with its time and
-		/// the axis value under the cursor.
+		/// its value.
 		/// </summary>
 		private void lightningChartUltimate1_MouseMove(object sender, MouseEventArgs e)
 		{
@@ -847,11 +847,11 @@ namespace PQA
 			// shows whole seconds.
 			if (this.lightningChartUltimate1.Parent == this.panelEx12 || this.lightningChartUltimate1.Parent == this.panelEx14)
 			{
-				annotationXY.Text = this.lightningChartUltimate1.ViewXY.XAxes[0].AxisValueToDateTime(num).ToString("yyyy/MM/dd HH:mm:ss:fff") + " " + num2.ToString("0.000");
+				annotationXY.Text = this.lightningChartUltimate1.ViewXY.XAxes[0].AxisValueToDateTime(num).ToString("yyyy/MM/dd HH:mm:ss:fff") + " " + num4.ToString("0.000");
 			}
 			else
 			{
-				annotationXY.Text = this.lightningChartUltimate1.ViewXY.XAxes[0].AxisValueToDateTime(num).ToString("yyyy/MM/dd HH:mm:ss") + " " + num2.ToString("0.000");
+				annotationXY.Text = this.lightningChartUltimate1.ViewXY.XAxes[0].AxisValueToDateTime(num).ToString("yyyy/MM/dd HH:mm:ss") + " " + num4.ToString("0.000");
 			}
 			annotationXY.Visible = true;
 			this.lightningChartUltimate1.EndUpdate();

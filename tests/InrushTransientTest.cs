@@ -77,6 +77,15 @@ namespace PQA.Tests
         static LightningChartUltimate Chart(Form form) => TestData.Field<LightningChartUltimate>(form, "lightningChartUltimate1");
         static float[] Samples(Form form, int series) => Chart(form).ViewXY.SampleDataSeries[series].SamplesSingle;
         static float[] Seq(float first, int n, float step = 1) => Enumerable.Range(0, n).Select(k => first + step * k).ToArray();
+        /// <summary>Moves the mouse over sample k of a series, at value y of the first Y axis.</summary>
+        static void Hover(Form form, int series, int k, double y)
+        {
+            var view = Chart(form).ViewXY;
+            var s = view.SampleDataSeries[series];
+            int x = (int)Math.Round(view.XAxes[0].ValueToCoord(s.FirstSampleTimeStamp + k / s.SamplingFrequency));
+            typeof(Control).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Chart(form), new object[] { new MouseEventArgs(MouseButtons.None, 0, x, (int)Math.Round(view.YAxes[0].ValueToCoord(y)), 0) });
+        }
+
         static object[] Cells(GridElement row) => Enumerable.Range(0, 6).Select(i => ((GridRow)row)[i].Value).ToArray();
 
         [Fact]
@@ -99,14 +108,11 @@ namespace PQA.Tests
             Click(form, "buttonPrevious");
             Assert.Equal(Seq(230, 5), Samples(form, 0));
 
-            // Hovering U_L3's fourth point shows its time and value.
+            // Hovering just above U_L3's fourth point shows its time and value.
             var view = Chart(form).ViewXY;
-            var s = view.SampleDataSeries[4];
-            int x = (int)Math.Round(view.XAxes[0].ValueToCoord(s.FirstSampleTimeStamp + 3 / s.SamplingFrequency));
-            int y = (int)Math.Round(view.YAxes[0].ValueToCoord(253));
-            typeof(Control).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Chart(form), new object[] { new MouseEventArgs(MouseButtons.None, 0, x, y, 0) });
+            Hover(form, 4, 3, 253.6);
             Assert.True(view.Annotations[0].Visible);
-            Assert.StartsWith("2023/11/14 22:13:20:030 25", view.Annotations[0].Text);
+            Assert.Equal("2023/11/14 22:13:20:030 253.000", view.Annotations[0].Text);
             Assert.Equal(253, view.Annotations[0].TargetAxisValues.Y);
 
             Show(form, "superTabItem_EventWave");
@@ -126,6 +132,8 @@ namespace PQA.Tests
             Assert.Equal(new object[] { "Dips", "", "2023/11/14 22:13:20.000", "2023/11/14 22:13:25.005", "5.005s", "200.500 V" }, Cells(Assert.Single(rows)));
             Show(form, "superTabItem_Trend");
             Assert.Equal(Seq(240, 5), Samples(form, 2));
+            Hover(form, 2, 3, 243.6);
+            Assert.Equal("2023/11/14 22:13:20:030 243.000", Chart(form).ViewXY.Annotations[0].Text);
             Show(form, "superTabItem_EventWave");
             Assert.Equal(Seq(300, 2048, 3), Samples(form, 2));
 

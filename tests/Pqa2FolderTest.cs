@@ -249,10 +249,10 @@ namespace PQA.Tests
         public void MouseReadout_ShowsTheNearestCurve()
         {
             var form = Open();
-            var label = Hover(form, 2, 1);                    // on the frequency Avg curve, second time
+            var label = Hover(form, 2, 1, V(0, 1, 0, 0) + 20);   // above the frequency Avg curve, second time
             Assert.True(label.Visible);
             Assert.Equal(V(0, 1, 0, 0), label.TargetAxisValues.Y, 3);
-            Assert.StartsWith("2023/11/14 22:23:20 ", label.Text);
+            Assert.Equal("2023/11/14 22:23:20 " + V(0, 1, 0, 0).ToString("0.000"), label.Text);
             Assert.Equal(V(2, 1, 0, 0), Hover(form, 1, 1).TargetAxisValues.Y, 3);   // the Min curve
             Select(form, "superTabItem_V");
             Check(form, 4);                                   // N: every curve is far from 0
