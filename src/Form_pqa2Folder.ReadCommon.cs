@@ -1056,9 +1056,8 @@ namespace PQA
                                 // timestamps. The k-th record of this type is compared with the
                                 // k-th entry of dtAvgCommonList, and its values are kept only on
                                 // an exact time match. iCurread advances on a mismatch too, and
-                                // comparing stops once as many records have matched as there are
-                                // averages.
-                                if (dateTimeList.Count < dtAvgCommonList.Count)
+                                // comparing stops once every average has been compared.
+                                if (iCurread < dtAvgCommonList.Count)
                                 {
                                     if (Time == dtAvgCommonList[iCurread])
                                     {
@@ -1103,7 +1102,7 @@ namespace PQA
                                 // This type has a 4-byte field after the timestamp, skipped before
                                 // the match test.
                                 fs.Read(usec, 0, 4);
-                                if (dateTimeList.Count < dtAvgCommonList.Count)
+                                if (iCurread < dtAvgCommonList.Count)
                                 {
                                     if (Time == dtAvgCommonList[iCurread])
                                     {
@@ -1189,7 +1188,7 @@ namespace PQA
                                 {
                                     Time = Time.AddHours(Form_main.dTimeZone);
                                 }
-                                if (dateTimeList.Count < dtAvgCommonList.Count)
+                                if (iCurread < dtAvgCommonList.Count)
                                 {
                                     if (Time == dtAvgCommonList[iCurread])
                                     {
@@ -1229,7 +1228,7 @@ namespace PQA
                                     Time = Time.AddHours(Form_main.dTimeZone);
                                 }
                                 fs.Read(usec, 0, 4);
-                                if (dateTimeList.Count < dtAvgCommonList.Count)
+                                if (iCurread < dtAvgCommonList.Count)
                                 {
                                     if (Time == dtAvgCommonList[iCurread])
                                     {

@@ -197,6 +197,16 @@ namespace PQA.Tests
         }
 
         [Fact]
+        public void Open_HarmonicsBeginningBeforeTheTrend_ShowTheTrend()
+        {
+            string dir = Folder();
+            Harmonics(dir, "U Harmonic(1-50).pqa2", 4, 101, Enumerable.Range(-1, N + 1), new uint[] { 0xA1000030, 0xA1000065, 0xA10000A5 });
+            var form = (Form_pqa2Folder)TestData.NewMain().OpenView("pqa2", dir);
+            TestData.WaitFor(() => form.Visible && form.Opacity == 1);
+            Assert.Equal(Curve(0, 0, 0), Series(form, 2));
+        }
+
+        [Fact]
         public void SignallingTab_ShowsMaxMinAndAvg()
         {
             var form = Open();
