@@ -403,9 +403,20 @@ namespace PQA
                             else if (dataType == 0xA1000020 || dataType == 0xA1000060 || dataType == 0xA10000A0 ||
                                 dataType == 0xA2000020 || dataType == 0xA2000060 || dataType == 0xA20000A0)
                             {
-                                // Trend records are only indexed here by position and type; their
-                                // payloads are not read in this pass.
+                                // Trend records are indexed here by position and type; only their
+                                // time is read in this pass, so result holds the last one's.
                                 bCommon = true;
+                                fs.Read(msec, 0, 8);
+                                Time = Time.AddMilliseconds(BitConverter.ToInt64(msec, 0));
+                                if (Form_main.bSetTimezone == false)
+                                {
+                                    Time = Time.ToLocalTime();
+                                }
+                                else
+                                {
+                                    Time = Time.AddHours(Form_main.dTimeZone);
+                                }
+                                result = Time;
 
                                 listDS_General.Add(dataStruct);
                             }

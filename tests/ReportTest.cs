@@ -14,10 +14,10 @@ namespace PQA.Tests
 {
     public class ReportTest
     {
-        /// <summary>Pqa2FolderTest's recording, with an instrument record at the end of Common.pqa2.</summary>
-        static Form OpenFolder()
+        /// <summary>Pqa2FolderTest's recording without the record types given, with an instrument record at the end of Common.pqa2.</summary>
+        static Form OpenFolder(params uint[] without)
         {
-            string dir = Pqa2FolderTest.Folder();
+            string dir = Pqa2FolderTest.Folder(without);
             string common = Path.Combine(dir, "Common.pqa2");
             byte[] bytes = File.ReadAllBytes(common);
             int last = 24;
@@ -91,6 +91,14 @@ namespace PQA.Tests
                 Assert.Equal(new[] { 4, 4, 2 }, tables.Where(t => t.item == "U harm L1").Select(t => t.charts));   // orders 1-10
                 Assert.Contains(("U harm", 4), tables);                                        // the bar charts of L1, L2, L3 and N
             }
+        }
+
+        [Fact]
+        public void Report_OfARecordingWithoutItsEndRecord_SpansToTheLastTrendRecord()
+        {
+            OpenFolder(0xA1000019);
+            Form report = Form_main.main.OpenReport();
+            Assert.Equal("2023/11/14 22:13:20 - 2023/11/14 22:33:20", TestData.Field<TextBoxX>(report, "textBoxX6").Text);
         }
 
         [Fact]
