@@ -2460,8 +2460,7 @@ namespace PQA
                                 }
                             }
                             maxminAveP95[8] = (((float)(Count_90 - Count_1)) / Count_90 * 100).ToString("f3");
-                            // For phase C in this band, a ratio of at least 95 passes.
-                            if (float.Parse(maxminAveP95[8]) >= 95)
+                            if (float.Parse(maxminAveP95[8]) == 100)
                             {
                                 maxminAveP95[7] = "通过";
                             }

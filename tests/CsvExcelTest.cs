@@ -83,6 +83,10 @@ namespace PQA.Tests
                 records.Add((0xA1000063, TestData.Bytes(TestData.T0 + n * 10000L, avg[n] + 0.1f)));
                 records.Add((0xA10000A3, TestData.Bytes(TestData.T0 + n * 10000L, avg[n] - 0.1f)));
             }
+            // Twenty Avg, Max and Min trend records of 13 values a channel, the first the voltage: 400 V, but 440 V on L3 at first.
+            for (int n = 0; n < 20; n++)
+                foreach (uint type in new uint[] { 0xA1000020, 0xA1000060, 0xA10000A0 })
+                    records.Add((type, TestData.Bytes(new object[] { TestData.T0 + n * 1000L }.Concat(Enumerable.Range(0, 52).Select(i => (object)(i % 13 > 0 ? 0f : n == 0 && i == 26 ? 440f : 400f))).ToArray())));
             string dir = TestData.NewFolder();
             File.WriteAllBytes(Path.Combine(dir, "Common.pqa2"), TestData.Chain(records));
             // Harmonic records out of time order, so the fundamentals are not ascending.
@@ -105,6 +109,7 @@ namespace PQA.Tests
                     shown.Add(TestData.Field<Control>(dialog, box).Text);
                 foreach (string box in new[] { "textBoxX8", "textBoxX12", "textBoxX13" })
                     TestData.Field<Control>(dialog, box).Text = "10";
+                TestData.Field<Control>(dialog, "textBoxX7").Text = "400";
                 bool closed = false;
                 dialog.FormClosed += (s, e) => closed = true;
                 dialog.CreateReport(file);
@@ -129,6 +134,8 @@ namespace PQA.Tests
             });
             // Max, min and average of the four, the 95th percentile of the sorted averages (50.05 + 0.8 * 0.05), and the verdict |P95 - 50| <= 0.2.
             Assert.Equal(new[] { "50.200", "49.800", "50.013", "50.090", "通过", "100", "5" }, new[] { "C12", "E12", "G12", "I12", "M12", "I6", "M6" }.Select(c => cells["3.2.2.1 电压频率!" + c]));
+            // Voltage deviation of L3 at 400 V: 19 of 20 within ±7 %, which fails where all must be within.
+            Assert.Equal(new[] { "95.000", "不通过" }, new[] { "K18", "N14" }.Select(c => cells["收集表2-电压偏差!" + c]));
             // Interharmonic 1 of L1 in % of its own record's fundamental: of the Max records at most (1001.25 / 1.25), of the Avg ones on average.
             Assert.Equal(new[] { "80100.000", "100.000" }, new[] { "C13", "E13" }.Select(c => cells["3.2.2.6 不平衡度!" + c]));
         }
