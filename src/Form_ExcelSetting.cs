@@ -195,9 +195,9 @@ namespace PQA
         #region 导出Excel
         private void btnCreateReport_Click(object sender, EventArgs e)
         {
-            // Only voltage and the three capacity fields are required; the site text fields may
-            // stay empty.
-            if (this.textBoxX7.Text == "" ||this.textBoxX8.Text == ""||this.textBoxX12.Text == ""|| this.textBoxX13.Text == ""  )
+            // Only voltage and the three capacity fields are required, as numbers; the site text
+            // fields may stay empty.
+            if (!float.TryParse(this.textBoxX7.Text, out _) || !float.TryParse(this.textBoxX8.Text, out _) || !float.TryParse(this.textBoxX12.Text, out _) || !float.TryParse(this.textBoxX13.Text, out _))
             {
                 MessageBox.Show(this.promptInfo1);
             }
@@ -259,8 +259,7 @@ namespace PQA
             strCompany = textBoxX2.Text;
             strCondition = textBoxX3.Text;
 
-            // Non-numeric text throws a FormatException here, because btnCreateReport_Click
-            // tests only for empty fields.
+            // btnCreateReport_Click has checked that the four fields hold numbers.
             NominalVoltage = Convert.ToSingle(textBoxX7.Text);
             minCapacity = Convert.ToSingle(textBoxX8.Text);
             userCapacity = Convert.ToSingle(textBoxX12.Text);

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
+using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
@@ -109,7 +110,13 @@ namespace PQA.Tests
                     shown.Add(TestData.Field<Control>(dialog, box).Text);
                 foreach (string box in new[] { "textBoxX8", "textBoxX12", "textBoxX13" })
                     TestData.Field<Control>(dialog, box).Text = "10";
-                TestData.Field<Control>(dialog, "textBoxX7").Text = "400";
+                var asked = new List<string>();
+                foreach (string voltage in new[] { "4OO", "400" })
+                {
+                    TestData.Field<Control>(dialog, "textBoxX7").Text = voltage;
+                    TestData.CancelModal(() => TestData.Field<ButtonX>(dialog, "btnCreateReport").PerformClick(), asked);
+                }
+                Assert.Equal(new[] { "MessageBoxForm", "DialogForm" }, asked);   // a voltage of letters asks again; a number, where to save
                 bool closed = false;
                 dialog.FormClosed += (s, e) => closed = true;
                 dialog.CreateReport(file);

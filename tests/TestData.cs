@@ -75,16 +75,18 @@ namespace PQA.Tests
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
         }
 
-        /// <summary>Runs action, cancelling each modal dialog it shows; true when one was shown.</summary>
-        public static bool CancelModal(Action action)
+        /// <summary>Runs action, cancelling each modal dialog it shows, whose type names go to shown; true when one was shown.</summary>
+        public static bool CancelModal(Action action, List<string> shownTypes = null)
         {
             bool shown = false;
+            var before = Application.OpenForms.Cast<Form>().ToList();
             var timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form dialog in new List<Form>(Application.OpenForms.Cast<Form>()).FindAll(d => d.Modal && d.Visible))
+                foreach (Form dialog in new List<Form>(Application.OpenForms.Cast<Form>()).FindAll(d => d.Modal && d.Visible && !before.Contains(d)))
                 {
                     shown = true;
+                    shownTypes?.Add(dialog.GetType().Name);
                     dialog.DialogResult = DialogResult.Cancel;
                 }
             };
