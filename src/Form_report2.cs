@@ -1737,6 +1737,12 @@ namespace PQA
             ++flag;
             if (flag == 1)
             {
+                // The three criteria are compared as numbers, so the page stays until they are.
+                if (!double.TryParse(textBoxX1.Text, out _) || !double.TryParse(textBoxX2.Text, out _) || !double.TryParse(textBoxX3.Text, out _))
+                {
+                    --flag;
+                    return;
+                }
                 buttonBack.Enabled = true;
                 buttonNext.Text = "리포트 출력";
 

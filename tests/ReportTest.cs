@@ -180,6 +180,17 @@ namespace PQA.Tests
         }
 
         [Fact]
+        public void EvaluationReport_WithACriterionNotANumber_StaysOnItsPage()
+        {
+            OpenFolder();
+            Form report = Form_main.main.OpenReport2();
+            TestData.Field<TextBoxX>(report, "textBoxX2").Text = "9O";
+            Click(report, "buttonNext");
+            Assert.True(TestData.Field<GroupPanel>(report, "groupPanel1").Visible);
+            Assert.Equal(0, TestData.Field<int>(report, "flag"));
+        }
+
+        [Fact]
         public void EvaluationReport_WithoutItsTemplate_SaysSoAndStaysOnItsPage()
         {
             OpenFolder();
