@@ -33,7 +33,6 @@ namespace PQA
         private void Form_ExcelSetting_Load(object sender, EventArgs e)
         {
             this.Text = ClassCommon.STAND_GLOBLE_Strings[1049];
-            comboBox4.SelectedIndex = 2;
             this.Close.Text = ClassCommon.STAND_GLOBLE_Strings[956];
             this.Group2.Text = ClassCommon.STAND_GLOBLE_Strings[1050];
             this.generateBtn.Text = ClassCommon.STAND_GLOBLE_Strings[1051];
@@ -57,6 +56,7 @@ namespace PQA
             this.comboBox4.Items.Add(ClassCommon.STAND_GLOBLE_Strings[1063]);
             this.comboBox4.Items.Add(ClassCommon.STAND_GLOBLE_Strings[1064]);
             this.comboBox4.Items.Add(ClassCommon.STAND_GLOBLE_Strings[1065]);
+            comboBox4.SelectedIndex = 2;
         }
         #endregion
         #region 按钮事件
