@@ -918,7 +918,7 @@ namespace PQA
             #endregion
 
             #region add dll channel 4
-            // The fourth chart, in panelEx4, shows the output power lists.
+            // The fourth chart, in panelEx4, shows the output frequency lists.
             lightningChartUltimate4.Parent = this.panelEx4;
 
             lightningChartUltimate4.BeginUpdate();
