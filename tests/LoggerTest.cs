@@ -96,6 +96,18 @@ namespace PQA.Tests
         }
 
         [Fact]
+        public void Trends_AfterAnEmptyFile_DrawAgain()
+        {
+            Form_logger form = Open(dir => { Recording(dir); File.WriteAllText(Path.Combine(dir, "IRMS(A) L1.csv"), ""); });
+            Assert.ThrowsAny<ArgumentException>(() => Tab(form, 2));
+            bool drawn = false;
+            TestData.Field<LightningChartUltimate>(form, "lightningChartUltimate1").Invalidated += (s, e) => drawn = true;
+            Tab(form, 3);
+            Assert.Equal(Col(50), Samples(form, 2));
+            Assert.True(drawn);
+        }
+
+        [Fact]
         public void Harmonics_ShowTheChosenOrder()
         {
             Form_logger form = Open(dir => { Directory.CreateDirectory(Path.Combine(dir, "old")); Recording(dir); });   // a subfolder is passed over
