@@ -103,9 +103,11 @@ namespace PQA.Tests
             File.WriteAllBytes(Path.Combine(dir, name), TestData.Chain(c));
         }
 
-        static Form_pqa2Folder Open(params uint[] without)
+        static Form_pqa2Folder Open(params uint[] without) => Open(Folder(without));
+
+        static Form_pqa2Folder Open(string dir)
         {
-            var form = (Form_pqa2Folder)TestData.NewMain().OpenView("pqa2", Folder(without));
+            var form = (Form_pqa2Folder)TestData.NewMain().OpenView("pqa2", dir);
             TestData.WaitFor(() => form.Visible && form.Opacity == 1 && TestData.Field<object>(form, "lightningChartUltimate1") != null);
             return form;
         }
@@ -201,9 +203,7 @@ namespace PQA.Tests
         {
             string dir = Folder();
             Harmonics(dir, "U Harmonic(1-50).pqa2", 4, 101, Enumerable.Range(-1, N + 1), new uint[] { 0xA1000030, 0xA1000065, 0xA10000A5 });
-            var form = (Form_pqa2Folder)TestData.NewMain().OpenView("pqa2", dir);
-            TestData.WaitFor(() => form.Visible && form.Opacity == 1);
-            Assert.Equal(Curve(0, 0, 0), Series(form, 2));
+            Assert.Equal(Curve(0, 0, 0), Series(Open(dir), 2));
         }
 
         [Fact]

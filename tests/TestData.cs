@@ -75,7 +75,7 @@ namespace PQA.Tests
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
         }
 
-        /// <summary>Runs action, cancelling each modal dialog it shows, whose type names go to shown; true when one was shown.</summary>
+        /// <summary>Runs action, cancelling each modal dialog it opens and adding its type name to shownTypes; true when one was shown.</summary>
         public static bool CancelModal(Action action, List<string> shownTypes = null)
         {
             bool shown = false;
